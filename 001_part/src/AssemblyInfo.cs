@@ -1,0 +1,1 @@
+[assembly: UnityEngine.UnityAPICompatibilityVersionAttribute("5.1.3p2")]

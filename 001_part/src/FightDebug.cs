@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FightDebug : MonoBehaviour {
+
+    public static  string FightDebugs;
+	// Use this for initialization
+	void Start () 
+    {
+    
+    }
+}

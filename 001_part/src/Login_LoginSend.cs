@@ -1,0 +1,64 @@
+using UnityEngine;
+using System.Xml.Serialization;
+
+// Login发送数据
+public class Login_LoginSend : State<LoginModel>
+{
+	#region Attribute
+	private static Login_LoginSend m_instance;
+	#endregion
+	
+	#region Method
+	public Login_LoginSend()
+	{
+	}
+	
+	public static Login_LoginSend Instance()
+	{
+		if (m_instance == null)
+		{
+			m_instance = new Login_LoginSend();
+		}
+		return m_instance;
+	}
+	
+	public override void Enter(LoginModel entityType)
+	{
+		entityType.openScreenLock();
+		
+		// 如果登陆客户端未添加
+		if(SessionPool.GetClientState(LoginModel.sLogonState) == -1)
+		{
+			ClientDeBug.gDebug("ADD CLIENT LoginModel", this + " " + LoginModel.sLogonState.ipaddress + " " + LoginModel.sLogonState.port);
+			SessionPool.AddSession(LoginModel.sLogonState);
+		}
+		
+		base.Enter(entityType);
+	}
+	
+	public override void Execute(LoginModel entityType)
+	{
+		// 客户端连接上服务器
+		if(SessionPool.GetClientState(LoginModel.sLogonState) == 4)
+		{
+			ClientDeBug.gDebug("SEND DATA TO SERVER ", this);
+			
+			entityType.CmdToServer(1);
+			
+			entityType.GetFSM().ChangeState(Login_Idle.Instance());
+		}
+		
+		base.Execute(entityType);
+	}
+	
+	public override void Exit(LoginModel entityType)
+	{
+		base.Exit(entityType);
+	}
+	
+	public override bool OnMessage(LoginModel entityType, Telegram telegram)
+	{
+		return base.OnMessage(entityType, telegram);
+	}
+	#endregion
+}

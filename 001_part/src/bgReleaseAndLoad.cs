@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class bgReleaseAndLoad : MonoBehaviour
+{
+    void Awake()
+    {
+
+    }
+
+    void OnEnable()
+    {
+    }   
+    void OnDisable()
+    {
+    }
+}
