@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Timers;
-using CrazyMoveEngine;
 /// <summary>
 /// One-shot state: checks activity once and returns to Activity_Idle.
 /// </summary>

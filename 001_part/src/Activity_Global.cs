@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Timers;
-using CrazyMoveEngine;
 /// <summary>
 /// Global handler for activity telegrams, shared by every Activity entity; unknown messages fall
 /// through to the base state.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Timers;
-using CrazyMoveEngine;
 /// <summary>
 /// Sends the activity request to the server on entry, then moves to Activity_Idle.
 /// </summary>

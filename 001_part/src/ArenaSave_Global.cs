@@ -1,5 +1,4 @@
 using UnityEngine;
-using BYNetwork.NetPacket;
 
 /// <summary>
 /// 处理服务器返回的数据

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BYNetwork.NetPacket;
 
 /// <summary>
 /// 往服务器发送数据

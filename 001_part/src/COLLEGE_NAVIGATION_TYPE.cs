@@ -1,4 +1,3 @@
-using XMainClient;
 public enum COLLEGE_NAVIGATION_TYPE
 {
 	/// <summary>

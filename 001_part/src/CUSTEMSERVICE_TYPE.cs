@@ -1,4 +1,3 @@
-using XMainClient;
 public enum CUSTEMSERVICE_TYPE
 {
 	/// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Mono.Data.Sqlite;
-using Common;
 using System.Text;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Engine;
-using ProtoBuf;
 
 /// <summary>
 /// Idle state after a request; the Global state still handles the server's replies.

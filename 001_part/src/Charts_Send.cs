@@ -1,6 +1,4 @@
 using UnityEngine;
-using Engine;
-using ProtoBuf;
 
 /// <summary>
 /// Send state: issues the request for the leaderboard chosen by wSubCode, then switches to idle.

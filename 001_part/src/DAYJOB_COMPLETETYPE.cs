@@ -1,4 +1,3 @@
-using XMainClient;
 
 public enum DAYJOB_COMPLETETYPE
 {

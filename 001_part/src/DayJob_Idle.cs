@@ -1,5 +1,4 @@
 using UnityEngine;
-using RedM;
 using ccU3DEngine;
 
 /// <summary>

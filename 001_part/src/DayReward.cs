@@ -75,3 +75,33 @@ public class DayReward_Idle : State<DayReward>
     }
 
 }
+
+/// <summary>
+/// 每日奖励实体
+/// </summary>
+public class DayReward : BaseGameEntity
+{
+    private StateMachine<DayReward> m_pStateMachine;
+
+    void Start()
+    {
+        m_pStateMachine = new StateMachine<DayReward>(this);
+        m_pStateMachine.SetGlobalStateState(DayReward_Global.Instance());
+        m_pStateMachine.SetCurrentState(DayReward_Idle.Instance());
+    }
+
+    void Update()
+    {
+        m_pStateMachine.SMUpdate();
+    }
+
+    public StateMachine<DayReward> GetFSM()
+    {
+        return m_pStateMachine;
+    }
+
+    public override bool HandleMessage(Telegram telegram)
+    {
+        return m_pStateMachine.HandleMessage(telegram);
+    }
+}

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Mono.Data.Sqlite;
 using System.Text;
-using Common;
 
 /// <summary>
 /// Achievement screen. It lists every row of DT_AchvmntTskInf and marks the ones the server reports

@@ -1,4 +1,3 @@
-using CymeVex.StateMachine;
 using UnityEngine;
 //事件：通用状态
 

@@ -1,4 +1,3 @@
-using CymeVex.StateMachine;
 using UnityEngine;
 
 //空闲状态

@@ -1,4 +1,3 @@
-using CymeVex.StateMachine;
 using UnityEngine;
 
 //发送状态

@@ -1,6 +1,5 @@
 using UnityEngine;
 using EasyMotion2D;
-using Protocol;
 using Mono.Data.Sqlite;
 /// <summary>
 /// Global state for the altar magic claim. It handles server replies 100 to 103.
@@ -68,8 +67,8 @@ public class Gainm_Global : State<Gainm>
         if (telegram.Msg == 101)
         {
             SystemPackage package = (SystemPackage)telegram._BehaObj;
-            Protocol.CMD_GR_GainmTime time =
-                (Protocol.CMD_GR_GainmTime)GameTools.BytesToStruct(package.dataObj, typeof(Protocol.CMD_GR_GainmTime));
+            CMD_GR_GainmTime time =
+                (CMD_GR_GainmTime)GameTools.BytesToStruct(package.dataObj, typeof(CMD_GR_GainmTime));
 
             // dwTime is treated as seconds remaining and formatted by TimeTest.SecondsTime.
             entityType.dialogue(100, "下次领取奖励倒计时 [#ff0000]" + TimeTest.SecondsTime((int)time.dwTime));
@@ -80,8 +79,8 @@ public class Gainm_Global : State<Gainm>
         {
 
             SystemPackage package = (SystemPackage)telegram._BehaObj;
-            Protocol.CMD_GR_GainmError code =
-            (Protocol.CMD_GR_GainmError)GameTools.BytesToStruct(package.dataObj, typeof(Protocol.CMD_GR_GainmError));
+            CMD_GR_GainmError code =
+            (CMD_GR_GainmError)GameTools.BytesToStruct(package.dataObj, typeof(CMD_GR_GainmError));
 
             // Every error ID ends the same way for the player: the screen unlocks and nothing is
             // shown. Only the log line differs.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Message;
 
 /// <summary>
 /// 支付页面

@@ -3,7 +3,6 @@ using System.Data;
 using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
-using CLIENT;
 public class GameSetting : BaseGameEntity {
     public UIButton _Setup;
     public UIButton _BackButton;

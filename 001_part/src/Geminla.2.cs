@@ -1,6 +1,5 @@
 using UnityEngine;
 using EasyMotion2D;
-using Protocol;
 
 /// <summary>
 /// Global state for the gem-setting screen: OnMessage turns each server reply code (100 to 107)
@@ -274,8 +273,8 @@ public class Geminla_Global : State<Geminla>
             entityType.initBackNaviGationArray();
             entityType.HoleIndex = 0;
             SystemPackage package = (SystemPackage)telegram._BehaObj;
-            Protocol.CMD_GR_InlayError data =
-                (Protocol.CMD_GR_InlayError)GameTools.BytesToStruct(package.dataObj, typeof(Protocol.CMD_GR_InlayError));
+            CMD_GR_InlayError data =
+                (CMD_GR_InlayError)GameTools.BytesToStruct(package.dataObj, typeof(CMD_GR_InlayError));
             if (data.dwErrorID == 9)
             {
                 Debug.Log("9-MP时数据库查询异常");

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game;
 #region 內聯
 
     /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using EasyMotion2D;
 using System.Collections.Generic;
-using Protocol;
 
 /// <summary>
 /// Global state for the official rank refresh. Reply 100 stores the new rank data and rebuilds
@@ -47,9 +46,9 @@ public class GovmentSave_Global : State<GovmentSave>
 
             // This assignment is replaced by nothing later in the method. The decoded data goes to
             // GameDatas, not to this field.
-            entityType._cmd_gr_GovmentSave = new Protocol.CMD_GR_GovmentSave();
-            Protocol.CMD_GR_GovmentSave data =
-                (Protocol.CMD_GR_GovmentSave)GameTools.BytesToStruct(package.dataObj, typeof(Protocol.CMD_GR_GovmentSave));
+            entityType._cmd_gr_GovmentSave = new CMD_GR_GovmentSave();
+            CMD_GR_GovmentSave data =
+                (CMD_GR_GovmentSave)GameTools.BytesToStruct(package.dataObj, typeof(CMD_GR_GovmentSave));
 
             // The decoded struct replaces the global rank data before any view refresh, so the
             // views read the new rank.

@@ -1,17 +1,6 @@
 using UnityEngine;
 using EasyMotion2D;
 
-public enum MATCHINES_ID
-{
-	MON_AT_NORTAL = 2012,
-	MON_AT_FARMAL,
-	MON_AT_PHYSICAL,
-
-	SE_AT_NORTAL = 2013,
-	SE_AT_FARMAL,
-	SE_AT_PHYSICAL,
-}
-
 // 模拟施法者类
 public class SimulateAT : BaseGameEntity
 {

@@ -1,17 +1,6 @@
 using UnityEngine;
 using EasyMotion2D;
 
-public enum SIMULATEACTOR_ID
-{
-	ACTOR_0 = 1,
-	ACTOR_1,
-	ACTOR_2,
-	ACTOR_3,
-	ACTOR_4,
-	ACTOR_5,		// 测试怪物1
-	ACTOR_6,		// 测试怪物2
-} ;
-
 // 模拟施法者类
 public class SimulateActors : BaseGameEntity
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Common;
 
 //技能Idle状态
 public class SkillsMgr_Idle : State<SkillsMgr> {

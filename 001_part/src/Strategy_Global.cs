@@ -1,5 +1,3 @@
-using LuaInterface;
-using ProtoBuf;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Engine;
-using ProtoBuf;
 
 /// <summary>
 /// Idle state after a tactics request; the Global state handles the reply.

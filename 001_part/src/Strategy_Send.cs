@@ -1,6 +1,4 @@
 using UnityEngine;
-using Engine;
-using ProtoBuf;
 
 /// <summary>
 /// Send state: sends tactics request 1, then switches to idle.

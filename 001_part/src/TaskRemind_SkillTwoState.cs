@@ -1,5 +1,4 @@
 using UnityEngine;
-using EventHandler = RefreshHandler;
 
 /// <summary>
 /// Transient step: opens the college view, asks the server for data, and hands straight over to

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EventHandler = RefreshHandler;
 
 /// <summary>
 /// Tutorial step that waits for the level panel to change, then advances to the third level-up

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Mono.Data.Sqlite;
 using UnityEngine;
 using System;
-using Renbebex;
 
 /// <summary>
 /// Refreshes the local SQLite tables one server sub-code at a time, then moves to the state that

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Common;
 /// <summary>
 /// View_Fight 类型状态Idle类
 /// </summary>

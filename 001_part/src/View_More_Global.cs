@@ -1,5 +1,4 @@
 using UnityEngine;
-using GxJsonValue;
 
 /// <summary>
 /// Global state for the More screen, handling the load message. One shared instance serves every

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GxJsonValue;
 /// <summary>
 /// Idle state for the More screen. It handles nothing itself and passes every message to the base
 /// state unchanged.

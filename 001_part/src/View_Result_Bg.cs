@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using UTGameData;
-using Protocol;
 
 public class View_Result_Bg : BaseGameEntity
 {

@@ -185,6 +185,15 @@ public enum SIMULATEACTOR_ID
 	RIGHT_3 = 3,
 	RIGHT_4 = 4,
 	RIGHT_5 = 5,
+
+	//模拟角色（SimulateActors.myId）
+	ACTOR_0 = 1,
+	ACTOR_1,
+	ACTOR_2,
+	ACTOR_3,
+	ACTOR_4,
+	ACTOR_5,		// 测试怪物1
+	ACTOR_6,		// 测试怪物2
 };
 
 
@@ -215,6 +224,15 @@ public enum MATCHINES_ID
 	SIMULATEAUDIO = 2014,
 	SIMULATEBUTTON = 2015,
 	SIMULATEINIT = 2016,
+
+	//模拟施法者（SimulateAT.myId）
+	MON_AT_NORTAL = 2012,
+	MON_AT_FARMAL,
+	MON_AT_PHYSICAL,
+
+	SE_AT_NORTAL = 2013,
+	SE_AT_FARMAL,
+	SE_AT_PHYSICAL,
 }
 
 // 战斗结果数据

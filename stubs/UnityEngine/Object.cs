@@ -327,7 +327,7 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
     }
 
-    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
+    public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Class)] public class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
