@@ -322,7 +322,7 @@ namespace UnityEngine
         public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
         public void Rotate(Vector3 e) { eulerAngles += e; }
         public void Rotate(float x, float y, float z) { eulerAngles += new Vector3(x, y, z); }
-        public void LookAt(Transform t) { }
+        public void RotateAround(Vector3 point, Vector3 axis, float angle) { eulerAngles += axis * angle; }
         public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
     }

@@ -174,7 +174,8 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { return Raycast(ray, out hit); }
     }
 
-    public enum KeyCode { None, Escape, Return, Space, Home, Menu, A, B, C, D, S, W }
+    public enum KeyCode { None, Escape, Return, Space, Home, Menu, A, B, C, D, E, S, W }
+    public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public struct Touch { public Vector2 position, deltaPosition; public TouchPhase phase; public int fingerId; }
     /// <summary>No keyboard or touch screen: the Player presses controls directly.</summary>

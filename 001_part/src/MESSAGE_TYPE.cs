@@ -1,0 +1,12 @@
+/// <summary>
+/// 模拟战斗的消息
+/// </summary>
+public enum MESSAGE_TYPE
+{
+    MSG_SIMULATE_AT_MESSAGE = 1,
+    MSG_ACTORTOATTACK = 2,
+    MSG_TARGETTOATTACK = 3,
+    MSG_SIMULATE_SECONDE_SECTION = 4,
+    MSG_CONSISTENTFOR = 5,
+    MSG_SENDNEXTFORSKILL = 6,
+}
