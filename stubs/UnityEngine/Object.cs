@@ -127,6 +127,7 @@ namespace UnityEngine
         internal List<Component> components = new List<Component>();
         Transform m_transform;
         bool m_active = true;
+        internal bool isAsset;
         public string tag = "Untagged";
         public int layer;
 
@@ -237,7 +238,7 @@ namespace UnityEngine
         internal override Object Clone()
         {
             GameObject copy = new GameObject(name + "(Clone)");
-            copy.m_active = m_active;
+            copy.m_active = m_active || isAsset;
             copy.tag = tag; copy.layer = layer;
             copy.transform.CopyFrom(transform);
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();

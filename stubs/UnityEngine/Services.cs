@@ -33,7 +33,7 @@ namespace UnityEngine
         public static string dataPath = System.IO.Directory.GetCurrentDirectory();
         public static bool isQuitting;
         public static void LoadLevel(string name) { PlayerLoop.LoadLevel(name); }
-        public static void LoadLevelAdditive(string name) { if (PlayerLoop.SceneLoader != null) PlayerLoop.SceneLoader(name); }
+        public static void LoadLevelAdditive(string name) { PlayerLoop.LoadAdditive(name); }
         public static AsyncOperation LoadLevelAsync(string name)
         {
             AsyncOperation op = new AsyncOperation();
@@ -222,10 +222,12 @@ namespace UnityEngine
 
     public static class Caching { public static bool ready { get { return true; } } public static bool CleanCache() { return true; } }
 
-    /// <summary>Assets are blank placeholders: a material, a prefab (an empty game object) or a sound by its path, else a texture.</summary>
+    /// <summary>Assets are blank placeholders: a material, a prefab (an empty game object, with the component the
+    /// game reads from it) or a sound by its path, else a texture.</summary>
     public static class Resources
     {
         static readonly string[] materials = { "SimpleSprite", "label_BG", "fly", "line" };
+        static readonly Dictionary<string, string> prefabs = new Dictionary<string, string> { { "Text", "SpriteText" } };
         public static Object Load(string path)
         {
             Type t = typeof(Texture2D);
@@ -241,6 +243,8 @@ namespace UnityEngine
             {
                 GameObject g = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
                 PlayerLoop.Unregister(g);
+                g.isAsset = true;
+                if (prefabs.TryGetValue(path, out string component)) g.AddComponent(PlayerLoop.FindType(component));
                 return g;
             }
             Object o = (Object)Activator.CreateInstance(type);
