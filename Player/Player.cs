@@ -1,0 +1,207 @@
+// The start: the host's part of the game. For each scene it makes the objects the scene holds and sets the
+// few values the scene's inspector sets, answers Application.LoadLevel by loading the named scene, runs the
+// frame loop, and takes typed commands on standard input:
+//   press NAME          press the control named NAME
+//   type NAME TEXT      type TEXT into the field (or text) named NAME
+//   wait N              run N frames
+//   sleep SECONDS       run frames for that many seconds
+//   show                print what the screens show: the shown texts and the dialogs
+//   quit
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+public class Player
+{
+    // Scene → its objects: a root object's name and its components; "Parent/Child" puts an object under another.
+    static readonly Dictionary<string, string[][]> Scenes = new Dictionary<string, string[][]>
+    {
+        { "Land", new[] {
+            new[] { "Main Camera", "UnityEngine.Camera" },
+            new[] { "UIManager", "UIManager" },
+            new[] { "GameDatas", "GameDatas" },
+            new[] { "DontDes", "DontDes", "ClientToServer" },
+            new[] { "DontDes/ReceiveModel", "ReceiveModel" },
+            new[] { "DontDes/ScreenLock", "ScreenLock" },
+            new[] { "DontDes/DialogueModel", "DialogueModel" },
+            new[] { "LoginModel", "LoginModel" },
+            new[] { "UpdateUser", "UpdateUser" },
+        } },
+    };
+
+    public string host;
+    public int port;
+    readonly TextWriter output;
+
+    public Player(string host, int port, TextWriter output)
+    {
+        this.host = host;
+        this.port = port;
+        this.output = output;
+        PlayerLoop.SceneLoader = Load;
+    }
+
+    void Load(string scene)
+    {
+        string[][] objects;
+        if (!Scenes.TryGetValue(scene, out objects))
+        {
+            output.WriteLine("scene " + scene + " is not in the build");
+            return;
+        }
+        Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
+        foreach (string[] spec in objects)
+        {
+            string name = spec[0];
+            int slash = name.LastIndexOf('/');
+            GameObject obj = new GameObject(slash < 0 ? name : name.Substring(slash + 1));
+            if (slash >= 0)
+            {
+                obj.transform.parent = made[name.Substring(0, slash)].transform;
+            }
+            made[name] = obj;
+            for (int i = 1; i < spec.Length; i++)
+            {
+                Type type = PlayerLoop.FindType(spec[i]);
+                if (type == null)
+                {
+                    output.WriteLine("no component " + spec[i] + " in the build");
+                    continue;
+                }
+                Inspector(obj.AddComponent(type));
+            }
+        }
+    }
+
+    // The values a scene's inspector sets.
+    void Inspector(Component c)
+    {
+        LoginModel login = c as LoginModel;
+        if (login != null)
+        {
+            login.ipaddress = host;
+            login.port = port;
+        }
+    }
+
+    public void Start(string scene)
+    {
+        PlayerLoop.Boot(scene);
+        Frames(1);
+    }
+
+    public void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            PlayerLoop.Frame();
+            Thread.Sleep(10);
+        }
+    }
+
+    public void Seconds(float seconds)
+    {
+        float end = Time.realtimeSinceStartup + seconds;
+        while (Time.realtimeSinceStartup < end)
+        {
+            Frames(1);
+        }
+    }
+
+    static Component Control(string name)
+    {
+        foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
+        {
+            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
+            {
+                return c;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>Runs one typed command; false once the player should quit.</summary>
+    public bool Do(string line)
+    {
+        string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0)
+        {
+            return true;
+        }
+        switch (words[0])
+        {
+            case "press":
+                IUIObject button = Control(words[1]) as IUIObject;
+                if (button == null)
+                {
+                    output.WriteLine("no control " + words[1]);
+                    break;
+                }
+                POINTER_INFO ptr = new POINTER_INFO();
+                ptr.evt = POINTER_INFO.INPUT_EVENT.TAP;
+                button.OnInput(ptr);
+                Frames(1);
+                break;
+            case "type":
+                Component field = Control(words[1]);
+                if (field == null)
+                {
+                    output.WriteLine("no field " + words[1]);
+                    break;
+                }
+                field.GetType().GetProperty("Text").SetValue(field, words.Length > 2 ? words[2] : "");
+                Frames(1);
+                break;
+            case "wait":
+                Frames(int.Parse(words[1]));
+                break;
+            case "sleep":
+                Seconds(float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture));
+                break;
+            case "show":
+                output.Write(Show());
+                break;
+            case "quit":
+                return false;
+            default:
+                output.WriteLine("commands: press NAME, type NAME TEXT, wait FRAMES, sleep SECONDS, show, quit");
+                break;
+        }
+        return !Application.isQuitting;
+    }
+
+    /// <summary>The scene, the screen lock, and the texts shown: each shown text under its object's name.</summary>
+    public string Show()
+    {
+        StringBuilder text = new StringBuilder();
+        text.AppendLine("scene " + Application.loadedLevelName + (UIManager.instance != null && UIManager.instance.blockInput ? " (locked)" : ""));
+        foreach (SpriteText shown in UnityEngine.Object.FindObjectsOfType<SpriteText>())
+        {
+            if (shown.enabled && shown.gameObject.activeInHierarchy && !shown.IsHidden() && !string.IsNullOrEmpty(shown.Text))
+            {
+                bool dialog = false;
+                for (Transform t = shown.transform; t != null; t = t.parent)
+                {
+                    dialog |= t.GetComponent<example>() != null;
+                }
+                text.AppendLine((dialog ? "dialog" : shown.gameObject.name) + ": " + shown.Text);
+            }
+        }
+        return text.ToString();
+    }
+
+    public static void Main(string[] args)
+    {
+        string host = args.Length > 0 ? args[0] : "127.0.0.1";
+        int port = args.Length > 1 ? int.Parse(args[1]) : 7000;
+        Player player = new Player(host, port, Console.Out);
+        player.Start("Land");
+        string line;
+        while ((line = Console.ReadLine()) != null && player.Do(line))
+        {
+        }
+    }
+}
