@@ -4,12 +4,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// How a clip plays on. It stands in for UnityEngine.WrapMode, which the engine stand-in lacks; it is in the
-/// global namespace because the game names it both with and without "using EasyMotion2D".
-/// </summary>
-public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
-
 namespace EasyMotion2D
 {
     public class SpriteAnimationClip : Object

@@ -46,7 +46,17 @@ namespace UnityEngine
             if (o is GameObject g) g.transform.root.gameObject.dontDestroyOnLoad = true; else if (o != null) o.dontDestroyOnLoad = true;
         }
 
-        public static Object Instantiate(Object original) { return original == null ? null : original.Clone(); }
+        public static Object Instantiate(Object original)
+        {
+            if (original == null) return null;
+            if (original is Component c)
+            {
+                GameObject copy = (GameObject)c.gameObject.Clone();
+                int i = c.gameObject.components.IndexOf(c);
+                return copy.components[i];
+            }
+            return original.Clone();
+        }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             Object o = Instantiate(original);
