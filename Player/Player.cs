@@ -180,7 +180,7 @@ public class Player
         text.AppendLine("scene " + Application.loadedLevelName + (UIManager.instance != null && UIManager.instance.blockInput ? " (locked)" : ""));
         foreach (SpriteText shown in UnityEngine.Object.FindObjectsOfType<SpriteText>())
         {
-            if (shown.enabled && shown.gameObject.activeInHierarchy && !shown.IsHidden() && !string.IsNullOrEmpty(shown.Text))
+            if (shown.enabled && shown.gameObject.activeInHierarchy && (shown.renderer == null || shown.renderer.enabled) && !string.IsNullOrEmpty(shown.Text))
             {
                 bool dialog = false;
                 for (Transform t = shown.transform; t != null; t = t.parent)
