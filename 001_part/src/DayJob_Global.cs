@@ -1,7 +1,6 @@
 // 全局状态机
 using System;
 using UnityEngine;
-using ccU3DEngine;
 
 /// <summary>  
 /// 全局状态机

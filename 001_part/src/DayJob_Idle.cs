@@ -1,5 +1,4 @@
 using UnityEngine;
-using ccU3DEngine;
 
 /// <summary>
 /// Idle state after sending; it passes every message to the base handler, so server replies are

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ccU3DEngine;
 
 public class DayJob_UpdateButtonState : State<DayJob>
 {

@@ -1,7 +1,4 @@
 using UnityEngine;
-using com.normevia.actor;
-using com.Nortavo.tjz;
-using com.Nortavo.data;
 using Mono.Data.Sqlite;
 using System;
 using EasyMotion2D;

@@ -1,0 +1,87 @@
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Xunit;
+
+public class LandTests
+{
+    static string Md5Hex(string s)
+    {
+        return string.Concat(MD5.HashData(Encoding.UTF8.GetBytes(s)).Select(b => b.ToString("x2")));
+    }
+
+    static string Utf16(byte[] body, int offset, int count)
+    {
+        return Encoding.Unicode.GetString(body, offset, count).Split('\0')[0];
+    }
+
+    [Fact]
+    public void LogInSendsAccountAndPasswordHashAndKeepsTheUserId()
+    {
+        string replies = "on 1 1\n 1 100 CMD_GP_LogonSuccess dwUserID=4711 szAccounts=\"hero7\"\n 1 102 CMD_GP_LogonSuccess dwUserID=4711\n";
+        using (World w = new World(replies))
+        {
+            w.player.Do("type stLognAccounts hero7");
+            w.player.Do("type stLonPassWord se5ame");
+            w.player.Do("press ubLogon");
+            Assert.Contains("(locked)", w.player.Show());
+            w.Until(() => GameDatas.tServerUserData.c_gp_l.dwUserID == 4711 && !w.player.Show().Contains("(locked)"));
+            GameServer.Packet login = w.server.Received.Single();
+            Assert.Equal(1, login.main);
+            Assert.Equal(1, login.sub);
+            Assert.Equal(new ushort[] { 1, 1 }, new[] { System.BitConverter.ToUInt16(login.body, 0), System.BitConverter.ToUInt16(login.body, 2) });
+            Assert.Equal("hero7", Utf16(login.body, 4, 64));
+            Assert.Equal(Md5Hex("se5ame"), Utf16(login.body, 68, 68));
+        }
+    }
+
+    [Theory]
+    [InlineData("", "pass1", "用户名为空")]
+    [InlineData("hero7", "", "密码为空")]
+    [InlineData("abc", "pass1", "用户名格式[4~8字符]错误")]
+    [InlineData("hero7", "pw", "密码格式[4~8字符]错误")]
+    public void InputChecksShowTheirDialogAndSendNothing(string account, string password, string dialog)
+    {
+        using (World w = new World("on 1 1\n 1 102 CMD_GP_LogonSuccess\n"))
+        {
+            w.player.Do("type stLognAccounts " + account);
+            w.player.Do("type stLonPassWord " + password);
+            w.player.Do("press ubLogon");
+            w.Until(() => w.player.Show().Contains("dialog: " + dialog));
+            w.player.Frames(10);
+            Assert.Empty(w.server.Received);
+            Assert.DoesNotContain("(locked)", w.player.Show());
+        }
+    }
+
+    [Theory]
+    [InlineData(1, "帐号错误,请重新输入.")]
+    [InlineData(3, "密码错误,请重新输入.")]
+    public void LoginErrorShowsItsDialogAndUnlocks(int code, string dialog)
+    {
+        using (World w = new World("on 1 1\n 1 101 CMD_GP_LogonError lErrorCode=" + code + "\n"))
+        {
+            w.player.Do("type stLognAccounts hero7");
+            w.player.Do("type stLonPassWord se5ame");
+            w.player.Do("press ubLogon");
+            w.Until(() => w.player.Show().Contains("dialog: " + dialog));
+            Assert.DoesNotContain("(locked)", w.player.Show());
+        }
+    }
+
+    [Fact]
+    public void RegisterSendsSub2WithTheTypedAccount()
+    {
+        using (World w = new World("on 1 2\n 1 101 CMD_GP_LogonError lErrorCode=6\n"))
+        {
+            w.player.Do("type stRegisterAccounts newbie1");
+            w.player.Do("type stRegisterPassWord se5ame");
+            w.player.Do("press ubRegister");
+            w.Until(() => w.player.Show().Contains("dialog: 注册失败,该用户名已经存在."));
+            GameServer.Packet register = w.server.Received.Single();
+            Assert.Equal(2, register.sub);
+            Assert.Equal("newbie1", Utf16(register.body, 4, 64));
+            Assert.Equal(Md5Hex("se5ame"), Utf16(register.body, 68, 68));
+        }
+    }
+}
