@@ -127,3 +127,7 @@ public class FoodPriceChange_Idle : State<FoodPriceChange>
         return base.OnMessage(entityType, telegram);
     }
 }
+
+public class FoodPriceChange : BaseGameEntity
+{
+}

@@ -1,0 +1,5 @@
+// Placeholder (to be completed)
+namespace UnityEngine
+{
+    public class ParticleSystem : Component { }
+}
