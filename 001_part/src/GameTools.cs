@@ -160,6 +160,18 @@ public class GameTools
     }
 
     /// <summary>
+    /// 从from缩放到to，用时duration秒，延时delay秒开始
+    /// </summary>
+    public static void DoAnimation(GameObject obj, Vector3 from, Vector3 to, float duration, float delay)
+    {
+        if (obj == null)
+        {
+            return;
+        }
+        AnimateScale.Do(obj, EZAnimation.ANIM_MODE.FromTo, from, to, EZAnimation.linear, duration, delay, null, null);
+    }
+
+    /// <summary>
     /// 停止点击动画，恢复大小
     /// </summary>
     public static void DoAnimationReset(GameObject obj, float enlarge, float shrink)

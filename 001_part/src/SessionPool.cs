@@ -96,7 +96,7 @@ public static class SessionPool
         }
         catch (Exception)
         {
-            Fail(session, (int)SocketError.SocketError);
+            Fail(session, (int)System.Net.Sockets.SocketError.SocketError);
             return;
         }
         try
@@ -187,7 +187,7 @@ public static class SessionPool
         }
         catch (Exception)
         {
-            Fail(session, (int)SocketError.ConnectionReset);
+            Fail(session, (int)System.Net.Sockets.SocketError.ConnectionReset);
         }
     }
 
