@@ -1,21 +1,41 @@
-// Stand-in for the EZ GUI plug-in: input (IUIObject, POINTER_INFO, UIManager) and the controls
-// (buttons, list buttons, radio and toggle buttons, the panel-change button, progress bar, text field).
+// Stand-in for the EZ GUI plug-in: input (IUIObject, POINTER_INFO, UIManager), drag and drop, and the controls
+// (buttons, list buttons, radio and toggle buttons, the panel-change button, slider, progress bar, text field).
 // A control keeps its state and is pressed through OnInput with a TAP, which calls its delegates.
 using UnityEngine;
 
 public interface IUIObject
 {
     Transform transform { get; }
+    GameObject gameObject { get; }
+    string name { get; }
+    object Data { get; set; }
     void OnInput(POINTER_INFO ptr);
 }
 
+/// <summary>A control that can be dragged and dropped.</summary>
+public interface IEZDragDrop : IUIObject { }
+
 public struct POINTER_INFO
 {
-    public enum INPUT_EVENT { NO_CHANGE, TAP }
+    public enum INPUT_EVENT { NO_CHANGE, TAP, RELEASE, RELEASE_OFF }
     public INPUT_EVENT evt;
+    /// <summary>The object the input went to.</summary>
+    public IUIObject targetObj;
 }
 
 public delegate void EZValueChangedDelegate(IUIObject obj);
+public delegate void EZInputDelegate(ref POINTER_INFO ptr);
+
+public enum EZDragDropEvent { StartDrag, Dragging, PickUp, EndDrag }
+
+public class EZDragDropParams
+{
+    public EZDragDropEvent evt;
+    public IEZDragDrop dragObj;
+    public EZDragDropParams(EZDragDropEvent evt, IEZDragDrop dragObj) { this.evt = evt; this.dragObj = dragObj; }
+}
+
+public delegate void EZDragDropDelegate(EZDragDropParams parms);
 
 /// <summary>The scene's UI manager (one is made on first use if the scene has none). While blockInput is set, controls ignore presses.</summary>
 public class UIManager : MonoBehaviour
@@ -35,24 +55,39 @@ public class UIManager : MonoBehaviour
     void Awake() { s_instance = this; }
 }
 
-/// <summary>Base of the controls: Data, the enabled flag, and the delegates a TAP calls.</summary>
-public class AutoSpriteControlBase : SpriteRoot, IUIObject
+/// <summary>Base of the controls: Data, the enabled flag, and the delegates that input, a TAP and a drop call.</summary>
+public class AutoSpriteControlBase : SpriteRoot, IEZDragDrop
 {
     public MonoBehaviour scriptWithMethodToInvoke;
     public string methodToInvoke = "";
     public bool controlIsEnabled = true;
-    public object Data { get; set; }
+    public bool isDraggable;
+    public object data;
+    public object Data { get { return data; } set { data = value; } }
     EZValueChangedDelegate changeDelegate;
+    EZInputDelegate inputDelegate;
+    EZDragDropDelegate dragDropDelegate;
 
     public void SetValueChangedDelegate(EZValueChangedDelegate del) { changeDelegate = del; }
+    public void AddValueChangedDelegate(EZValueChangedDelegate del) { changeDelegate += del; }
     public void RemoveValueChangedDelegate(EZValueChangedDelegate del) { changeDelegate -= del; }
+    public void SetInputDelegate(EZInputDelegate del) { inputDelegate = del; }
+    public void RemoveInputDelegate(EZInputDelegate del) { inputDelegate -= del; }
+    public void SetDragDropDelegate(EZDragDropDelegate del) { dragDropDelegate = del; }
+    public void RemoveDragDropDelegate(EZDragDropDelegate del) { dragDropDelegate -= del; }
 
-    /// <summary>A TAP presses the control unless it is disabled, hidden, inactive, or input is blocked.</summary>
+    bool Pressable { get { return controlIsEnabled && !IsHidden() && gameObject.activeInHierarchy && !UIManager.instance.blockInput; } }
+
+    /// <summary>
+    /// Input reaches a control unless it is disabled, hidden, inactive, or input is blocked: the input
+    /// delegate hears it first (with targetObj set to the control), then a TAP presses the control.
+    /// </summary>
     public void OnInput(POINTER_INFO ptr)
     {
-        if (ptr.evt != POINTER_INFO.INPUT_EVENT.TAP || !controlIsEnabled || IsHidden() || !gameObject.activeInHierarchy) return;
-        if (UIManager.instance.blockInput) return;
-        Tapped();
+        if (!Pressable) return;
+        ptr.targetObj = this;
+        if (inputDelegate != null) inputDelegate(ref ptr);
+        if (ptr.evt == POINTER_INFO.INPUT_EVENT.TAP) Tapped();
     }
     protected virtual void Tapped() { ValueChanged(); }
     protected void ValueChanged()
@@ -60,10 +95,42 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject
         if (changeDelegate != null) changeDelegate(this);
         if (scriptWithMethodToInvoke != null && !string.IsNullOrEmpty(methodToInvoke)) scriptWithMethodToInvoke.SendMessage(methodToInvoke);
     }
+
+    /// <summary>
+    /// A drag made in one go, as a finger would: a draggable control is picked up, carried to the point and let go
+    /// there, its drag-drop delegate hearing StartDrag, Dragging, PickUp (over the drop point) and EndDrag; then it
+    /// goes back to where it was.
+    /// </summary>
+    public void DragTo(Vector3 point)
+    {
+        if (!isDraggable || !Pressable) return;
+        Vector3 start = transform.position;
+        DragEvent(EZDragDropEvent.StartDrag);
+        transform.position = point;
+        DragEvent(EZDragDropEvent.Dragging);
+        DragEvent(EZDragDropEvent.PickUp);
+        DragEvent(EZDragDropEvent.EndDrag);
+        if (this) transform.position = start;
+    }
+    void DragEvent(EZDragDropEvent evt) { if (dragDropDelegate != null) dragDropDelegate(new EZDragDropParams(evt, this)); }
+
+    /// <summary>Copies another control's state: its sprite, Data, flags and delegates.</summary>
+    protected void CopyControl(AutoSpriteControlBase s)
+    {
+        Copy(s);
+        scriptWithMethodToInvoke = s.scriptWithMethodToInvoke; methodToInvoke = s.methodToInvoke;
+        controlIsEnabled = s.controlIsEnabled; isDraggable = s.isDraggable; data = s.data;
+        changeDelegate = s.changeDelegate; inputDelegate = s.inputDelegate; dragDropDelegate = s.dragDropDelegate;
+    }
 }
 
-public class UIButton : AutoSpriteControlBase { }
-public class UIListButton : UIButton { }
+public class UIButton : AutoSpriteControlBase
+{
+    string text = "";
+    /// <summary>The button's label.</summary>
+    public string Text { get { return text; } set { text = value ?? ""; } }
+}
+public class UIListButton : UIButton, IUIListObject { }
 public class UIListItem : UIListButton { }
 
 /// <summary>A button that also brings in or dismisses a panel of its panel manager when pressed.</summary>
@@ -102,7 +169,22 @@ public class UIRadioBtn : AutoSpriteControlBase
                 if (other != this && other.radioGroup == radioGroup && other.transform.parent == transform.parent) other.value = false;
         }
     }
+    public void SetGroup(int group) { radioGroup = group; }
     protected override void Tapped() { Value = true; ValueChanged(); }
+
+    public static UIRadioBtn Create(string name, Vector3 pos)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.position = pos;
+        return go.AddComponent<UIRadioBtn>();
+    }
+    /// <summary>Copies everything of another radio button but its place: sprite, state, group, Data and delegates.</summary>
+    public void CopyAll(UIRadioBtn s)
+    {
+        CopyControl(s);
+        radioGroup = s.radioGroup;
+        value = s.value;
+    }
 }
 
 /// <summary>A button that steps through named states, one per press.</summary>
@@ -117,6 +199,13 @@ public class UIStateToggleBtn : AutoSpriteControlBase
     /// <summary>Sets the state as a press would, so the value-changed delegate hears it.</summary>
     public void SetState(int s) { SetToggleState(s); ValueChanged(); }
     protected override void Tapped() { if (stateNames.Length > 0) state = (state + 1) % stateNames.Length; ValueChanged(); }
+}
+
+/// <summary>A slider: its value runs from 0 to 1; a press reports the value to the value-changed delegate.</summary>
+public class UISlider : AutoSpriteControlBase
+{
+    float value;
+    public float Value { get { return value; } set { this.value = Mathf.Clamp01(value); } }
 }
 
 public class UIProgressBar : AutoSpriteControlBase

@@ -74,6 +74,8 @@ namespace EasyMotion2D
             return true;
         }
 
+        public void StopAll() { R.playing = null; }
+
         void Update()
         {
             SpriteAnimationState s = R.playing;
@@ -90,5 +92,7 @@ namespace EasyMotion2D
     public class SpriteRenderer : MonoBehaviour
     {
         public Vector2 localScale = Vector2.one;
+        /// <summary>The drawing order.</summary>
+        public int depth;
     }
 }

@@ -41,6 +41,13 @@ namespace UnityEngine
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
         public Vector3 normalized { get { float m = magnitude; return m > 0 ? this / m : zero; } }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
+        /// <summary>The angle between two directions, in degrees.</summary>
+        public static float Angle(Vector3 a, Vector3 b)
+        {
+            float m = a.magnitude * b.magnitude;
+            if (m == 0) return 0f;
+            return (float)(Math.Acos(Mathf.Clamp((a.x * b.x + a.y * b.y + a.z * b.z) / m, -1f, 1f)) * 180.0 / Math.PI);
+        }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static Vector3 MoveTowards(Vector3 a, Vector3 b, float d) { Vector3 v = b - a; float m = v.magnitude; return m <= d || m == 0 ? b : a + v / m * d; }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -64,6 +71,8 @@ namespace UnityEngine
         public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
         public static Quaternion Euler(Vector3 e) { return new Quaternion { w = 1, euler = e }; }
         public static Quaternion Euler(float x, float y, float z) { return Euler(new Vector3(x, y, z)); }
+        /// <summary>A turn of angle degrees about an axis, kept as Euler angles (axis × angle), as Euler keeps them.</summary>
+        public static Quaternion AngleAxis(float angle, Vector3 axis) { return Euler(axis.normalized * angle); }
         public Vector3 eulerAngles { get { return euler; } set { euler = value; } }
     }
 
@@ -97,6 +106,18 @@ namespace UnityEngine
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
         public bool Contains(Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
         public bool Contains(Vector3 p) { return Contains((Vector2)p); }
+    }
+
+    /// <summary>An axis-aligned box.</summary>
+    public struct Bounds
+    {
+        public Vector3 center, size;
+        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+        public bool Intersects(Bounds b)
+        {
+            Vector3 d = center - b.center, r = (size + b.size) / 2f;
+            return Math.Abs(d.x) <= r.x && Math.Abs(d.y) <= r.y && Math.Abs(d.z) <= r.z;
+        }
     }
 
     public static class Mathf

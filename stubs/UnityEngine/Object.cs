@@ -314,6 +314,8 @@ namespace UnityEngine
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return localScale; } }
         public int childCount { get { return children.Count; } }
+        /// <summary>Whether its game object is active (the old Unity shorthand).</summary>
+        public bool active { get { return gameObject.active; } set { gameObject.active = value; } }
         public Transform GetChild(int i) { return children[i]; }
         public Transform Find(string path)
         {

@@ -32,6 +32,7 @@ namespace UnityEngine
         public static string streamingAssetsPath = System.IO.Directory.GetCurrentDirectory();
         public static string dataPath = System.IO.Directory.GetCurrentDirectory();
         public static bool isQuitting;
+        public static bool runInBackground;
         public static void LoadLevel(string name) { PlayerLoop.LoadLevel(name); }
         public static void LoadLevelAdditive(string name) { PlayerLoop.LoadAdditive(name); }
         public static AsyncOperation LoadLevelAsync(string name)
@@ -122,8 +123,24 @@ namespace UnityEngine
     }
     public class MeshRenderer : Renderer { }
 
-    public class Collider : Component { public bool enabled = true; }
-    public class BoxCollider : Collider { public Vector3 size = Vector3.one, center; }
+    /// <summary>A collider's box: a bare collider is a point at its object, a box collider its box, scaled.</summary>
+    public class Collider : Component
+    {
+        public bool enabled = true;
+        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+    }
+    public class BoxCollider : Collider
+    {
+        public Vector3 size = Vector3.one, center;
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 s = transform.lossyScale;
+                return new Bounds(transform.position + new Vector3(center.x * s.x, center.y * s.y, center.z * s.z), new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)));
+            }
+        }
+    }
 
     public class AudioSource : Behaviour
     {
