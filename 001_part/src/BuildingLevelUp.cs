@@ -12,7 +12,7 @@ using System.Text;
 /// plots. It is registered with EntityManager and driven by its own state machine.
 /// </summary>
 [System.Serializable()]
-public class BuildingLevelUp : BaseGameEntity 
+public partial class BuildingLevelUp : BaseGameEntity 
 {
 
 	// Use this for initialization

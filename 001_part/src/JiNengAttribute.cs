@@ -4,7 +4,7 @@ using EasyMotion2D;
 /// <summary>
 /// Skill slot that shows a skill icon, or hides the slot when the id is -1.
 /// </summary>
-public class JiNengAttribute : MonoBehaviour
+public partial class JiNengAttribute : MonoBehaviour
 {
     public UIPanelManager _EffectMgr;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class NewUserTask : BaseGameEntity
+public partial class NewUserTask : BaseGameEntity
 {
     
     /// <summary>

@@ -5,7 +5,7 @@ using Mono.Data.Sqlite;
 /// <summary>
 /// This is an entity with id 230 that routes every telegram through its own state machine.
 /// </summary>
-public class Zhengzhan : BaseGameEntity
+public partial class Zhengzhan : BaseGameEntity
 {
     /// <summary>
     /// These are static, so every instance shares them. Update reads backType every frame.
