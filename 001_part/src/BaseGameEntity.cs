@@ -79,6 +79,11 @@ public class BaseGameEntity : MonoBehaviour
         MessageDispatcher.Instance().DispatchMessage(0, ID(), 3001, (int)EnumMessageType.UpdataAudio, this, (int)music, null);
     }
 
+    public void UpdataeGameAudio(AudioInfo.MUSIC music)
+    {
+        MessageDispatcher.Instance().DispatchMessage(0, ID(), 3001, (int)EnumMessageType.UpdataAudio, this, (int)music, null);
+    }
+
     //刷新建筑等级
     public void UpdataViewBuildLevel(int buildingType)
     {

@@ -7,4 +7,9 @@ public enum EMAIL_STATE
 	YESREAD	= 1,
 	SAVE	= 2,
 	DELETE	= 3,
+
+	//Email_Global的操作成功分支按cmd_gr_emailstate.cbState选择，该值由Email用READ_TYPE设置
+	NO_READ	= NOREAD,
+	LOCK	= SAVE,		//saveEmailDel设READ_TYPE.READTYPE_SAVE
+	DELE	= DELETE,	//deleteEmailDel设READ_TYPE.READTYPE_DELETE
 }
