@@ -44,6 +44,12 @@ public class BaseGameEntity : MonoBehaviour
         MessageDispatcher.Instance().DispatchMessage(0, ID(), 3000, (int)nav, this, new BehaviourObj<Dictionary<int, int[]>>(panels), null);
     }
 
+    //DayJob_Global 传入包装过的导航字典
+    public void ViewNavigation(NAVIGATION_MESSAGE nav, Action panels)
+    {
+        ViewNavigation(nav, panels.panels);
+    }
+
     /// <summary>
     /// 初始化单选按钮组，发给导航实体3000
     /// </summary>
