@@ -5,6 +5,8 @@ public enum EntityType
 {
     ENTITY_CLIENT_NETWORK = 1001,
     Entity_Client = 2000,
-    //补充实体（服务器主命令），源码里没有它的值，取一个没有用过的ID
+    //以下实体（服务器主命令）源码里没有它们的值，取没有用过的ID
     ENTITY_REPLENISH = 112,
+    ENTITY_CHANGEEQUIP = 404,
+    ENTITY_GIFT = 407,
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// 发给RandomSend（245）的消息
+/// 发给RandomSend（245）和TongYong（244）的消息
 /// </summary>
 public class SearchTag
 {
@@ -7,5 +7,7 @@ public class SearchTag
     {
         LS_RecvMaininfo = 20,
         LS_DestroyView = 21,
+        //ZhengZhan_Global把征战冷却115转发给244
+        LS_ZhengZhanCD = (int)SUB_GR_BATTLE.SUB_GR_BATTEL_COOLDOWN,
     }
 }

@@ -945,6 +945,8 @@ public enum SUB_GR_BUILDING
 	/// client-side refresh rather than a server code.
 	/// </summary>
 	SUB_GR_BUILDING_UPDATE		= 999,		//客户端自行更新ui
+	SUB_GR_BUILDING_INFO_BUONDING_USER = 5,	//查看玩家请求，源码里没有它的值，取一个不冲突的值
+	SUB_GR_BUILDING_TIANZHAN_USEID = 8,	//挑战玩家，经主命令230发出，与GeRenSai带玩家ID的8相同
 };
 
 //追加建筑

@@ -1,0 +1,7 @@
+/// <summary>
+/// 会话状态：4为已连接
+/// </summary>
+public enum CON_STATE
+{
+    CON_STATE_OK = 4,
+}

@@ -1,0 +1,31 @@
+/// <summary>
+/// 建筑和清除CD用到的常量
+/// </summary>
+public class GameConstValue
+{
+    /// <summary>
+    /// 会话关闭的通知，源码里没有发送者，取一个与建筑实体（16）其它消息不冲突的值
+    /// </summary>
+    public enum GAME_MSG
+    {
+        Game_Msg_SessionClosed = 900,
+    }
+
+    /// <summary>
+    /// 清除CD的请求子命令（SUB_GR_CLEANCD）
+    /// </summary>
+    public enum SubCmd
+    {
+        CleanCd_CleanCd = (int)SUB_GR_CLEANCD.SUB_GR_CLEANCD,
+    }
+
+    /// <summary>
+    /// 清除CD的错误码，源码里没有它们的值，取不冲突的值
+    /// </summary>
+    public enum CLEANCDMESSAGE
+    {
+        BYTES_MESSAGE_ERROR = 1,            //金币不足
+        BYTES_MESSAGE_EQUATE_NO = 2,        //不需要清除CD
+        BYTES_MESSAGE_ERROR_UNKOWN = 9,     //其它错误
+    }
+}

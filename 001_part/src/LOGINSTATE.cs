@@ -1,0 +1,7 @@
+/// <summary>
+/// 会话状态：4为已连接
+/// </summary>
+public enum LOGINSTATE
+{
+    REQUEST_LOGINGSERVER = 4,
+}

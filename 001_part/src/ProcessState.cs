@@ -1,0 +1,7 @@
+/// <summary>
+/// 会话状态：4为已连接
+/// </summary>
+public class ProcessState
+{
+    public const int Process_Up = 4;
+}

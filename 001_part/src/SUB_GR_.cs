@@ -1,0 +1,12 @@
+/// <summary>
+/// 邮件的请求子命令（SUB_GR_EMAIL）和查看战报
+/// </summary>
+public enum SUB_GR_
+{
+    SUB_GR_EMAIL_SEND = (int)SUB_GR_EMAIL.SUB_GR_MAIL_SEND,
+    SUB_GR_EMAIL_LIST = (int)SUB_GR_EMAIL.SUB_GR_MAIL_LIST,
+    SUB_GR_EMAIL_INFO = (int)SUB_GR_EMAIL.SUB_GR_MAIL_INFO,
+    SUB_GR_EMAIL_CHANGE_STATE = (int)SUB_GR_EMAIL.SUB_GR_MAIL_STATE,
+    //经主命令230发出，与GeRenSai.cs带战报ID的19相同
+    SUB_GR_ZHANBAO = (int)SUB_GR_BATTLE.SUB_GR_BATTLE_READBATTLE,
+}
