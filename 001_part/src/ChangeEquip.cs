@@ -9,11 +9,11 @@ public class ChangeEquip : BaseGameEntity
 	//状态机
 	private StateMachine<ChangeEquip> m_pStateMachine;
 	
-	public CMD_GR_RequestChgEquip cmd_gr_RequestInlay = null;
+	public CMD_GR_RequestChgEquip cmd_gr_RequestInlay;
 	
-	public CMD_GR_ChangeEquipSucess cmd_gr_changeEquipSucess = null;
+	public CMD_GR_ChangeEquipSucess cmd_gr_changeEquipSucess;
 	
-	public CMD_GR_TakeSysItemSuccess cmd_gr_TakeSysItemSuccess = null;
+	public CMD_GR_TakeSysItemSuccess cmd_gr_TakeSysItemSuccess;
 	
 	public int wSubCode;
 	

@@ -214,7 +214,7 @@ public class View_Result_Bg : BaseGameEntity
 			// xiaoguankaId entry is added unless such a switch happened here.
 			for(int i = 0; i < GameDatas.tServerUserData.taskStateCaches.Count; i ++)
 			{
-			    taskStateCache _st = GameDatas.tServerUserData.taskStateCaches[i] as taskStateCache;
+			    taskStateCache _st = (taskStateCache)GameDatas.tServerUserData.taskStateCaches[i];
 			    if(_st.Id == PublicBianLiang.fubenId)
 				{
 					 if (_st.IsWin == false)

@@ -53,7 +53,7 @@ public class ZZXiao_Global : State<ZZXiao>
             // usable.
             entityType.closeScreenLock();
 
-            DaToXiao xinxi = telegram._BehaObj as DaToXiao;
+            DaToXiao xinxi = (DaToXiao)telegram._BehaObj;
 
             // FuBenTable receives the stage id at index 0 and the stage count at index 1; keep
             // that order.
