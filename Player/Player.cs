@@ -5,6 +5,7 @@
 //   type NAME TEXT      type TEXT into the field (or text) named NAME
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
+//   message OBJECT METHOD TEXT   what a platform SDK does through UnitySendMessage: call METHOD(TEXT) on OBJECT
 //   show                print what the screens show: the shown texts and the dialogs
 //   quit
 using System;
@@ -25,9 +26,12 @@ public class Player
             new[] { "GameDatas", "GameDatas" },
             new[] { "DontDes", "DontDes", "ClientToServer" },
             new[] { "DontDes/ReceiveModel", "ReceiveModel" },
+            new[] { "DontDes/SocketError", "SocketError" },
             new[] { "DontDes/ScreenLock", "ScreenLock" },
             new[] { "DontDes/DialogueModel", "DialogueModel" },
             new[] { "LoginModel", "LoginModel" },
+            new[] { "ServerListModel", "ServerListModel" },
+            new[] { "LoginSdk", "LoginSdk" },
             new[] { "UpdateUser", "UpdateUser" },
         } },
     };
@@ -155,6 +159,17 @@ public class Player
                 field.GetType().GetProperty("Text").SetValue(field, words.Length > 2 ? words[2] : "");
                 Frames(1);
                 break;
+            case "message":
+                string[] parts = words.Length > 2 ? words[2].Split(new[] { ' ' }, 2) : new string[0];
+                GameObject target = GameObject.Find(words[1]);
+                if (target == null || parts.Length < 1)
+                {
+                    output.WriteLine("no object " + words[1]);
+                    break;
+                }
+                target.SendMessage(parts[0], parts.Length > 1 ? parts[1] : "");
+                Frames(1);
+                break;
             case "wait":
                 Frames(int.Parse(words[1]));
                 break;
@@ -167,7 +182,7 @@ public class Player
             case "quit":
                 return false;
             default:
-                output.WriteLine("commands: press NAME, type NAME TEXT, wait FRAMES, sleep SECONDS, show, quit");
+                output.WriteLine("commands: press NAME, type NAME TEXT, message OBJECT METHOD TEXT, wait FRAMES, sleep SECONDS, show, quit");
                 break;
         }
         return !Application.isQuitting;

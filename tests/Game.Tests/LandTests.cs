@@ -85,3 +85,20 @@ public class LandTests
         }
     }
 }
+
+public class PlatformSignInTests
+{
+    [Fact]
+    public void CodeFromThePlatformSdkGoesOutAsSub4()
+    {
+        using (World w = new World("on 1 4\n 1 102 CMD_GP_LogonSuccess dwUserID=9\n"))
+        {
+            w.player.Do("message LoginSdk AuthorizationCode 5f3a9c");
+            w.Until(() => w.server.Received.Count == 1);
+            GameServer.Packet signIn = w.server.Received[0];
+            Assert.Equal(new object[] { 1, 4 }, new object[] { (int)signIn.main, (int)signIn.sub });
+            Assert.Equal("5f3a9c", Encoding.Unicode.GetString(signIn.body, 0, 100).Split('\0')[0]);
+            Assert.Equal(new ushort[] { 1, 1 }, new[] { System.BitConverter.ToUInt16(signIn.body, 100), System.BitConverter.ToUInt16(signIn.body, 102) });
+        }
+    }
+}
