@@ -4,11 +4,11 @@
 public class GameConstValue
 {
     /// <summary>
-    /// 会话关闭的通知，源码里没有发送者，取一个与建筑实体（16）其它消息不冲突的值
+    /// 战斗结束回到建筑实体（16）时恢复界面：ZhengZhan_Global攻打玩家后发给16的112
     /// </summary>
     public enum GAME_MSG
     {
-        Game_Msg_SessionClosed = 900,
+        Game_Msg_SessionClosed = 112,
     }
 
     /// <summary>
