@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 
@@ -83,6 +84,12 @@ public class Player
     // The values a scene's inspector sets.
     void Inspector(Component c)
     {
+        ServerListModel list = c as ServerListModel;
+        if (list != null)
+        {
+            list.ullcItem = PlayerLoop.Prefab("ullcItem", typeof(UIButton), typeof(SimpleSprite), typeof(SimpleSprite));
+            list.serverStateTextures = new[] { new Texture2D(), new Texture2D(), new Texture2D(), new Texture2D() };
+        }
         LoginModel login = c as LoginModel;
         if (login != null)
         {
@@ -115,6 +122,7 @@ public class Player
         }
     }
 
+    // A control by its object's name, else a shown button (a list row) by its text.
     static Component Control(string name)
     {
         foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
@@ -124,7 +132,20 @@ public class Player
                 return c;
             }
         }
+        foreach (UIButton b in UnityEngine.Object.FindObjectsOfType<UIButton>())
+        {
+            if (b.gameObject.activeInHierarchy && Shown(b.Text) == name)
+            {
+                return b;
+            }
+        }
         return null;
+    }
+
+    // What a text draws: EZ GUI colour tags ([#RRGGBB]) and the NULs of a fixed-size name are not drawn.
+    static string Shown(string text)
+    {
+        return Regex.Replace(text, @"\[#[0-9A-Fa-f]{6}\]", "").TrimEnd('\0');
     }
 
     /// <summary>Runs one typed command; false once the player should quit.</summary>
@@ -202,7 +223,14 @@ public class Player
                 {
                     dialog |= t.GetComponent<example>() != null;
                 }
-                text.AppendLine((dialog ? "dialog" : shown.gameObject.name) + ": " + shown.Text);
+                text.AppendLine((dialog ? "dialog" : shown.gameObject.name) + ": " + Shown(shown.Text));
+            }
+        }
+        foreach (UIButton button in UnityEngine.Object.FindObjectsOfType<UIButton>())
+        {
+            if (button.gameObject.activeInHierarchy && Shown(button.Text) != "")
+            {
+                text.AppendLine("button: " + Shown(button.Text));
             }
         }
         return text.ToString();

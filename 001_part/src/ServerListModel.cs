@@ -88,7 +88,7 @@ public class ServerListModel : BaseGameEntity
             else
             {
                 // The fill ratio picks the colour. Below 0.3 is green, 0.3 up to 0.6 is blue, and
-                // 0.6 to 0.9 is red. For example, 45 online of 100 gives 0.45, which is blue.
+                // 0.6 and up (a full server too) is red. For example, 45 online of 100 gives 0.45, which is blue.
                 float mul = (float)currCount / maxCount;
                 if (mul < 0.3)
                 {
@@ -100,7 +100,7 @@ public class ServerListModel : BaseGameEntity
                     s[1].renderer.material.mainTexture = serverStateTextures[1];
                     uiBtn.Text = "[#0066FF]" + System.Text.Encoding.Unicode.GetString(tgs.szServerName);
                 }
-                if (mul >= 0.6 && mul <= 0.9)
+                if (mul >= 0.6)
                 {
                     s[1].renderer.material.mainTexture = serverStateTextures[2];
                     uiBtn.Text = "[#FF0000]" + System.Text.Encoding.Unicode.GetString(tgs.szServerName);

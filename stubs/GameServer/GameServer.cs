@@ -7,7 +7,8 @@
 // pushed unasked to every client that connects. Each following line is one packet: "MAIN SUB" (empty body),
 // "MAIN SUB hex 0a0b..." (raw body) or "MAIN SUB Struct field=value ..." (a struct of the game assembly,
 // made with its own GameTools.StructToBytes). A value is a number, "text" (UTF-16 into a byte array),
-// ip:127.0.0.1 (an address, lowest byte first) or hex:0a0b (bytes); a field may be nested (a.b) or indexed (a[2]).
+// ip:127.0.0.1 (an address, lowest byte first), hex:0a0b (bytes) or port (this stand-in's own port); a field
+// may be nested (a.b) or indexed (a[2]).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,8 +37,9 @@ public class GameServer
 
     public GameServer(int port, string replyFile)
     {
-        Parse(replyFile);
         listener = new TcpListener(IPAddress.Loopback, port);
+        listener.Start();
+        Parse(replyFile);
     }
 
     void Parse(string text)
@@ -79,7 +81,7 @@ public class GameServer
         return words.ToArray();
     }
 
-    static byte[] MakeStruct(string[] words, int n)
+    byte[] MakeStruct(string[] words, int n)
     {
         Type type = typeof(GameTools).Assembly.GetType(words[2]);
         if (type == null) throw new FormatException("line " + n + ": no struct " + words[2] + " in the game assembly");
@@ -93,7 +95,7 @@ public class GameServer
     }
 
     // Sets a (nested or indexed) field and returns the changed value, structs being copies.
-    static object Set(object target, string path, string text)
+    object Set(object target, string path, string text)
     {
         int dot = path.IndexOf('.');
         string head = dot < 0 ? path : path.Substring(0, dot);
@@ -128,8 +130,9 @@ public class GameServer
         return target;
     }
 
-    static object Parse(string text, Type type)
+    object Parse(string text, Type type)
     {
+        if (text == "port") return Convert.ChangeType(Port, type);
         if (text.StartsWith("\"")) return Encoding.Unicode.GetBytes(text.Trim('"'));
         if (text.StartsWith("hex:")) return Convert.FromHexString(text.Substring(4));
         if (text.StartsWith("ip:"))
@@ -144,7 +147,6 @@ public class GameServer
 
     public void Start()
     {
-        listener.Start();
         Log("listening on 127.0.0.1:" + Port);
         Thread accept = new Thread(() =>
         {

@@ -102,3 +102,56 @@ public class PlatformSignInTests
         }
     }
 }
+
+public class ServerListTests
+{
+    [Fact]
+    public void PickingAServerLogsInToItWithTheUserIdAndLoadsUpdate()
+    {
+        using (World w = new World(World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess\n"))
+        {
+            w.LogIn("S1");
+            w.Until(() => UnityEngine.Application.loadedLevelName == "Update");
+            GameServer.Packet login = w.server.Received.Single(p => p.main == 11);
+            Assert.Equal(1, login.sub);
+            Assert.Equal(42u, System.BitConverter.ToUInt32(login.body, 4));
+            Assert.Equal("c0ffee", Encoding.Unicode.GetString(login.body, 8, 68).Split('\0')[0]);
+        }
+    }
+
+    [Fact]
+    public void TheListShowsEachServerColouredByLoad()
+    {
+        using (World w = new World(World.LandReplies))
+        {
+            w.LogIn("S3");
+            string shown = w.player.Show();
+            Assert.Contains("button: S1\n", shown);
+            Assert.Contains("button: S2\n", shown);
+            Assert.Contains("button: S3\n", shown);
+            ServerListModel list = w.Find<ServerListModel>();
+            UIScrollList rows = list.uslRoomList;
+            Assert.Equal(3, rows.Count);
+            for (int i = 0; i < 3; i++)
+            {
+                SimpleSprite[] s = rows.GetItem(i).gameObject.GetComponentsInChildren<SimpleSprite>();
+                Assert.Same(list.serverStateTextures[new[] { 0, 2, 3 }[i]], s[1].renderer.material.mainTexture);
+            }
+        }
+    }
+
+    [Theory]
+    [InlineData("S2", "服务器已满")]
+    [InlineData("S3", "服务器正在维护")]
+    public void AFullOrClosedServerShowsItsDialogAndSendsNothing(string server, string dialog)
+    {
+        using (World w = new World(World.LandReplies))
+        {
+            w.LogIn(server);
+            w.Until(() => w.player.Show().Contains("dialog: " + dialog));
+            w.player.Frames(10);
+            Assert.DoesNotContain(w.server.Received, p => p.main == 11);
+            Assert.Equal("Land", UnityEngine.Application.loadedLevelName);
+        }
+    }
+}

@@ -45,6 +45,23 @@ public sealed class World : IDisposable
         player.Start("Land");
     }
 
+    /// <summary>The login server's part: a log in as user 42, then its list of three servers: S1 (10 of 100),
+    /// S2 full (95 of 100) and S3 under maintenance, each at this stand-in's own address and port.</summary>
+    public const string LandReplies = "on 1 1\n 1 100 CMD_GP_LogonSuccess dwUserID=42 szAccounts=\"hero7\" szPassWord=\"c0ffee\"\n 1 102 CMD_GP_LogonSuccess dwUserID=42\n"
+        + " 2 101 tagGameServer wServerID=1 szServerName=\"S1\" wServerPort=port dwServerAddr=ip:127.0.0.1 wOnLineCount=10 wMaxConnect=100\n"
+        + " 2 101 tagGameServer wServerID=2 szServerName=\"S2\" wServerPort=port dwServerAddr=ip:127.0.0.1 wOnLineCount=95 wMaxConnect=100\n"
+        + " 2 101 tagGameServer wServerID=3 szServerName=\"S3\" wServerPort=port dwServerAddr=ip:127.0.0.1\n 2 102\n";
+
+    /// <summary>Logs in on Land, waits for the server list and picks the server of that name.</summary>
+    public void LogIn(string server = "S1")
+    {
+        player.Do("type stLognAccounts hero7");
+        player.Do("type stLonPassWord se5ame");
+        player.Do("press ubLogon");
+        Until(() => player.Show().Contains("button: " + server + "\n") && !player.Show().Contains("(locked)"));
+        player.Do("press " + server);
+    }
+
     public T Find<T>() where T : UnityEngine.Object
     {
         return UnityEngine.Object.FindObjectOfType<T>();
