@@ -6,7 +6,7 @@
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
 //   message OBJECT METHOD TEXT   what a platform SDK does through UnitySendMessage: call METHOD(TEXT) on OBJECT
-//   show                print what the screens show: the shown texts and the dialogs
+//   show                print what the screens show: the shown texts, panels and buttons, and the dialogs
 //   quit
 using System;
 using System.Collections.Generic;
@@ -27,9 +27,9 @@ public class Player
             new[] { "GameDatas", "GameDatas" },
             new[] { "DontDes", "DontDes", "ClientToServer" },
             new[] { "DontDes/ReceiveModel", "ReceiveModel" },
-            new[] { "DontDes/SocketError", "SocketError" },
             new[] { "DontDes/ScreenLock", "ScreenLock" },
             new[] { "DontDes/DialogueModel", "DialogueModel" },
+            new[] { "SocketError", "SocketError" },
             new[] { "LoginModel", "LoginModel" },
             new[] { "ServerListModel", "ServerListModel" },
             new[] { "LoginSdk", "LoginSdk" },
@@ -89,6 +89,11 @@ public class Player
         {
             list.ullcItem = PlayerLoop.Prefab("ullcItem", typeof(UIButton), typeof(SimpleSprite), typeof(SimpleSprite));
             list.serverStateTextures = new[] { new Texture2D(), new Texture2D(), new Texture2D(), new Texture2D() };
+        }
+        SocketError error = c as SocketError;
+        if (error != null)
+        {
+            error.IsShowDialogue = true;
         }
         LoginModel login = c as LoginModel;
         if (login != null)
@@ -224,6 +229,13 @@ public class Player
                     dialog |= t.GetComponent<example>() != null;
                 }
                 text.AppendLine((dialog ? "dialog" : shown.gameObject.name) + ": " + Shown(shown.Text));
+            }
+        }
+        foreach (UIPanelManager manager in UnityEngine.Object.FindObjectsOfType<UIPanelManager>())
+        {
+            if (manager.gameObject.activeInHierarchy && manager.CurrentPanel != null && manager.CurrentPanel.gameObject.activeInHierarchy)
+            {
+                text.AppendLine("panel: " + manager.CurrentPanel.name);
             }
         }
         foreach (UIButton button in UnityEngine.Object.FindObjectsOfType<UIButton>())

@@ -127,6 +127,16 @@ public static class SessionPool
         catch (Exception)
         {
         }
+        // 仍在池中的会话是被服务器关闭的
+        bool closedByServer;
+        lock (m_lock)
+        {
+            closedByServer = m_sessions.ContainsValue(session);
+        }
+        if (closedByServer)
+        {
+            Fail(session, (int)System.Net.Sockets.SocketError.ConnectionReset);
+        }
         session.state = STATE_CLOSED;
     }
 

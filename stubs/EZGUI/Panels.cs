@@ -1,7 +1,7 @@
 // Stand-in for the EZ GUI plug-in: panels (UIPanelBase, UIPanel, UIInteractivePanel, UIPanelManager), the scroll
 // list (UIScrollList) and its item containers (IUIListObject, UIListItemContainer). A panel is shown while it is
-// brought in and runs a transition each way; a panel manager keeps which of its panels is in; a scroll list keeps
-// its items in order.
+// brought in and runs a transition each way; a panel manager keeps which of its panels is in (making a blank one
+// for a name the scene does not hold); a scroll list keeps its items in order.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -66,7 +66,10 @@ public class UIPanelManager : MonoBehaviour
     {
         foreach (UIPanelBase p in GetComponentsInChildren<UIPanelBase>(true))
             if (p.name == panelName) { BringIn(p, dir); return; }
-        Debug.LogWarning("UIPanelManager " + name + ": no panel " + panelName);
+        // A panel the scene would hold and the host did not make is a blank one.
+        GameObject panel = new GameObject(panelName);
+        panel.transform.parent = transform;
+        BringIn(panel.AddComponent<UIPanel>(), dir);
     }
     public void BringIn(UIPanelBase panel) { BringIn(panel, MENU_DIRECTION.Forwards); }
     void BringIn(UIPanelBase panel, MENU_DIRECTION dir)

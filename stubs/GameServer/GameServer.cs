@@ -8,7 +8,7 @@
 // "MAIN SUB hex 0a0b..." (raw body) or "MAIN SUB Struct field=value ..." (a struct of the game assembly,
 // made with its own GameTools.StructToBytes). A value is a number, "text" (UTF-16 into a byte array),
 // ip:127.0.0.1 (an address, lowest byte first), hex:0a0b (bytes) or port (this stand-in's own port); a field
-// may be nested (a.b) or indexed (a[2]).
+// may be nested (a.b) or indexed (a[2]). A line "close" closes the client's connection there.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +25,7 @@ public class GameServer
     {
         public ushort main, sub;
         public byte[] body;
+        public bool close;
         public override string ToString() { return "main=" + main + " sub=" + sub + " size=" + body.Length + " body=" + Convert.ToHexString(body).ToLowerInvariant(); }
     }
 
@@ -59,6 +60,11 @@ public class GameServer
                 continue;
             }
             if (current == null) throw new FormatException("line " + n + ": a packet before any 'on'");
+            if (words[0] == "close")
+            {
+                current.Add(new Packet { close = true });
+                continue;
+            }
             Packet p = new Packet { main = ushort.Parse(words[0]), sub = ushort.Parse(words[1]), body = new byte[0] };
             if (words.Length > 2 && words[2] == "hex") p.body = Convert.FromHexString(words.Length > 3 ? words[3] : "");
             else if (words.Length > 2) p.body = MakeStruct(words, n);
@@ -180,7 +186,7 @@ public class GameServer
         Log("connected");
         try
         {
-            Answer(stream, "connect");
+            Answer(client, "connect");
             byte[] head = new byte[6];
             while (Read(stream, head))
             {
@@ -188,7 +194,7 @@ public class GameServer
                 if (!Read(stream, p.body)) break;
                 lock (Received) Received.Add(p);
                 Log("recv " + p);
-                Answer(stream, p.main + " " + p.sub);
+                Answer(client, p.main + " " + p.sub);
             }
         }
         catch (IOException) { }
@@ -196,12 +202,19 @@ public class GameServer
         Log("closed");
     }
 
-    void Answer(NetworkStream stream, string key)
+    void Answer(TcpClient client, string key)
     {
         List<Packet> packets;
         if (!replies.TryGetValue(key, out packets)) return;
+        NetworkStream stream = client.GetStream();
         foreach (Packet p in packets)
         {
+            if (p.close)
+            {
+                Log("close");
+                client.Close();
+                return;
+            }
             byte[] frame = new byte[6 + p.body.Length];
             BitConverter.GetBytes(p.main).CopyTo(frame, 0);
             BitConverter.GetBytes(p.sub).CopyTo(frame, 2);

@@ -32,7 +32,7 @@ namespace UnityEngine
         {
             if (o == null) return;
             if (t > 0f) { PlayerLoop.Later(t, () => DestroyImmediate(o)); return; }
-            PlayerLoop.Later(0f, () => DestroyImmediate(o));
+            PlayerLoop.EndOfFrame(() => DestroyImmediate(o));
         }
         public static void DestroyImmediate(Object o)
         {

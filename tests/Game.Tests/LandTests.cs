@@ -155,3 +155,22 @@ public class ServerListTests
         }
     }
 }
+
+public class ConnectionLostTests
+{
+    [Fact]
+    public void AClosedGameSessionShowsTheErrorPanelAndItsButtonGoesBackToLandWhereALogInWorks()
+    {
+        using (World w = new World(World.LandReplies + "on 11 1\n close\n"))
+        {
+            w.LogIn("S1");
+            w.Until(() => w.player.Show().Contains("panel: SocketErrorPanel"));
+            w.player.Do("press _ErrEnterButton");
+            w.Until(() => UnityEngine.Application.loadedLevelName == "Land" && !w.player.Show().Contains("panel: SocketErrorPanel"));
+            w.player.Frames(1);
+            w.LogIn("S1");
+            w.Until(() => w.server.Received.Count(p => p.main == 11) == 2);
+            Assert.Equal(2, w.server.Received.Count(p => p.main == 1 && p.sub == 1));
+        }
+    }
+}

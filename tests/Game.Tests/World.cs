@@ -73,7 +73,7 @@ public sealed class World : IDisposable
         float end = Time.realtimeSinceStartup + seconds;
         while (!condition())
         {
-            Assert.True(Time.realtimeSinceStartup < end, "timed out");
+            Assert.True(Time.realtimeSinceStartup < end, "timed out; shown:\n" + player.Show());
             player.Frames(1);
         }
     }
