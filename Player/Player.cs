@@ -14,6 +14,7 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using UnityEngine;
+using EasyMotion2D;
 
 public class Player
 {
@@ -33,6 +34,18 @@ public class Player
             new[] { "ServerListModel", "ServerListModel" },
             new[] { "LoginSdk", "LoginSdk" },
             new[] { "UpdateUser", "UpdateUser" },
+        } },
+        // The fight machinery that Zhengzhan loads into the City; each object is named after its MATCHINES_ID.
+        { "War", new[] {
+            new[] { "ACTORS_SELF", "ActorsMgr" },
+            new[] { "ACTORS_TARGET", "ActorsMgr" },
+            new[] { "SKILLS", "SkillsMgr" },
+            new[] { "EFFECTS_ONE", "EffectsMgr" },
+            new[] { "EFFECTS_TWO", "EffectsMgr" },
+            new[] { "EFFECTS_THREE", "EffectsMgr" },
+            new[] { "PSVSKILL", "PsvSkillMgr" },
+            new[] { "BUFFER", "BufferMgr" },
+            new[] { "FIGHT_FACTORY", "FightFactoryMgr" },
         } },
     };
 
@@ -89,6 +102,62 @@ public class Player
             login.ipaddress = host;
             login.port = port;
         }
+        // War: the managers' ids, their prefabs (blank assets with the components the fight reads from the
+        // copies), and the factory's links to the managers and its five seat points a side.
+        ActorsMgr actors = c as ActorsMgr;
+        if (actors != null)
+        {
+            actors.M_ID = (MATCHINES_ID)Enum.Parse(typeof(MATCHINES_ID), c.name);
+            actors.behitPrefab = Prefab<SpriteAnimation>("behit");
+        }
+        EffectsMgr effects = c as EffectsMgr;
+        if (effects != null)
+        {
+            effects.M_ID = (MATCHINES_ID)Enum.Parse(typeof(MATCHINES_ID), c.name);
+            effects.effectPrefab = Prefab<SpriteAnimation>("effect");
+            effects.hpObj = Prefab<UIProgressBar>("hp").gameObject;
+            effects.mpObj = Prefab<UIProgressBar>("mp").gameObject;
+            effects.resultObj = Prefab<SpriteText>("result", typeof(Result));
+        }
+        if (c is SkillsMgr) ((SkillsMgr)c).skillPrefab = Prefab<SpriteAnimation>("skill");
+        if (c is BufferMgr) ((BufferMgr)c).bufferPrefab = Prefab<SpriteAnimation>("buffer");
+        if (c is PsvSkillMgr) ((PsvSkillMgr)c).psvskillPrefab = Prefab<SpriteAnimation>("psvskill");
+        FightFactoryMgr fight = c as FightFactoryMgr;
+        if (fight != null)
+        {
+            fight.actors_Self_Mgr = Made<ActorsMgr>("ACTORS_SELF");
+            fight.actors_Target_Mgr = Made<ActorsMgr>("ACTORS_TARGET");
+            fight.effects_One_Mgr = Made<EffectsMgr>("EFFECTS_ONE");
+            fight.effects_Two_Mgr = Made<EffectsMgr>("EFFECTS_TWO");
+            fight.effects_Three_Mgr = Made<EffectsMgr>("EFFECTS_THREE");
+            fight.spritePrefab = Prefab<SimpleSprite>("sprite", typeof(spriteCtrl)).gameObject;
+            fight.leftPoints = new Transform[5];
+            fight.rightPoints = new Transform[5];
+            for (int i = 0; i < 5; i++)
+            {
+                fight.leftPoints[i] = new GameObject("leftPoint" + i).transform;
+                fight.leftPoints[i].parent = c.transform;
+                fight.rightPoints[i] = new GameObject("rightPoint" + i).transform;
+                fight.rightPoints[i].parent = c.transform;
+            }
+        }
+    }
+
+    static T Made<T>(string name)
+    {
+        return GameObject.Find(name).GetComponent<T>();
+    }
+
+    /// <summary>A prefab: a blank asset with the given components.</summary>
+    static T Prefab<T>(string name, params Type[] more) where T : Component
+    {
+        GameObject prefab = (GameObject)Resources.Load(name, typeof(GameObject));
+        T main = prefab.AddComponent<T>();
+        foreach (Type t in more)
+        {
+            prefab.AddComponent(t);
+        }
+        return main;
     }
 
     public void Start(string scene)
