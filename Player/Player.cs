@@ -35,6 +35,29 @@ public class Player
             new[] { "LoginSdk", "LoginSdk" },
             new[] { "UpdateUser", "UpdateUser" },
         } },
+        { "Task", new[] {
+            new[] { "TaskOne", "TaskOne" },
+        } },
+        // The intro fight: an actor object is named after its SIMULATEACTOR_ID (heroes ACTOR_0..4, monsters
+        // ACTOR_5..6), a SimulateAT after its MATCHINES_ID.
+        { "SimulateFight", new[] {
+            new[] { "ACTOR_0", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_1", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_2", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_3", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_4", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_5", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_6", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "SIMULATEACTOR", "SimulateAT" },
+            new[] { "SIMULATETARGET", "SimulateAT" },
+            new[] { "SimulateSkill", "SimulateSkill" },
+            new[] { "SimulateAudio", "SimulateAudio" },
+            new[] { "SimulateButton", "SimulateButton" },
+            new[] { "SimulateFight", "SimulateFight" },
+        } },
+        { "loadCityProgress", new[] {
+            new[] { "loadCityProgress", "loadCityProgress" },
+        } },
     };
 
     public string host;
@@ -96,6 +119,49 @@ public class Player
             login.ipaddress = host;
             login.port = port;
         }
+        SimulateActors actor = c as SimulateActors;
+        if (actor != null)
+        {
+            actor.myId = (SIMULATEACTOR_ID)Enum.Parse(typeof(SIMULATEACTOR_ID), actor.name);
+            // its blank clips, a second each
+            foreach (string clip in new[] { "_cast", "_stay", "_behit", "_dead" })
+            {
+                actor.GetComponent<EasyMotion2D.SpriteAnimation>().AddClip(new EasyMotion2D.SpriteAnimationClip { name = actor.name + clip, length = 1f });
+            }
+        }
+        SimulateAT at = c as SimulateAT;
+        if (at != null)
+        {
+            at.myId = (MATCHINES_ID)Enum.Parse(typeof(MATCHINES_ID), at.name);
+            at.actors = Actors(0, 4);
+            at.monster = Actors(5, 6);
+        }
+        SimulateSkill skill = c as SimulateSkill;
+        if (skill != null)
+        {
+            skill.actors = Actors(0, 4);
+            skill.monster = Actors(5, 6);
+            GameObject effect = PlayerLoop.Prefab("saPrefab");
+            effect.AddComponent<EasyMotion2D.SpriteRenderer>();
+            skill.saPrefab = effect.AddComponent<EasyMotion2D.SpriteAnimation>();
+        }
+        loadCityProgress progress = c as loadCityProgress;
+        if (progress != null)
+        {
+            // the loading tips the scene held are not in the sources: one blank tip
+            progress.infoString = new[] { "" };
+        }
+    }
+
+    // The animations of the intro fight's actor objects ACTOR_first .. ACTOR_last.
+    static EasyMotion2D.SpriteAnimation[] Actors(int first, int last)
+    {
+        EasyMotion2D.SpriteAnimation[] anims = new EasyMotion2D.SpriteAnimation[last - first + 1];
+        for (int i = first; i <= last; i++)
+        {
+            anims[i - first] = GameObject.Find("ACTOR_" + i).GetComponent<EasyMotion2D.SpriteAnimation>();
+        }
+        return anims;
     }
 
     public void Start(string scene)
