@@ -11,6 +11,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -71,7 +72,24 @@ public class Player
         { "loadCityProgress", new[] {
             new[] { "loadCityProgress", "loadCityProgress" },
         } },
+        // The City: each screen entity and helper on an object named after it (Land's DontDes objects stay).
+        { "City", new[] {
+            new[] { "Main Camera", "UnityEngine.Camera" },
+            new[] { "UIManager", "UIManager" },
+        }.Concat(Each(@"ViewNavigation UpdataViewItem CityAudioMgr PlaySounds NewUserTask Activity AppendBuildSock Arena ArenaSave
+            BagSpace BuildingCd BuildingLevelUp ChangeEquip Charts CleanCd College Convm CreateDuWu CreateName CreateViewItem DayJob
+            DayReward DuiWuInfo Email FoodBuy FoodPriceChange FoodSell Fruition FuBenMiaoShu Gainm GameHelp GamePay GameSetting GeRenSai
+            Geminla GeneralDialogue GetPay Gift Glorys Gonglue GovernmentUp GovmentSave HaoYouJiangLi HaoYouJiangLi_1 HaoYouJiangLi_2
+            HuoDongFrame HuoDongJiangLi ItemBy ItemSave ItemSell JinGongLue LookUserAttribute MSG RandomSend RepairEquip Replenish
+            Repute Revenue RevenueSave Strategy SystemMsg SystemShop TaskInfo TaskRemind TongYong Training ZZDa ZZXiao Zhengzhan
+            ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError")).ToArray() },
     };
+
+    /// <summary>One object for each component named, the object named after it.</summary>
+    static IEnumerable<string[]> Each(string components)
+    {
+        return components.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Select(c => new[] { c, c });
+    }
 
     public string host;
     public int port;
@@ -130,6 +148,15 @@ public class Player
         if (error != null)
         {
             error.IsShowDialogue = true;
+        }
+        NewUserTask guide = c as NewUserTask;
+        if (guide != null)
+        {
+            guide._taskRemindSprite = PlayerLoop.Prefab("taskRemindSprite", typeof(UIButton), typeof(SimpleSprite), typeof(BoxCollider));
+            guide._taskRemindSprite.AddComponent<taskAim>().trans = guide._taskRemindSprite.transform;
+            guide._TaskRemindText = PlayerLoop.Prefab("TaskRemindText", typeof(SpriteText));
+            guide._TaskRemindText.AddComponent<SimpleSprite>();
+            guide._TaskFinishPrefab = PlayerLoop.Prefab("TaskFinishPrefab", typeof(SpriteText), typeof(UIButton));
         }
         LoginModel login = c as LoginModel;
         if (login != null)
