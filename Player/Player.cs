@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -85,6 +86,15 @@ public class Player
             ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError")).ToArray() },
     };
 
+    // The City's control arrays whose counts its code fixes ("Class.field count"): the navigation radios each handler
+    // indexes, Geminla's ten sockets, GamePay's six pay levels, College's three talents (ids 2-4 of an occupation's
+    // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot) and the three digits of a path.
+    static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
+        ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
+        Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
+        College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3")
+        .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+
     /// <summary>One object for each component named, the object named after it.</summary>
     static IEnumerable<string[]> Each(string components)
     {
@@ -157,6 +167,16 @@ public class Player
             guide._TaskRemindText = PlayerLoop.Prefab("TaskRemindText", typeof(SpriteText));
             guide._TaskRemindText.AddComponent<SimpleSprite>();
             guide._TaskFinishPrefab = PlayerLoop.Prefab("TaskFinishPrefab", typeof(SpriteText), typeof(UIButton));
+        }
+        // Sized arrays: the engine stand-in's links fill each slot with a control.
+        for (int i = 0; i < Arrays.Length; i += 2)
+        {
+            string[] field = Arrays[i].Split('.');
+            FieldInfo f = c.GetType().Name == field[0] ? c.GetType().GetField(field[1]) : null;
+            if (f != null)
+            {
+                f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), int.Parse(Arrays[i + 1])));
+            }
         }
         LoginModel login = c as LoginModel;
         if (login != null)

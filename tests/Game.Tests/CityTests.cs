@@ -62,4 +62,21 @@ public class CityTests
             Assert.Equal(Enumerable.Range(0, expected.Length / 2).Select(i => expected[2 * i] + " " + expected[2 * i + 1]), registered);
         }
     }
+
+    [Fact]
+    public void ScratchWithSchema()
+    {
+        List<string> log = new List<string>();
+        World w = new World(World.LandReplies + Logon);
+        w.LogIn();
+        w.Until(() => Application.loadedLevelName == "Update");
+        Debug.output = s => log.Add(s);
+        System.IO.File.Copy("/tmp/city_scratch.db", "/tmp/city_run.db", true); ClientSqllite.OpenDb("/tmp/city_run.db");
+        Application.LoadLevel("City");
+        w.Until(() => Application.loadedLevelName == "City");
+        w.player.Seconds(3f);
+        System.IO.File.WriteAllLines("/tmp/city_log.txt", log);
+        System.IO.File.WriteAllText("/tmp/city_show.txt", w.player.Show() + "E:" + (bool)w.Find<UpdataViewItem>()._energy_Num + w.Find<UpdataViewItem>()._energy_Num.Text + (bool)w.Find<UpdataViewItem>()._silver_Num + w.Find<UpdataViewItem>()._silver_Num.Text + "|" + w.Find<UpdataViewItem>()._energy_Num.enabled + "|" + w.Find<UpdataViewItem>()._energy_Num.gameObject.activeInHierarchy + "|" + w.Find<UpdataViewItem>()._energy_Num.renderer?.enabled + "|" + Object.FindObjectsOfType<SpriteText>().Length + "|" + w.Find<UpdataViewItem>().GetComponentsInChildren<SpriteText>(true).Length + "|" + w.Find<UpdataViewItem>()._energy_Num.transform.parent?.name + "|" + Object.FindObjectsOfType<UpdataViewItem>().Length + "\n" + string.Join("\n", Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null).Select(g => g.name + " " + g.activeSelf)));
+        w.Dispose();
+    }
 }
