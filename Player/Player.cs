@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Threading;
+using Mono.Data.Sqlite;
 using UnityEngine;
 
 public class Player
@@ -34,6 +35,12 @@ public class Player
             new[] { "LoginSdk", "LoginSdk" },
             new[] { "UpdateUser", "UpdateUser" },
         } },
+        { "Update", new[] {
+            new[] { "Main Camera", "UnityEngine.Camera" },
+            new[] { "UIManager", "UIManager" },
+            new[] { "UpdateDataBase", "UpdateDataBase" },
+            new[] { "UpdataDataBaseBar", "UpdataDataBaseBar" },
+        } },
     };
 
     public string host;
@@ -46,6 +53,7 @@ public class Player
         this.port = port;
         this.output = output;
         PlayerLoop.SceneLoader = Load;
+        Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
     }
 
     void Load(string scene)
@@ -88,6 +96,31 @@ public class Player
         {
             login.ipaddress = host;
             login.port = port;
+        }
+        UpdateDataBase update = c as UpdateDataBase;
+        if (update != null)
+        {
+            update.dbName = "GameData.db";
+            GameData(update.dbName);
+        }
+    }
+
+    // The build ships the game-data file in StreamingAssets: it is made from its SQL text there when missing.
+    static void GameData(string dbName)
+    {
+        string db = Path.Combine(Application.streamingAssetsPath, dbName);
+        string sql = Path.ChangeExtension(db, ".sql");
+        if (File.Exists(db) && File.GetLastWriteTimeUtc(db) > File.GetLastWriteTimeUtc(sql))
+        {
+            return;
+        }
+        File.Delete(db);
+        using (SqliteConnection connection = new SqliteConnection("URI=file:" + db))
+        {
+            connection.Open();
+            SqliteCommand command = connection.CreateCommand();
+            command.CommandText = File.ReadAllText(sql);
+            command.ExecuteNonQuery();
         }
     }
 

@@ -3,7 +3,8 @@
 // first), prints every packet it receives and answers it with the packets that the reply file names for
 // that main and sub command. It computes nothing of the game's own.
 //
-// Reply file: '#' starts a comment. "on MAIN SUB" starts the replies to a packet, "on connect" the packets
+// Reply file: '#' starts a comment. "on MAIN SUB" starts the replies to a packet ("on MAIN SUB BODY", with the
+// body written as below, the replies to that packet with that body only), "on connect" the packets
 // pushed unasked to every client that connects. Each following line is one packet: "MAIN SUB" (empty body),
 // "MAIN SUB hex 0a0b..." (raw body) or "MAIN SUB Struct field=value ..." (a struct of the game assembly,
 // made with its own GameTools.StructToBytes). A value is a number, "text" (UTF-16 into a byte array),
@@ -53,6 +54,7 @@ public class GameServer
             if (words[0] == "on")
             {
                 string key = words[1] == "connect" ? "connect" : ushort.Parse(words[1]) + " " + ushort.Parse(words[2]);
+                if (words.Length > 3) key += " " + Convert.ToHexString(words[3] == "hex" ? Convert.FromHexString(words[4]) : MakeStruct(words[1..], n));
                 if (!replies.TryGetValue(key, out current)) replies[key] = current = new List<Packet>();
                 continue;
             }
@@ -186,7 +188,7 @@ public class GameServer
                 if (!Read(stream, p.body)) break;
                 lock (Received) Received.Add(p);
                 Log("recv " + p);
-                Answer(stream, p.main + " " + p.sub);
+                if (!Answer(stream, p.main + " " + p.sub + " " + Convert.ToHexString(p.body))) Answer(stream, p.main + " " + p.sub);
             }
         }
         catch (IOException) { }
@@ -194,10 +196,10 @@ public class GameServer
         Log("closed");
     }
 
-    void Answer(NetworkStream stream, string key)
+    bool Answer(NetworkStream stream, string key)
     {
         List<Packet> packets;
-        if (!replies.TryGetValue(key, out packets)) return;
+        if (!replies.TryGetValue(key, out packets)) return false;
         foreach (Packet p in packets)
         {
             byte[] frame = new byte[6 + p.body.Length];
@@ -208,6 +210,7 @@ public class GameServer
             stream.Write(frame, 0, frame.Length);
             Log("send " + p);
         }
+        return true;
     }
 
     static bool Read(NetworkStream stream, byte[] buffer)

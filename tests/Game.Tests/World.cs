@@ -38,6 +38,7 @@ public sealed class World : IDisposable
         SessionPool.PoolClose();
         PlayerLoop.Reset();
         Debug.output = s => { };
+        Application.persistentDataPath = Directory.CreateTempSubdirectory("world").FullName;
         server = new GameServer(0, replies);
         server.Log = s => { };
         server.Start();
