@@ -110,6 +110,13 @@ public class Player
             update.dbName = "GameData.db";
             GameData(update.dbName);
         }
+        UpdataDataBaseBar bar = c as UpdataDataBaseBar;
+        if (bar != null)
+        {
+            bar._Label = new GameObject("_Label").AddComponent<SpriteText>();
+            bar._Label1 = new GameObject("_Label1").AddComponent<SpriteText>();
+            bar._Label.transform.parent = bar._Label1.transform.parent = bar.transform;
+        }
     }
 
     // The build ships the game-data file in StreamingAssets: it is made from its SQL text there when missing.

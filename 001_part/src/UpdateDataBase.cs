@@ -227,6 +227,8 @@ public class UpdateDataBase : BaseGameEntity
             // Clearing the flag lets the send branch below request the next table in this same
             // pass.
             IsSendToServer = false;
+            // This table is done: the next one waits for its own end packet.
+            BeginUpdate = false;
         }
 
         // 发包
