@@ -6,7 +6,7 @@
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
 //   message OBJECT METHOD TEXT   what a platform SDK does through UnitySendMessage: call METHOD(TEXT) on OBJECT
-//   show                print what the screens show: the shown texts and the dialogs
+//   show                print what the screens show: the shown texts, panels and buttons, and the dialogs
 //   quit
 using System;
 using System.Collections.Generic;
@@ -16,6 +16,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using Mono.Data.Sqlite;
 using UnityEngine;
+using EasyMotion2D;
 
 public class Player
 {
@@ -28,9 +29,9 @@ public class Player
             new[] { "GameDatas", "GameDatas" },
             new[] { "DontDes", "DontDes", "ClientToServer" },
             new[] { "DontDes/ReceiveModel", "ReceiveModel" },
-            new[] { "DontDes/SocketError", "SocketError" },
             new[] { "DontDes/ScreenLock", "ScreenLock" },
             new[] { "DontDes/DialogueModel", "DialogueModel" },
+            new[] { "SocketError", "SocketError" },
             new[] { "LoginModel", "LoginModel" },
             new[] { "ServerListModel", "ServerListModel" },
             new[] { "LoginSdk", "LoginSdk" },
@@ -41,6 +42,41 @@ public class Player
             new[] { "UIManager", "UIManager" },
             new[] { "UpdateDataBase", "UpdateDataBase" },
             new[] { "UpdataDataBaseBar", "UpdataDataBaseBar" },
+        } },
+        // The fight machinery that Zhengzhan loads into the City; each object is named after its MATCHINES_ID.
+        { "War", new[] {
+            new[] { "ACTORS_SELF", "ActorsMgr" },
+            new[] { "ACTORS_TARGET", "ActorsMgr" },
+            new[] { "SKILLS", "SkillsMgr" },
+            new[] { "EFFECTS_ONE", "EffectsMgr" },
+            new[] { "EFFECTS_TWO", "EffectsMgr" },
+            new[] { "EFFECTS_THREE", "EffectsMgr" },
+            new[] { "PSVSKILL", "PsvSkillMgr" },
+            new[] { "BUFFER", "BufferMgr" },
+            new[] { "FIGHT_FACTORY", "FightFactoryMgr" },
+        } },
+        { "Task", new[] {
+            new[] { "TaskOne", "TaskOne" },
+        } },
+        // The intro fight: an actor object is named after its SIMULATEACTOR_ID (heroes ACTOR_0..4, monsters
+        // ACTOR_5..6), a SimulateAT after its MATCHINES_ID.
+        { "SimulateFight", new[] {
+            new[] { "ACTOR_0", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_1", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_2", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_3", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_4", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_5", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "ACTOR_6", "EasyMotion2D.SpriteAnimation", "SimulateActors" },
+            new[] { "SIMULATEACTOR", "SimulateAT" },
+            new[] { "SIMULATETARGET", "SimulateAT" },
+            new[] { "SimulateSkill", "SimulateSkill" },
+            new[] { "SimulateAudio", "SimulateAudio" },
+            new[] { "SimulateButton", "SimulateButton" },
+            new[] { "SimulateFight", "SimulateFight" },
+        } },
+        { "loadCityProgress", new[] {
+            new[] { "loadCityProgress", "loadCityProgress" },
         } },
     };
 
@@ -98,6 +134,11 @@ public class Player
             list.ullcItem = PlayerLoop.Prefab("ullcItem", typeof(UIButton), typeof(SimpleSprite), typeof(SimpleSprite));
             list.serverStateTextures = new[] { new Texture2D(), new Texture2D(), new Texture2D(), new Texture2D() };
         }
+        SocketError error = c as SocketError;
+        if (error != null)
+        {
+            error.IsShowDialogue = true;
+        }
         LoginModel login = c as LoginModel;
         if (login != null)
         {
@@ -117,6 +158,105 @@ public class Player
             bar._Label1 = new GameObject("_Label1").AddComponent<SpriteText>();
             bar._Label.transform.parent = bar._Label1.transform.parent = bar.transform;
         }
+        // War: the managers' ids, their prefabs (blank assets with the components the fight reads from the
+        // copies), and the factory's links to the managers and its five seat points a side.
+        ActorsMgr actors = c as ActorsMgr;
+        if (actors != null)
+        {
+            actors.M_ID = (MATCHINES_ID)Enum.Parse(typeof(MATCHINES_ID), c.name);
+            actors.behitPrefab = Prefab<SpriteAnimation>("behit");
+        }
+        EffectsMgr effects = c as EffectsMgr;
+        if (effects != null)
+        {
+            effects.M_ID = (MATCHINES_ID)Enum.Parse(typeof(MATCHINES_ID), c.name);
+            effects.effectPrefab = Prefab<SpriteAnimation>("effect");
+            effects.hpObj = Prefab<UIProgressBar>("hp").gameObject;
+            effects.mpObj = Prefab<UIProgressBar>("mp").gameObject;
+            effects.resultObj = Prefab<SpriteText>("result", typeof(Result));
+        }
+        if (c is SkillsMgr) ((SkillsMgr)c).skillPrefab = Prefab<SpriteAnimation>("skill");
+        if (c is BufferMgr) ((BufferMgr)c).bufferPrefab = Prefab<SpriteAnimation>("buffer");
+        if (c is PsvSkillMgr) ((PsvSkillMgr)c).psvskillPrefab = Prefab<SpriteAnimation>("psvskill");
+        FightFactoryMgr fight = c as FightFactoryMgr;
+        if (fight != null)
+        {
+            fight.actors_Self_Mgr = Made<ActorsMgr>("ACTORS_SELF");
+            fight.actors_Target_Mgr = Made<ActorsMgr>("ACTORS_TARGET");
+            fight.effects_One_Mgr = Made<EffectsMgr>("EFFECTS_ONE");
+            fight.effects_Two_Mgr = Made<EffectsMgr>("EFFECTS_TWO");
+            fight.effects_Three_Mgr = Made<EffectsMgr>("EFFECTS_THREE");
+            fight.spritePrefab = Prefab<SimpleSprite>("sprite", typeof(spriteCtrl)).gameObject;
+            fight.leftPoints = new Transform[5];
+            fight.rightPoints = new Transform[5];
+            for (int i = 0; i < 5; i++)
+            {
+                fight.leftPoints[i] = new GameObject("leftPoint" + i).transform;
+                fight.leftPoints[i].parent = c.transform;
+                fight.rightPoints[i] = new GameObject("rightPoint" + i).transform;
+                fight.rightPoints[i].parent = c.transform;
+            }
+        }
+        SimulateActors actor = c as SimulateActors;
+        if (actor != null)
+        {
+            actor.myId = (SIMULATEACTOR_ID)Enum.Parse(typeof(SIMULATEACTOR_ID), actor.name);
+            // its blank clips, a second each
+            foreach (string clip in new[] { "_cast", "_stay", "_behit", "_dead" })
+            {
+                actor.GetComponent<EasyMotion2D.SpriteAnimation>().AddClip(new EasyMotion2D.SpriteAnimationClip { name = actor.name + clip, length = 1f });
+            }
+        }
+        SimulateAT at = c as SimulateAT;
+        if (at != null)
+        {
+            at.myId = (MATCHINES_ID)Enum.Parse(typeof(MATCHINES_ID), at.name);
+            at.actors = Actors(0, 4);
+            at.monster = Actors(5, 6);
+        }
+        SimulateSkill skill = c as SimulateSkill;
+        if (skill != null)
+        {
+            skill.actors = Actors(0, 4);
+            skill.monster = Actors(5, 6);
+            GameObject effect = PlayerLoop.Prefab("saPrefab");
+            effect.AddComponent<EasyMotion2D.SpriteRenderer>();
+            skill.saPrefab = effect.AddComponent<EasyMotion2D.SpriteAnimation>();
+        }
+        loadCityProgress progress = c as loadCityProgress;
+        if (progress != null)
+        {
+            // the loading tips the scene held are not in the sources: one blank tip
+            progress.infoString = new[] { "" };
+        }
+    }
+
+    static T Made<T>(string name)
+    {
+        return GameObject.Find(name).GetComponent<T>();
+    }
+
+    /// <summary>A prefab: a blank asset with the given components.</summary>
+    static T Prefab<T>(string name, params Type[] more) where T : Component
+    {
+        GameObject prefab = (GameObject)Resources.Load(name, typeof(GameObject));
+        T main = prefab.AddComponent<T>();
+        foreach (Type t in more)
+        {
+            prefab.AddComponent(t);
+        }
+        return main;
+    }
+
+    // The animations of the intro fight's actor objects ACTOR_first .. ACTOR_last.
+    static EasyMotion2D.SpriteAnimation[] Actors(int first, int last)
+    {
+        EasyMotion2D.SpriteAnimation[] anims = new EasyMotion2D.SpriteAnimation[last - first + 1];
+        for (int i = first; i <= last; i++)
+        {
+            anims[i - first] = GameObject.Find("ACTOR_" + i).GetComponent<EasyMotion2D.SpriteAnimation>();
+        }
+        return anims;
     }
 
     // The build ships the game-data file in StreamingAssets: it is made from its SQL text there when missing.
@@ -264,6 +404,13 @@ public class Player
                     dialog |= t.GetComponent<example>() != null;
                 }
                 text.AppendLine((dialog ? "dialog" : shown.gameObject.name) + ": " + Shown(shown.Text));
+            }
+        }
+        foreach (UIPanelManager manager in UnityEngine.Object.FindObjectsOfType<UIPanelManager>())
+        {
+            if (manager.gameObject.activeInHierarchy && manager.CurrentPanel != null && manager.CurrentPanel.gameObject.activeInHierarchy)
+            {
+                text.AppendLine("panel: " + manager.CurrentPanel.name);
             }
         }
         foreach (UIButton button in UnityEngine.Object.FindObjectsOfType<UIButton>())
