@@ -7,9 +7,12 @@ public class IntroFightTests
     [Fact]
     public void TheIntroFightReachesTheCity()
     {
-        using (World w = new World())
+        // a new player (occupation 0) whose game data is up to date
+        using (World w = new World(World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess\non 13 1\n 13 100 CMD_GR_DataVarInfo\n"))
         {
-            w.player.Start("Task");
+            w.LogIn();
+            w.Until(() => Application.loadedLevelName == "Task");
+            w.player.Frames(1);
             List<string> scenes = new List<string> { Application.loadedLevelName };
             w.player.Do("press touchButton");
             // seven scripted moves, two seconds each, then the overlay darkens and loadCityProgress loads the City
