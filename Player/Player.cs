@@ -16,6 +16,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Mono.Data.Sqlite;
 using UnityEngine;
 using EasyMotion2D;
 
@@ -37,6 +38,12 @@ public class Player
             new[] { "ServerListModel", "ServerListModel" },
             new[] { "LoginSdk", "LoginSdk" },
             new[] { "UpdateUser", "UpdateUser" },
+        } },
+        { "Update", new[] {
+            new[] { "Main Camera", "UnityEngine.Camera" },
+            new[] { "UIManager", "UIManager" },
+            new[] { "UpdateDataBase", "UpdateDataBase" },
+            new[] { "UpdataDataBaseBar", "UpdataDataBaseBar" },
         } },
         // The fight machinery that Zhengzhan loads into the City; each object is named after its MATCHINES_ID.
         { "War", new[] {
@@ -111,6 +118,7 @@ public class Player
         this.port = port;
         this.output = output;
         PlayerLoop.SceneLoader = Load;
+        Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
     }
 
     void Load(string scene)
@@ -183,6 +191,19 @@ public class Player
         {
             login.ipaddress = host;
             login.port = port;
+        }
+        UpdateDataBase update = c as UpdateDataBase;
+        if (update != null)
+        {
+            update.dbName = "GameData.db";
+            GameData(update.dbName);
+        }
+        UpdataDataBaseBar bar = c as UpdataDataBaseBar;
+        if (bar != null)
+        {
+            bar._Label = new GameObject("_Label").AddComponent<SpriteText>();
+            bar._Label1 = new GameObject("_Label1").AddComponent<SpriteText>();
+            bar._Label.transform.parent = bar._Label1.transform.parent = bar.transform;
         }
         // War: the managers' ids, their prefabs (blank assets with the components the fight reads from the
         // copies), and the factory's links to the managers and its five seat points a side.
@@ -283,6 +304,25 @@ public class Player
             anims[i - first] = GameObject.Find("ACTOR_" + i).GetComponent<EasyMotion2D.SpriteAnimation>();
         }
         return anims;
+    }
+
+    // The build ships the game-data file in StreamingAssets: it is made from its SQL text there when missing.
+    static void GameData(string dbName)
+    {
+        string db = Path.Combine(Application.streamingAssetsPath, dbName);
+        string sql = Path.ChangeExtension(db, ".sql");
+        if (File.Exists(db) && File.GetLastWriteTimeUtc(db) > File.GetLastWriteTimeUtc(sql))
+        {
+            return;
+        }
+        File.Delete(db);
+        using (SqliteConnection connection = new SqliteConnection("URI=file:" + db))
+        {
+            connection.Open();
+            SqliteCommand command = connection.CreateCommand();
+            command.CommandText = File.ReadAllText(sql);
+            command.ExecuteNonQuery();
+        }
     }
 
     public void Start(string scene)
