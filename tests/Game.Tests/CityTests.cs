@@ -5,20 +5,18 @@ using Xunit;
 
 public class CityTests
 {
-    // The game server's log in reply: the values the City's resource bar shows.
-    const string Logon = "on 11 1\n 11 100 CMD_GR_LogonSuccess dwLevel=23 cbOccupation=2 dwGolds=310 dwSilvers=4020 dwFoods=950"
-        + " dwMaxHp=150 dwMagicPoints=61 dwEnergyPoints=72 dwGloryPoints=83 szPlayerName=\"hero7\"\n";
+    // The game server's log in reply (the values the City's resource bar shows), then game data that is up to date.
+    const string Replies = World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess dwLevel=23 cbOccupation=2 dwGolds=310"
+        + " dwSilvers=4020 dwFoods=950 dwMaxHp=150 dwMagicPoints=61 dwEnergyPoints=72 dwGloryPoints=83 szPlayerName=\"hero7\"\n"
+        + "on 13 1\n 13 100 CMD_GR_DataVarInfo\n";
 
-    /// <summary>Logs in to the game server, then enters the City; what the City's Starts log goes to log.</summary>
+    /// <summary>Logs in and goes on through Update and loadCityProgress into the City; the log gets what is logged there.</summary>
     static World InCity(List<string> log)
     {
-        World w = new World(World.LandReplies + Logon);
+        World w = new World(Replies);
         w.LogIn();
-        w.Until(() => Application.loadedLevelName == "Update");
+        w.Until(() => Application.loadedLevelName == "loadCityProgress");
         Debug.output = s => log.Add(s);
-        System.IO.File.Delete("CityTests.db");
-        ClientSqllite.OpenDb("CityTests.db");
-        Application.LoadLevel("City");
         w.Until(() => Application.loadedLevelName == "City");
         w.player.Frames(3);
         return w;
@@ -35,6 +33,7 @@ public class CityTests
             {
                 Assert.Contains(label + "\n", shown);
             }
+            Assert.DoesNotContain(log, s => s.StartsWith("Exception"));
         }
     }
 
@@ -61,22 +60,5 @@ public class CityTests
             }
             Assert.Equal(Enumerable.Range(0, expected.Length / 2).Select(i => expected[2 * i] + " " + expected[2 * i + 1]), registered);
         }
-    }
-
-    [Fact]
-    public void ScratchWithSchema()
-    {
-        List<string> log = new List<string>();
-        World w = new World(World.LandReplies + Logon);
-        w.LogIn();
-        w.Until(() => Application.loadedLevelName == "Update");
-        Debug.output = s => log.Add(s);
-        System.IO.File.Copy("/tmp/city_scratch.db", "/tmp/city_run.db", true); ClientSqllite.OpenDb("/tmp/city_run.db");
-        Application.LoadLevel("City");
-        w.Until(() => Application.loadedLevelName == "City");
-        w.player.Seconds(3f);
-        System.IO.File.WriteAllLines("/tmp/city_log.txt", log);
-        System.IO.File.WriteAllText("/tmp/city_show.txt", w.player.Show() + "E:" + (bool)w.Find<UpdataViewItem>()._energy_Num + w.Find<UpdataViewItem>()._energy_Num.Text + (bool)w.Find<UpdataViewItem>()._silver_Num + w.Find<UpdataViewItem>()._silver_Num.Text + "|" + w.Find<UpdataViewItem>()._energy_Num.enabled + "|" + w.Find<UpdataViewItem>()._energy_Num.gameObject.activeInHierarchy + "|" + w.Find<UpdataViewItem>()._energy_Num.renderer?.enabled + "|" + Object.FindObjectsOfType<SpriteText>().Length + "|" + w.Find<UpdataViewItem>().GetComponentsInChildren<SpriteText>(true).Length + "|" + w.Find<UpdataViewItem>()._energy_Num.transform.parent?.name + "|" + Object.FindObjectsOfType<UpdataViewItem>().Length + "\n" + string.Join("\n", Object.FindObjectsOfType<GameObject>().Where(g => g.transform.parent == null).Select(g => g.name + " " + g.activeSelf)));
-        w.Dispose();
     }
 }
