@@ -99,7 +99,8 @@ public class Player
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
-        College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3")
+        College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3
+        TaskInfo._mainListItem TaskMainItem")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -176,14 +177,19 @@ public class Player
             guide._TaskRemindText.AddComponent<SimpleSprite>();
             guide._TaskFinishPrefab = PlayerLoop.Prefab("TaskFinishPrefab", typeof(SpriteText), typeof(UIButton));
         }
-        // Sized arrays: the engine stand-in's links fill each slot with a control.
+        // Sized arrays (the engine stand-in's links fill each slot with a control) and list-row prefabs (of the components named).
         for (int i = 0; i < Arrays.Length; i += 2)
         {
             string[] field = Arrays[i].Split('.');
             FieldInfo f = c.GetType().Name == field[0] ? c.GetType().GetField(field[1]) : null;
-            if (f != null)
+            if (f != null && char.IsDigit(Arrays[i + 1][0]))
             {
                 f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), int.Parse(Arrays[i + 1])));
+            }
+            else if (f != null)
+            {
+                GameObject prefab = PlayerLoop.PrefabOf(field[1], Arrays[i + 1].Split(',').Select(PlayerLoop.FindType).ToArray());
+                f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)prefab : prefab.GetComponent(f.FieldType));
             }
         }
         LoginModel login = c as LoginModel;
@@ -211,20 +217,20 @@ public class Player
         if (actors != null)
         {
             actors.M_ID = (MATCHINES_ID)Enum.Parse(typeof(MATCHINES_ID), c.name);
-            actors.behitPrefab = Prefab<SpriteAnimation>("behit");
+            actors.behitPrefab = PlayerLoop.Prefab<SpriteAnimation>("behit");
         }
         EffectsMgr effects = c as EffectsMgr;
         if (effects != null)
         {
             effects.M_ID = (MATCHINES_ID)Enum.Parse(typeof(MATCHINES_ID), c.name);
-            effects.effectPrefab = Prefab<SpriteAnimation>("effect");
-            effects.hpObj = Prefab<UIProgressBar>("hp").gameObject;
-            effects.mpObj = Prefab<UIProgressBar>("mp").gameObject;
-            effects.resultObj = Prefab<SpriteText>("result", typeof(Result));
+            effects.effectPrefab = PlayerLoop.Prefab<SpriteAnimation>("effect");
+            effects.hpObj = PlayerLoop.Prefab<UIProgressBar>("hp").gameObject;
+            effects.mpObj = PlayerLoop.Prefab<UIProgressBar>("mp").gameObject;
+            effects.resultObj = PlayerLoop.Prefab<SpriteText>("result", typeof(Result));
         }
-        if (c is SkillsMgr) ((SkillsMgr)c).skillPrefab = Prefab<SpriteAnimation>("skill");
-        if (c is BufferMgr) ((BufferMgr)c).bufferPrefab = Prefab<SpriteAnimation>("buffer");
-        if (c is PsvSkillMgr) ((PsvSkillMgr)c).psvskillPrefab = Prefab<SpriteAnimation>("psvskill");
+        if (c is SkillsMgr) ((SkillsMgr)c).skillPrefab = PlayerLoop.Prefab<SpriteAnimation>("skill");
+        if (c is BufferMgr) ((BufferMgr)c).bufferPrefab = PlayerLoop.Prefab<SpriteAnimation>("buffer");
+        if (c is PsvSkillMgr) ((PsvSkillMgr)c).psvskillPrefab = PlayerLoop.Prefab<SpriteAnimation>("psvskill");
         FightFactoryMgr fight = c as FightFactoryMgr;
         if (fight != null)
         {
@@ -233,7 +239,7 @@ public class Player
             fight.effects_One_Mgr = Made<EffectsMgr>("EFFECTS_ONE");
             fight.effects_Two_Mgr = Made<EffectsMgr>("EFFECTS_TWO");
             fight.effects_Three_Mgr = Made<EffectsMgr>("EFFECTS_THREE");
-            fight.spritePrefab = Prefab<SimpleSprite>("sprite", typeof(spriteCtrl)).gameObject;
+            fight.spritePrefab = PlayerLoop.Prefab<SimpleSprite>("sprite", typeof(spriteCtrl)).gameObject;
             fight.leftPoints = new Transform[5];
             fight.rightPoints = new Transform[5];
             for (int i = 0; i < 5; i++)
@@ -281,18 +287,6 @@ public class Player
     static T Made<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
-    }
-
-    /// <summary>A prefab: a blank asset with the given components.</summary>
-    static T Prefab<T>(string name, params Type[] more) where T : Component
-    {
-        GameObject prefab = (GameObject)Resources.Load(name, typeof(GameObject));
-        T main = prefab.AddComponent<T>();
-        foreach (Type t in more)
-        {
-            prefab.AddComponent(t);
-        }
-        return main;
     }
 
     // The animations of the intro fight's actor objects ACTOR_first .. ACTOR_last.

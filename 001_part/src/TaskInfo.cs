@@ -27,7 +27,7 @@ public class TaskInfo : BaseGameEntity
     [HideInInspector]
     public bool BeginTask;
     [HideInInspector]
-    public int wSubCode;  //1 查询任务状态   2 领取奖励
+    public int wSubCode;  //11 查询任务状态（不锁屏：回复100/101不解锁）   2 领取奖励
 
     //9个任务槽的状态都返回了
     public static bool IsTaskSucess;
@@ -94,7 +94,7 @@ public class TaskInfo : BaseGameEntity
         setTask(7, sideTask(mission.cbAltarLine, 116), 1);
         setTask(8, sideTask(mission.cbCollegeLine, 108), 1);
         GameDatas.tServerUserData.taskInfoStateCaches.Clear();
-        wSubCode = 1;
+        wSubCode = 11;
         GetFSM().ChangeState(TaskInfo_Send.Instance());
     }
 
@@ -233,7 +233,7 @@ public class TaskInfo : BaseGameEntity
     {
         switch (m_wSubCode)
         {
-            case 1:
+            case 11:
                 // 每个任务槽一个包，服务器按顺序每个返回一个完成/未完成（TaskInfo_Global按返回的个数对应任务槽）
                 for (int i = 0; i < cmd_gr_taskinfo.Length; i++)
                 {

@@ -5,20 +5,13 @@ using Xunit;
 
 public class CityTests
 {
-    // The game server's log in reply (the values the City's resource bar shows), then game data that is up to date.
-    const string Replies = World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess dwLevel=23 cbOccupation=2 dwGolds=310"
-        + " dwSilvers=4020 dwFoods=950 dwMaxHp=150 dwMagicPoints=61 dwEnergyPoints=72 dwGloryPoints=83 szPlayerName=\"hero7\"\n"
-        + "on 13 1\n 13 100 CMD_GR_DataVarInfo\n";
-
-    /// <summary>Logs in and goes on through Update and loadCityProgress into the City; the log gets what is logged there.</summary>
+    // The game server's log in (the values the City's resource bar shows); what is logged from the log in on.
     static World InCity(List<string> log)
     {
-        World w = new World(Replies);
-        w.LogIn();
-        w.Until(() => Application.loadedLevelName == "loadCityProgress");
+        World w = new World(World.CityReplies("dwLevel=23 dwGolds=310 dwSilvers=4020 dwFoods=950 dwMaxHp=150 dwMagicPoints=61"
+            + " dwEnergyPoints=72 dwGloryPoints=83 szPlayerName=\"hero7\""));
         Debug.output = s => log.Add(s);
-        w.Until(() => Application.loadedLevelName == "City");
-        w.player.Frames(3);
+        w.EnterCity();
         return w;
     }
 

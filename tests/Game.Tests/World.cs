@@ -63,6 +63,22 @@ public sealed class World : IDisposable
         player.Do("press " + server);
     }
 
+    /// <summary>The Land replies, then the game server's log in of an old player (occupation 1) with these further
+    /// CMD_GR_LogonSuccess fields, game data that is up to date, and the City's task-slot queries (not done).</summary>
+    public static string CityReplies(string logon)
+    {
+        return LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1 " + logon + "\non 13 1\n 13 100 CMD_GR_DataVarInfo\n"
+            + "on 213 11\n 213 101\n";
+    }
+
+    /// <summary>Logs in and goes on through Update and loadCityProgress into the City, until it is unlocked.</summary>
+    public void EnterCity()
+    {
+        LogIn();
+        Until(() => Application.loadedLevelName == "City" && !player.Show().Contains("(locked)"));
+        player.Frames(3);
+    }
+
     public T Find<T>() where T : UnityEngine.Object
     {
         return UnityEngine.Object.FindObjectOfType<T>();
