@@ -64,6 +64,9 @@ public class UpdateDataBase : BaseGameEntity
     {
         IsCheckCoreVersion = false;
         IsBeginCheck = false;
+        // 上次同步中途断线时留下的标记也清掉
+        BeginUpdate = false;
+        IsSendToServer = false;
         queue = new Queue();
         IsLoadingCity = false;
         Resources.UnloadUnusedAssets();
