@@ -96,11 +96,16 @@ public class Player
     // The City's control arrays whose counts its code fixes ("Class.field count"): the navigation radios each handler
     // indexes, Geminla's ten sockets, GamePay's six pay levels, College's three talents (ids 2-4 of an occupation's
     // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot) and the three digits of a path.
+    // The building screen: three feature-button slots and the button's prefab, the world's fifteen cities (as DialogueSprite
+    // tells them), a plot page's sixteen slots and a plot material for each of the six countries its state table knows.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
         College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3
-        TaskInfo._mainListItem TaskMainItem")
+        TaskInfo._mainListItem TaskMainItem
+        BuildingLevelUp.Slots 3 BuildingLevelUp._levelUpPrefab UIButton BuildingLevelUp._WordCityBtns 15 BuildingLevelUp._WordCitySprites 15
+        BuildingLevelUp._WorldFaceSprites 15 BuildingLevelUp._AreaItems 16 BuildingLevelUp._AreaButtons 16 BuildingLevelUp._AreaSprites 16
+        BuildingLevelUp._AreaNames 16 BuildingLevelUp._AreaBgs 16 BuildingLevelUp._materials 6")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -192,6 +197,13 @@ public class Player
                 f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)prefab : prefab.GetComponent(f.FieldType));
             }
         }
+        BuildingLevelUp building = c as BuildingLevelUp;
+        if (building != null)
+        {
+            // the building's picture and the world map's area marker: each a DialogueSprite on a sprite
+            building._build_Sprite = Child<SimpleSprite>(c, "_build_Sprite").gameObject.AddComponent<DialogueSprite>();
+            building._Area_Sprite = Child<SimpleSprite>(c, "_Area_Sprite").gameObject.AddComponent<DialogueSprite>();
+        }
         LoginModel login = c as LoginModel;
         if (login != null)
         {
@@ -282,6 +294,14 @@ public class Player
             // the loading tips the scene held are not in the sources: one blank tip
             progress.infoString = new[] { "" };
         }
+    }
+
+    // A new object under the component's, named as a field, holding a T.
+    static T Child<T>(Component c, string name) where T : Component
+    {
+        GameObject child = new GameObject(name);
+        child.transform.parent = c.transform;
+        return child.AddComponent<T>();
     }
 
     static T Made<T>(string name)

@@ -93,7 +93,7 @@ public partial class BuildingLevelUp : BaseGameEntity
 		switch(m_wSubCode)
 		{
 			// 建筑升级
-			case (int)SUB_GR_BUILDING.SUB_GR_BUILDING_INFO:
+			case (int)SUB_GR_BUILDING.SUB_GR_BUILDING_UP:
 				// Every building's success flag is cleared before an upgrade request, so only a
 				// later reply can set one back to true.
 				mainBuildingLvUpSucess = false;

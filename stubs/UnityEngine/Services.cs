@@ -220,7 +220,13 @@ namespace UnityEngine
     {
         public Object mainAsset;
         public Object Load(string name) { return Resources.Load(name); }
-        public Object Load(string name, Type type) { return Resources.Load(name, type); }
+        /// <summary>A bundle's prefab is a figure: a blank object with the sprite animation its callers read.</summary>
+        public Object Load(string name, Type type)
+        {
+            Object o = Resources.Load(name, type);
+            if (o is GameObject g) g.AddComponent(PlayerLoop.FindType("EasyMotion2D.SpriteAnimation"));
+            return o;
+        }
         public void Unload(bool all) { }
     }
 
