@@ -46,8 +46,6 @@ public class BuildingTests
             vars += " szVar[" + (int.Parse(g.Key) - 1) + "]=1";
             tables += "on 13 2 CMD_GR_Data dwID=" + g.Key + "\n" + string.Concat(g.Select(r => " 13 " + (100 + int.Parse(g.Key)) + r.Substring(g.Key.Length) + "\n")) + " 13 150\n";
         }
-        // a fresh player's table sync: an earlier test may have left its statics mid-table (a table whose rows never came)
-        UpdateDataBase.IsSendToServer = UpdateDataBase.BeginUpdate = false;
         World w = new World(World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1 " + logon + "\non 13 1\n 13 100 CMD_GR_DataVarInfo" + vars
             + "\n" + tables + "on 213 11\n 213 101\n" + Answers);
         w.EnterCity();
