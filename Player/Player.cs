@@ -3,6 +3,7 @@
 // frame loop, and takes typed commands on standard input:
 //   press NAME          press the control named NAME
 //   type NAME TEXT      type TEXT into the field (or text) named NAME
+//   slide NAME VALUE    drag the slider named NAME to VALUE (0 to 1)
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
 //   message OBJECT METHOD TEXT   what a platform SDK does through UnitySendMessage: call METHOD(TEXT) on OBJECT
@@ -100,7 +101,13 @@ public class Player
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
         College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3
-        TaskInfo._mainListItem TaskMainItem")
+        TaskInfo._mainListItem TaskMainItem BuildingLevelUp.Slots 3")
+        .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+
+    // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
+    // entity's panel is put under the manager with that name.
+    static readonly string[] Panels = (@"GovmentSave._guanZhiPanel ViewNavigation._GuanZhi_Mgr _GuanZhi_Panel
+        Convm._mofaPanel ViewNavigation._MoFa_Mgr _MoFa_Mgr_Panel")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -119,6 +126,7 @@ public class Player
         this.port = port;
         this.output = output;
         PlayerLoop.SceneLoader = Load;
+        PlayerLoop.SceneLinked = Linked;
         Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
     }
 
@@ -152,6 +160,28 @@ public class Player
                 Inspector(obj.AddComponent(type));
             }
         }
+    }
+
+    void Linked(string scene)
+    {
+        for (int i = 0; i < Panels.Length; i += 3)
+        {
+            Component panel = Field(Panels[i]), manager = Field(Panels[i + 1]);
+            if (panel != null && manager != null)
+            {
+                panel.name = Panels[i + 2];
+                panel.transform.parent = manager.transform;
+            }
+        }
+    }
+
+    // "Class.field" of the scene's object named after the class.
+    static Component Field(string name)
+    {
+        string[] field = name.Split('.');
+        GameObject obj = GameObject.Find(field[0]);
+        Component c = obj == null ? null : obj.GetComponent(field[0]);
+        return c == null ? null : (Component)c.GetType().GetField(field[1]).GetValue(c);
     }
 
     // The values a scene's inspector sets.
@@ -191,6 +221,12 @@ public class Player
                 GameObject prefab = PlayerLoop.PrefabOf(field[1], Arrays[i + 1].Split(',').Select(PlayerLoop.FindType).ToArray());
                 f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)prefab : prefab.GetComponent(f.FieldType));
             }
+        }
+        BuildingLevelUp building = c as BuildingLevelUp;
+        if (building != null)
+        {
+            // the building panel's picture: a sprite that DialogueSprite draws on
+            building._build_Sprite = new GameObject("_build_Sprite", typeof(SimpleSprite), typeof(DialogueSprite)).GetComponent<DialogueSprite>();
         }
         LoginModel login = c as LoginModel;
         if (login != null)
@@ -343,9 +379,14 @@ public class Player
         }
     }
 
-    // A control by its object's name, else a shown button (a list row) by its text.
+    // A control by its object's name (SCREEN/NAME: the one under that screen's object), else a shown button (a list row) by its text.
     static Component Control(string name)
     {
+        GameObject path = name.Contains("/") ? GameObject.Find(name) : null;
+        if (path != null && path.activeInHierarchy)
+        {
+            return (Component)path.GetComponent<IUIObject>() ?? path.GetComponent<SpriteText>();
+        }
         foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
         {
             if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
@@ -366,7 +407,7 @@ public class Player
     // What a text draws: EZ GUI colour tags ([#RRGGBB]) and the NULs of a fixed-size name are not drawn.
     static string Shown(string text)
     {
-        return Regex.Replace(text, @"\[#[0-9A-Fa-f]{6}\]", "").TrimEnd('\0');
+        return Regex.Replace(text, @"\[#[0-9A-Fa-f]{6} ?\]", "").TrimEnd('\0');
     }
 
     /// <summary>Runs one typed command; false once the player should quit.</summary>
@@ -401,6 +442,16 @@ public class Player
                 field.GetType().GetProperty("Text").SetValue(field, words.Length > 2 ? words[2] : "");
                 Frames(1);
                 break;
+            case "slide":
+                UISlider slider = Control(words[1]) as UISlider;
+                if (slider == null || words.Length < 3)
+                {
+                    output.WriteLine("no slider " + words[1]);
+                    break;
+                }
+                slider.Slide(float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture));
+                Frames(1);
+                break;
             case "message":
                 string[] parts = words.Length > 2 ? words[2].Split(new[] { ' ' }, 2) : new string[0];
                 GameObject target = GameObject.Find(words[1]);
@@ -424,7 +475,7 @@ public class Player
             case "quit":
                 return false;
             default:
-                output.WriteLine("commands: press NAME, type NAME TEXT, message OBJECT METHOD TEXT, wait FRAMES, sleep SECONDS, show, quit");
+                output.WriteLine("commands: press NAME, type NAME TEXT, slide NAME VALUE, message OBJECT METHOD TEXT, wait FRAMES, sleep SECONDS, show, quit");
                 break;
         }
         return !Application.isQuitting;

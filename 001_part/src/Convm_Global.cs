@@ -74,9 +74,11 @@ public class Convm_Global: State<Convm> {
 				// The HP view is raised by ten per food unit, so 3 food shows +30.
 				entityType.UpdataViewUser(
 					new int[]{ 1,1,(int)entityType.cmd_gr_requestConvm.dwFoodCount*10});
+				entityType.dialogue(100,"转换"+entityType.currCovnCount+"魔法成功!");
+				// The converted magic is in the pool now: the view refreshes with nothing picked.
+				entityType.currCovnCount = 0; entityType.cmd_gr_requestConvm.dwFoodCount = 0;
 				entityType.UpdataViewItem(NAVIGATION_MESSAGE.NAV_CONVMING_LIST,new int[] { 
 					(int)InterfaceItemMap.CFID_TEXT_CONVMNUMBER});
-				entityType.dialogue(100,"转换"+entityType.currCovnCount+"魔法成功!");
 				entityType.closeScreenLock();
 				
 				Debug.Log(" 申请成功 ");

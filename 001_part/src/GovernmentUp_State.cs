@@ -79,9 +79,8 @@ public class GovernmentUp_Global : State<GovernmentUp>
 			switch (errorCode) {
 			case (int)CMD_GameServer.CMD_COMMON_UP_GOVERNMENT_ERROR_NO_ENOUGH_GLORY:
 				SqliteTransaction dbtrans = ClientSqllite.db.SqlConnection().BeginTransaction();
-				// Here the lookup uses the unchanged current rank, which is read as the one the
-				// player was trying to reach.
-				SqliteDataReader sqlexp = ClientSqllite.db.SelectWhere ("DT_GvrnmntInf", new string[]{"Level","Name","Glory","ImmediatelySivers"},  new string[]{"Level"}, new string[]{"="}, new string[]{GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel+""});
+				// The rank the player was trying to reach is the one above the current rank.
+				SqliteDataReader sqlexp = ClientSqllite.db.SelectWhere ("DT_GvrnmntInf", new string[]{"Level","Name","Glory","ImmediatelySivers"},  new string[]{"Level"}, new string[]{"="}, new string[]{(GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel+1)+""});
 				dbtrans.Commit();
 				int glory = 0;
 				string name=string.Empty;

@@ -76,7 +76,7 @@ public class AutoSpriteControlBase : SpriteRoot, IEZDragDrop
     public void SetDragDropDelegate(EZDragDropDelegate del) { dragDropDelegate = del; }
     public void RemoveDragDropDelegate(EZDragDropDelegate del) { dragDropDelegate -= del; }
 
-    bool Pressable { get { return controlIsEnabled && !IsHidden() && gameObject.activeInHierarchy && !UIManager.instance.blockInput; } }
+    protected bool Pressable { get { return controlIsEnabled && !IsHidden() && gameObject.activeInHierarchy && !UIManager.instance.blockInput; } }
 
     /// <summary>
     /// Input reaches a control unless it is disabled, hidden, inactive, or input is blocked: the input
@@ -206,6 +206,13 @@ public class UISlider : AutoSpriteControlBase
 {
     float value;
     public float Value { get { return value; } set { this.value = Mathf.Clamp01(value); } }
+    /// <summary>The thumb dragged to a value, as a finger would: the value-changed delegates hear it.</summary>
+    public void Slide(float to)
+    {
+        if (!Pressable) return;
+        Value = to;
+        ValueChanged();
+    }
 }
 
 public class UIProgressBar : AutoSpriteControlBase
