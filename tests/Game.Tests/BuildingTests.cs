@@ -66,8 +66,8 @@ public class BuildingTests
     // The building panel as shown: its level, its upgrade line and its feature buttons.
     static string Building(World w, string button)
     {
-        return string.Join("|", Press(w, button).Split('\n').Where(l => l.StartsWith("_BuildingLevelText") || l.StartsWith("_Info") || l.StartsWith("button: [#663300 ]") && !l.EndsWith("升级"))
-            .Select(l => l.Replace("button: [#663300 ]", "").Replace("[#FFFF00 ]", "")));
+        return string.Join("|", Press(w, button).Split('\n').Where(l => l.StartsWith("_BuildingLevelText") || l.StartsWith("_Info") || l.StartsWith("button: ") && !l.EndsWith("升级"))
+            .Select(l => l.Replace("button: ", "")));
     }
 
     // Presses the controls, then waits until this line shows (a reply's or the screen's own) and gives what is shown.
