@@ -79,14 +79,12 @@ public class Revenue_Global : State<Revenue>
 		{
 			Revenue.IsQiangZhengSucess = true;
 			int forceCount = 0;
-			// Forced count is raised before the cost is computed, so the first forced tax charges
-			// 1*2 = 2 gold, the second 4.
+			// Forced count is raised before the cost is computed, so the charge is the one the
+			// prompt showed: the first forced tax charges 1*getNum(9), the second 2*getNum(9).
 			GameDatas.tServerUserData.c_gr_revenuesave.dwForceRevenueCnt++;
 			forceCount = (int)GameDatas.tServerUserData.c_gr_revenuesave.dwForceRevenueCnt;
 			Debug.Log("forceCount"+forceCount);
-			// The deducted gold uses forceCount*2 while the message uses
-			// forceCount*CleanCd.getNum(9); these only agree when that value is 2.
-			entityType.UpdataViewUser(new int[]{(int)GOLD_FLAG.GOLD_MORE_MINUS,(int)GOLD_OPERATE.MINUS,forceCount*2});
+			entityType.UpdataViewUser(new int[]{(int)GOLD_FLAG.GOLD_MORE_MINUS,(int)GOLD_OPERATE.MINUS,forceCount*CleanCd.getNum(9)});
 			SqliteDataReader readerTest = ClientSqllite.db.SelectWhere("DT_TrsyInf",new string[]{"Level","GetNumber"},new string[]{"Level"}
 					,new string[]{"="},new string[]{UpdataViewItem.instance._ExchequerNum.Text});
 			while(readerTest.Read())
