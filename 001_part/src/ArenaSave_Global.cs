@@ -50,12 +50,12 @@ public class ArenaSave_Global : State<ArenaSave>
                     entityType.cmd_gr_ArenaSave = default(CMD_GR_ArenaSave);
                     CMD_GR_ArenaSave cmd = (CMD_GR_ArenaSave)GameTools.BytesToStruct(sys_p.dataObj, typeof(CMD_GR_ArenaSave));
                     GameDatas.tServerUserData.c_gr_arenasave = cmd;
+                    // The cooldown timer is copied from the reply before the view is refreshed, so
+                    // the training countdown shows the server's time.
+                    GameDatas.tServerUserData.cmd_gr_trainingSucess.dwChangeFullSecond = cmd.dwColdSeconds;
                     entityType.UpdataViewItem(NAVIGATION_MESSAGE.Trian, new int[] { 10 });
                     Debug.Log("当前经验\t\t " + cmd.dwExps);
                     Debug.Log("修炼剩余CD时间 " + cmd.dwColdSeconds);
-                    // The cooldown timer is copied from the reply so the training countdown
-                    // matches the server.
-                    GameDatas.tServerUserData.cmd_gr_trainingSucess.dwChangeFullSecond = cmd.dwColdSeconds;
                     // Unlocking comes last, after the stored data and the button are updated.
                     entityType.closeScreenLock();
                     return true;
