@@ -1,7 +1,7 @@
 // The start: the host's part of the game. For each scene it makes the objects the scene holds and sets the
 // few values the scene's inspector sets, answers Application.LoadLevel by loading the named scene, runs the
 // frame loop, and takes typed commands on standard input:
-//   press NAME          press the control named NAME
+//   press NAME          press the control named NAME (SCREEN/NAME: the one on the screen's object SCREEN)
 //   type NAME TEXT      type TEXT into the field (or text) named NAME
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
@@ -100,7 +100,8 @@ public class Player
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
         College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3
-        TaskInfo._mainListItem TaskMainItem")
+        TaskInfo._mainListItem TaskMainItem BuildingCd._Cd_Item_Normal CdItemNormal BuildingCd._Cd_Item_Create CdItemCreate
+        BuildingLevelUp.Slots 3 BuildingLevelUp._levelUpPrefab UIButton")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -119,6 +120,7 @@ public class Player
         this.port = port;
         this.output = output;
         PlayerLoop.SceneLoader = Load;
+        PlayerLoop.Linked = Linked;
         Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
     }
 
@@ -284,6 +286,31 @@ public class Player
         }
     }
 
+    // The values the inspector sets on the controls the scene's links made: the cooldown panel's toggle, pressed from
+    // Active (shut) to DeActive, asks for the timers, the next press shuts the panel; the tax and training screens'
+    // own panels are the ones the navigation brings in.
+    static void Linked(Component c)
+    {
+        BuildingCd cd = c as BuildingCd;
+        if (cd != null)
+        {
+            cd._State_Btn.stateNames = new[] { "Active", "DeActive" };
+        }
+        // the building panel's picture is a sprite (blank art)
+        if (c is BuildingLevelUp) ((BuildingLevelUp)c)._build_Sprite.gameObject.AddComponent<SimpleSprite>();
+        // the training panel's experience bar is moved by its ProBarUpdate
+        UpdataViewItem view = c as UpdataViewItem;
+        if (view != null) view._Traiming_Exp_proBar.gameObject.AddComponent<ProBarUpdate>()._proBar = view._Traiming_Exp_proBar;
+        if (c is RevenueSave) Panel(((RevenueSave)c)._RevenueSavePanel, Made<ViewNavigation>("ViewNavigation")._ZhengShui_Mgr, "_ZhengShui_Panel");
+        if (c is Training) Panel(((Training)c)._trainingPnael, Made<ViewNavigation>("ViewNavigation")._Xiu_Lian_Mgr, "_Xiu_Lian_Panel");
+    }
+
+    static void Panel(UIPanelBase panel, UIPanelManager manager, string name)
+    {
+        panel.name = name;
+        panel.transform.parent = manager.transform;
+    }
+
     static T Made<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
@@ -343,12 +370,14 @@ public class Player
         }
     }
 
-    // A control by its object's name, else a shown button (a list row) by its text.
+    // A control by its object's name (SCREEN/NAME: the one on the object SCREEN), else a shown button (a list row) by its text.
     static Component Control(string name)
     {
+        string[] path = name.Split('/');
         foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
         {
-            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
+            if (c.gameObject.name == path[path.Length - 1] && (path.Length == 1 || c.transform.parent != null && c.transform.parent.name == path[0])
+                && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
             {
                 return c;
             }
@@ -363,10 +392,10 @@ public class Player
         return null;
     }
 
-    // What a text draws: EZ GUI colour tags ([#RRGGBB]) and the NULs of a fixed-size name are not drawn.
+    // What a text draws: EZ GUI colour tags ([#RRGGBB], some written "[#RRGGBB ]") and the NULs of a fixed-size name are not drawn.
     static string Shown(string text)
     {
-        return Regex.Replace(text, @"\[#[0-9A-Fa-f]{6}\]", "").TrimEnd('\0');
+        return Regex.Replace(text, @"\[#[0-9A-Fa-f]{6} *\]", "").TrimEnd('\0');
     }
 
     /// <summary>Runs one typed command; false once the player should quit.</summary>
