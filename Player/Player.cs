@@ -1,7 +1,7 @@
 // The start: the host's part of the game. For each scene it makes the objects the scene holds and sets the
 // few values the scene's inspector sets, answers Application.LoadLevel by loading the named scene, runs the
 // frame loop, and takes typed commands on standard input:
-//   press NAME          press the control named NAME
+//   press NAME          press the control named NAME (SCREEN/NAME: the one on the screen's object SCREEN)
 //   type NAME TEXT      type TEXT into the field (or text) named NAME
 //   slide NAME VALUE    drag the slider named NAME to VALUE (0 to 1)
 //   wait N              run N frames
@@ -103,17 +103,17 @@ public class Player
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
         College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3
-        TaskInfo._mainListItem TaskMainItem
+        TaskInfo._mainListItem TaskMainItem BuildingCd._Cd_Item_Normal CdItemNormal BuildingCd._Cd_Item_Create CdItemCreate
         BuildingLevelUp.Slots 3 BuildingLevelUp._levelUpPrefab UIButton BuildingLevelUp._WordCityBtns 15 BuildingLevelUp._WordCitySprites 15
         BuildingLevelUp._WorldFaceSprites 15 BuildingLevelUp._AreaItems 16 BuildingLevelUp._AreaButtons 16 BuildingLevelUp._AreaSprites 16
         BuildingLevelUp._AreaNames 16 BuildingLevelUp._AreaBgs 16 BuildingLevelUp._materials 6")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
-
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
     // entity's panel is put under the manager with that name.
     static readonly string[] Panels = (@"GovmentSave._guanZhiPanel ViewNavigation._GuanZhi_Mgr _GuanZhi_Panel
-        Convm._mofaPanel ViewNavigation._MoFa_Mgr _MoFa_Mgr_Panel")
+        Convm._mofaPanel ViewNavigation._MoFa_Mgr _MoFa_Mgr_Panel
+        RevenueSave._RevenueSavePanel ViewNavigation._ZhengShui_Mgr _ZhengShui_Panel Training._trainingPnael ViewNavigation._Xiu_Lian_Mgr _Xiu_Lian_Panel")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -132,7 +132,7 @@ public class Player
         this.port = port;
         this.output = output;
         PlayerLoop.SceneLoader = Load;
-        PlayerLoop.SceneLinked = Linked;
+        PlayerLoop.Linked = Linked;
         Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
     }
 
@@ -164,19 +164,6 @@ public class Player
                     continue;
                 }
                 Inspector(obj.AddComponent(type));
-            }
-        }
-    }
-
-    void Linked(string scene)
-    {
-        for (int i = 0; i < Panels.Length; i += 3)
-        {
-            Component panel = Field(Panels[i]), manager = Field(Panels[i + 1]);
-            if (panel != null && manager != null)
-            {
-                panel.name = Panels[i + 2];
-                panel.transform.parent = manager.transform;
             }
         }
     }
@@ -335,6 +322,30 @@ public class Player
         return child.AddComponent<T>();
     }
 
+    // The values the inspector sets on the controls the scene's links made: the cooldown panel's toggle, pressed from
+    // Active (shut) to DeActive, asks for the timers, the next press shuts the panel; the screens' own panels
+    // (the Panels table) are the ones the navigation brings in.
+    static void Linked(Component c)
+    {
+        BuildingCd cd = c as BuildingCd;
+        if (cd != null)
+        {
+            cd._State_Btn.stateNames = new[] { "Active", "DeActive" };
+        }
+        // the training panel's experience bar is moved by its ProBarUpdate
+        UpdataViewItem view = c as UpdataViewItem;
+        if (view != null) view._Traiming_Exp_proBar.gameObject.AddComponent<ProBarUpdate>()._proBar = view._Traiming_Exp_proBar;
+        for (int i = 0; i < Panels.Length; i += 3)
+        {
+            if (Panels[i].StartsWith(c.GetType().Name + "."))
+            {
+                Component panel = Field(Panels[i]), manager = Field(Panels[i + 1]);
+                panel.name = Panels[i + 2];
+                panel.transform.parent = manager.transform;
+            }
+        }
+    }
+
     static T Made<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
@@ -394,17 +405,14 @@ public class Player
         }
     }
 
-    // A control by its object's name (SCREEN/NAME: the one under that screen's object), else a shown button (a list row) by its text.
+    // A control by its object's name (SCREEN/NAME: the one on the object SCREEN), else a shown button (a list row) by its text.
     static Component Control(string name)
     {
-        GameObject path = name.Contains("/") ? GameObject.Find(name) : null;
-        if (path != null && path.activeInHierarchy)
-        {
-            return (Component)path.GetComponent<IUIObject>() ?? path.GetComponent<SpriteText>();
-        }
+        string[] path = name.Split('/');
         foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
         {
-            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
+            if (c.gameObject.name == path[path.Length - 1] && (path.Length == 1 || c.transform.parent != null && c.transform.parent.name == path[0])
+                && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
             {
                 return c;
             }
@@ -419,10 +427,10 @@ public class Player
         return null;
     }
 
-    // What a text draws: EZ GUI colour tags ([#RRGGBB]) and the NULs of a fixed-size name are not drawn.
+    // What a text draws: EZ GUI colour tags ([#RRGGBB], some written "[#RRGGBB ]") and the NULs of a fixed-size name are not drawn.
     static string Shown(string text)
     {
-        return Regex.Replace(text, @"\[#[0-9A-Fa-f]{6} ?\]", "").TrimEnd('\0');
+        return Regex.Replace(text, @"\[#[0-9A-Fa-f]{6} *\]", "").TrimEnd('\0');
     }
 
     /// <summary>Runs one typed command; false once the player should quit.</summary>
