@@ -1,7 +1,7 @@
 // The start: the host's part of the game. For each scene it makes the objects the scene holds and sets the
 // few values the scene's inspector sets, answers Application.LoadLevel by loading the named scene, runs the
 // frame loop, and takes typed commands on standard input:
-//   press NAME          press the control named NAME
+//   press NAME [N]      press the control named NAME (SCREEN/NAME: the one under the object SCREEN; the Nth of that name)
 //   type NAME TEXT      type TEXT into the field (or text) named NAME
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
@@ -88,19 +88,25 @@ public class Player
             BagSpace BuildingCd BuildingLevelUp ChangeEquip Charts CleanCd College Convm CreateDuWu CreateName CreateViewItem DayJob
             DayReward DuiWuInfo Email FoodBuy FoodPriceChange FoodSell Fruition FuBenMiaoShu Gainm GameHelp GamePay GameSetting GeRenSai
             Geminla GeneralDialogue GetPay Gift Glorys Gonglue GovernmentUp GovmentSave HaoYouJiangLi HaoYouJiangLi_1 HaoYouJiangLi_2
-            HuoDongFrame HuoDongJiangLi ItemBy ItemSave ItemSell JinGongLue LookUserAttribute MSG RandomSend RepairEquip Replenish
+            HuoDongFrame HuoDongJiangLi ItemSave ItemSell JinGongLue LookUserAttribute MSG RandomSend RepairEquip Replenish
             Repute Revenue RevenueSave Strategy SystemMsg SystemShop TaskInfo TaskRemind TongYong Training ZZDa ZZXiao Zhengzhan
-            ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError")).ToArray() },
+            ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError"))
+            // the buy entity under the protocol root, where a reputation row looks for it
+            .Concat(new[] { new[] { "MdmCode" }, new[] { "MdmCode/ItemBy", "ItemBy" }, new[] { "UiViewRoot", "CityScene" } }).ToArray() },
     };
 
     // The City's control arrays whose counts its code fixes ("Class.field count"): the navigation radios each handler
     // indexes, Geminla's ten sockets, GamePay's six pay levels, College's three talents (ids 2-4 of an occupation's
     // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot) and the three digits of a path.
+    // "Comp*N": each array of the prefab's component holds N (a reputation row's items: twelve for the 16-column tables
+    // of occupations 1, 2 and 5, eight for the others; a four-item row of the rank shop).
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
         College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3
-        TaskInfo._mainListItem TaskMainItem")
+        TaskInfo._mainListItem TaskMainItem BuildingLevelUp.Slots 3 Repute._ShengWang_Prefab_Three ShengWangItem*12
+        Repute._ShengWang_Prefab_Two ShengWangItem*8 Glorys.itemObj wupinItem*4 ItemSave._item_btns 7 ItemSave._item_sprites 7
+        ItemSave.itemObj wupinItem*4")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -188,7 +194,9 @@ public class Player
             }
             else if (f != null)
             {
-                GameObject prefab = PlayerLoop.PrefabOf(field[1], Arrays[i + 1].Split(',').Select(PlayerLoop.FindType).ToArray());
+                string[] spec = Arrays[i + 1].Split('*');
+                GameObject prefab = PlayerLoop.PrefabOf(field[1], spec[0].Split(',').Select(PlayerLoop.FindType).ToArray());
+                if (spec.Length > 1) Size(prefab.GetComponent(PlayerLoop.FindType(spec[0])), int.Parse(spec[1]));
                 f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)prefab : prefab.GetComponent(f.FieldType));
             }
         }
@@ -284,6 +292,24 @@ public class Player
         }
     }
 
+    // Each array of a prefab's component holds count entries; a control is a blank child of the prefab.
+    static void Size(Component c, int count)
+    {
+        foreach (FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType.IsArray))
+        {
+            Type e = f.FieldType.GetElementType();
+            Array a = Array.CreateInstance(e, count);
+            for (int i = 0; typeof(Component).IsAssignableFrom(e) && i < count; i++)
+            {
+                // a sprite or text of a prefab has its renderer already (an asset is not woken to add it)
+                Component part = PlayerLoop.PrefabOf(f.Name + i, e, typeof(MeshRenderer)).GetComponent(e);
+                part.transform.parent = c.transform;
+                a.SetValue(part, i);
+            }
+            f.SetValue(c, a);
+        }
+    }
+
     static T Made<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
@@ -343,12 +369,13 @@ public class Player
         }
     }
 
-    // A control by its object's name, else a shown button (a list row) by its text.
-    static Component Control(string name)
+    // A control by its object's name (SCREEN/NAME: the one under the object SCREEN), else a shown button (a list row) by its text.
+    static Component Control(string name, int nth = 1)
     {
+        string[] path = name.Split('/');
         foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
         {
-            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
+            if (c.gameObject.name == path[path.Length - 1] && (path.Length == 1 || Under(c.transform, path[0])) && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText) && --nth == 0)
             {
                 return c;
             }
@@ -363,10 +390,16 @@ public class Player
         return null;
     }
 
-    // What a text draws: EZ GUI colour tags ([#RRGGBB]) and the NULs of a fixed-size name are not drawn.
+    static bool Under(Transform t, string screen)
+    {
+        while (t != null && t.name != screen) t = t.parent;
+        return t != null;
+    }
+
+    // What a text draws: EZ GUI colour tags ([#RRGGBB], also closed after a space) and the NULs of a fixed-size name are not drawn.
     static string Shown(string text)
     {
-        return Regex.Replace(text, @"\[#[0-9A-Fa-f]{6}\]", "").TrimEnd('\0');
+        return Regex.Replace(text, @"\[#[0-9A-Fa-f]{6} *\]", "").TrimEnd('\0');
     }
 
     /// <summary>Runs one typed command; false once the player should quit.</summary>
@@ -380,7 +413,7 @@ public class Player
         switch (words[0])
         {
             case "press":
-                IUIObject button = Control(words[1]) as IUIObject;
+                IUIObject button = Control(words[1], words.Length > 2 ? int.Parse(words[2]) : 1) as IUIObject;
                 if (button == null)
                 {
                     output.WriteLine("no control " + words[1]);
@@ -474,5 +507,39 @@ public class Player
         while ((line = Console.ReadLine()) != null && player.Do(line))
         {
         }
+    }
+}
+
+// What the City scene holds beside its entities, made once the scene's links are made (so that no other screen's
+// field is linked to these controls): the common confirm dialog (panel 55) where the code looks for it by its path
+// (UiViewRoot/_ViewShowDialogue/_ShowDialogueMgr/_ShowDialoguePnael/_StaticDialogueOne/_EnterButton, _DiaText),
+// the panels that the navigation brings in and whose screens hear their transitions end, and the buttons the
+// scene wires to a screen's method.
+public class CityScene : MonoBehaviour
+{
+    void Awake()
+    {
+        Transform manager = Under(Under(transform, "_ViewShowDialogue"), "_ShowDialogueMgr");
+        manager.gameObject.AddComponent<UIPanelManager>();
+        Transform panel = Under(manager, "_ShowDialoguePnael");
+        panel.gameObject.AddComponent<UIPanel>();
+        Transform one = Under(panel, "_StaticDialogueOne");
+        Under(one, "_EnterButton").gameObject.AddComponent<UIButton>();
+        Under(one, "_DiaText").gameObject.AddComponent<SpriteText>();
+        FindObjectOfType<BuildingLevelUp>()._build_Sprite.gameObject.AddComponent<SimpleSprite>();
+        // the equipment pop-ups' upgrade buttons open the gem inlay
+        ItemSave bag = FindObjectOfType<ItemSave>();
+        bag._DoffEqLevelBtn.scriptWithMethodToInvoke = bag._WearEqLevelBtn.scriptWithMethodToInvoke = FindObjectOfType<Geminla>();
+        bag._DoffEqLevelBtn.methodToInvoke = bag._WearEqLevelBtn.methodToInvoke = "GeminlaDelegate";
+        ViewNavigation nav = FindObjectOfType<ViewNavigation>();
+        FindObjectOfType<Repute>()._ShengWangPanel = Under(nav._ShengWangs_Mgr.transform, "_ShengWang_Panel").gameObject.AddComponent<UIPanel>();
+        FindObjectOfType<Glorys>()._GlorysPanel = Under(nav._GlorysMgr.transform, "_GlorysPanel").gameObject.AddComponent<UIPanel>();
+    }
+
+    static Transform Under(Transform parent, string name)
+    {
+        Transform t = new GameObject(name).transform;
+        t.parent = parent;
+        return t;
     }
 }

@@ -202,13 +202,14 @@ public class Geminla_Global : State<Geminla>
             Debug.Log("镶嵌失败-升级银币不足");
             return true;
         }
-        // Reply 103 is a failed attempt that still costs silver. The socket field is still raised
-        // by one and the cost uses that raised level, the same as in reply 100. HoleIndex is not
-        // reset here.
+        // Reply 103 is a failed attempt that still costs silver. The cost uses the level the
+        // attempt aimed at, the same as in reply 100, but the socket keeps its level. HoleIndex is
+        // not reset here, so a guaranteed upgrade (107) raises the same socket.
         if (telegram.Msg == 103)
         {
             int upgradeMoney = 0;
             int level = 0;
+            CMD_GR_ItemInf kept = GameDatas.tServerUserData.c_gr_iteminf[entityType._itemSave._slelect_itemPos];
             switch (entityType.HoleIndex + 1)
             {
                 case 1:
@@ -254,6 +255,7 @@ public class Geminla_Global : State<Geminla>
 
             }
             upgradeMoney = (entityType.Level) * (level) * 20;
+            GameDatas.tServerUserData.c_gr_iteminf[entityType._itemSave._slelect_itemPos] = kept;
             entityType.UpdataViewUser(new int[] { 5, 1, upgradeMoney });
 
             entityType.dialogue(100, "运气好差哦,失败了,再试一次吧!,消耗" + upgradeMoney + "银币!");

@@ -172,8 +172,8 @@ public class Repute_Global : State<Repute>
 	
 }
 /// <summary>
-/// Sends the reputation info request only once the session has finished syncing, then moves to
-/// idle, so the request goes out a single time.
+/// Sends the raise request for ReputeId (sub 1, which packs CMD_GR_ReputeType) only once the
+/// session has finished syncing, then moves to idle, so the request goes out a single time.
 /// </summary>
 public class Repute_Send : State<Repute>
 {
@@ -203,7 +203,7 @@ public class Repute_Send : State<Repute>
 			ClientDeBug.gDebug ("发送数据到服务器", this);
 			
 			// Until the sync completes, Execute keeps polling on every tick and sends nothing.
-			entityType.CmdToServer (CMD_GameServer.SUB_GR_REPUTE_INFO);
+			entityType.CmdToServer ((int)SUB_GR_REPUTE.SUB_GR_REPUTE);
 			entityType.GetFSM ().ChangeState (Repute_Idle.Instance ());
 		}
 		base.Execute (entityType);
