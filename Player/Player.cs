@@ -90,7 +90,7 @@ public class Player
             Geminla GeneralDialogue GetPay Gift Glorys Gonglue GovernmentUp GovmentSave HaoYouJiangLi HaoYouJiangLi_1 HaoYouJiangLi_2
             HuoDongFrame HuoDongJiangLi ItemBy ItemSave ItemSell JinGongLue LookUserAttribute MSG RandomSend RepairEquip Replenish
             Repute Revenue RevenueSave Strategy SystemMsg SystemShop TaskInfo TaskRemind TongYong Training ZZDa ZZXiao Zhengzhan
-            ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError")).ToArray() },
+            ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError splitTalk")).ToArray() },
     };
 
     // The City's control arrays whose counts its code fixes ("Class.field count"): the navigation radios each handler
@@ -100,7 +100,7 @@ public class Player
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
         College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3
-        TaskInfo._mainListItem TaskMainItem")
+        TaskInfo._mainListItem TaskMainItem CreateName._talkItem UIListItemContainer,talkListItem")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -192,6 +192,7 @@ public class Player
                 f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)prefab : prefab.GetComponent(f.FieldType));
             }
         }
+        if (c is CreateName) ((CreateName)c).StartCoroutine(TalentRows((CreateName)c));
         LoginModel login = c as LoginModel;
         if (login != null)
         {
@@ -284,6 +285,15 @@ public class Player
         }
     }
 
+    // CreateName's talent list holds three talent rows (ids 2-4 of an occupation's five), made once the scene's links
+    // are set (their texts are not the screen's own).
+    static System.Collections.IEnumerator TalentRows(CreateName create)
+    {
+        yield return null;
+        GameObject talent = PlayerLoop.Prefab<createItem>("talentItem").gameObject;
+        for (int i = 0; i < 3; i++) create._TanltScrollist.CreateItem(talent);
+    }
+
     static T Made<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
@@ -343,12 +353,16 @@ public class Player
         }
     }
 
-    // A control by its object's name, else a shown button (a list row) by its text.
+    // A control by its object's name (SCREEN/NAME: one under that screen's object), else a shown button (a list row)
+    // by its text.
     static Component Control(string name)
     {
+        string[] path = name.Split('/');
+        GameObject screen = path.Length > 1 ? GameObject.Find(path[0]) : null;
         foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
         {
-            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
+            if (c.gameObject.name == path[path.Length - 1] && (screen == null || c.transform.IsChildOf(screen.transform))
+                && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
             {
                 return c;
             }

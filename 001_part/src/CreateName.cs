@@ -498,7 +498,7 @@ public class CreateName : BaseGameEntity
     {
         int coutnryId = getCoutnryId();
         // Only non-whisper messages from the player's own camp, as derived from the city number,
-        // get a camp label and join the list. Camp 0 rows are destroyed here.
+        // get a camp label and join the list. Camp 0 rows and other camps' rows are destroyed here.
         if (!_tempTalkItem.IsWisper && coutnryId == _tempTalkItem.cmd_gr_userchat.cbSendCountry)
         {
             switch (_tempTalkItem.cmd_gr_userchat.cbSendCountry)
@@ -519,6 +519,10 @@ public class CreateName : BaseGameEntity
                     _talkList.AddItem(talkObj);
                     break;
             }
+        }
+        else
+        {
+            Destroy(talkObj);
         }
     }
     public void DiQuMessage(talkItem _tempTalkItem, GameObject talkObj, talkListItem _tempListItem)

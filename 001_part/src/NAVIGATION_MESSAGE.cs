@@ -164,7 +164,6 @@ public enum NAVIGATION_MESSAGE
     UPDATAITEM = (int)EnumMessageType.UpdataUI,
     UPDATA_PANELMANAGER = (int)EnumMessageType.UpdataUI,
     UPDATA_VIEW_ITEM_NAVIGATION = (int)EnumMessageType.UpdataUI,
-    UPDATE_TALK_MSG = (int)EnumMessageType.UpdataUI,
     UPDATE_VIEW_ITEM = (int)EnumMessageType.UpdataUI,
     VIEW = (int)EnumMessageType.UpdataUI,
     VIEW_AND_DO = (int)EnumMessageType.UpdataUI,
@@ -174,6 +173,7 @@ public enum NAVIGATION_MESSAGE
 
     //只刷新数据：SaveUI（同 (NAVIGATION_MESSAGE)7；Charts_Global先发6、以后发7，Fruition_Global同样）
     CMD_GETALWARDS = (int)EnumMessageType.SaveUI,
+    UPDATE_TALK_MSG = (int)EnumMessageType.SaveUI,    //CreateName 聊天标签：只按所选标签重列（UpdataUI 的 ViewUpdateTalk 会把标签拨回"全部"）
 
     //同一个名字既导航又刷新：OPEN 进入面板(RevenueSave刷新、SystemShop进入)只能是6，
     //SHOW 退出面板(Activity_Global)又刷新(SystemShop)只能是7

@@ -163,14 +163,17 @@ public class UIRadioBtn : AutoSpriteControlBase
         get { return value; }
         set
         {
+            bool was = this.value;
             this.value = value;
-            if (!value || transform.parent == null) return;
-            foreach (UIRadioBtn other in transform.parent.GetComponentsInChildren<UIRadioBtn>(true))
-                if (other != this && other.radioGroup == radioGroup && other.transform.parent == transform.parent) other.value = false;
+            if (value && transform.parent != null)
+                foreach (UIRadioBtn other in transform.parent.GetComponentsInChildren<UIRadioBtn>(true))
+                    if (other != this && other.radioGroup == radioGroup && other.transform.parent == transform.parent) other.value = false;
+            // A change of value is reported to the value-changed delegate, set by code as by a press.
+            if (was != value) ValueChanged();
         }
     }
     public void SetGroup(int group) { radioGroup = group; }
-    protected override void Tapped() { Value = true; ValueChanged(); }
+    protected override void Tapped() { if (value) ValueChanged(); else Value = true; }
 
     public static UIRadioBtn Create(string name, Vector3 pos)
     {
