@@ -91,7 +91,7 @@ public class Player
             Geminla GeneralDialogue GetPay Gift Glorys Gonglue GovernmentUp GovmentSave HaoYouJiangLi HaoYouJiangLi_1 HaoYouJiangLi_2
             HuoDongFrame HuoDongJiangLi ItemSave ItemSell JinGongLue LookUserAttribute MSG RandomSend RepairEquip Replenish
             Repute Revenue RevenueSave Strategy SystemMsg SystemShop TaskInfo TaskRemind TongYong Training ZZDa ZZXiao Zhengzhan
-            ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError"))
+            ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError splitTalk"))
             // the buy entity under the protocol root, where a reputation row looks for it
             .Concat(new[] { new[] { "MdmCode" }, new[] { "MdmCode/ItemBy", "ItemBy" }, new[] { "UiViewRoot", "CityScene" } }).ToArray() },
     };
@@ -112,7 +112,8 @@ public class Player
         BuildingLevelUp._WorldFaceSprites 15 BuildingLevelUp._AreaItems 16 BuildingLevelUp._AreaButtons 16 BuildingLevelUp._AreaSprites 16
         BuildingLevelUp._AreaNames 16 BuildingLevelUp._AreaBgs 16 BuildingLevelUp._materials 6
         Repute._ShengWang_Prefab_Three ShengWangItem*12 Repute._ShengWang_Prefab_Two ShengWangItem*8 Glorys.itemObj wupinItem*4
-        ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4")
+        ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4
+        CreateName._talkItem UIListItemContainer,talkListItem")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
@@ -344,6 +345,12 @@ public class Player
         // the training panel's experience bar is moved by its ProBarUpdate
         UpdataViewItem view = c as UpdataViewItem;
         if (view != null) view._Traiming_Exp_proBar.gameObject.AddComponent<ProBarUpdate>()._proBar = view._Traiming_Exp_proBar;
+        // CreateName's talent list holds three talent rows (ids 2-4 of an occupation's five)
+        CreateName create = c as CreateName;
+        for (int i = 0; create != null && i < 3; i++)
+        {
+            create._TanltScrollist.CreateItem(PlayerLoop.Prefab<createItem>("talentItem").gameObject);
+        }
         for (int i = 0; i < Panels.Length; i += 3)
         {
             if (Panels[i].StartsWith(c.GetType().Name + "."))
