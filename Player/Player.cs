@@ -95,12 +95,15 @@ public class Player
 
     // The City's control arrays whose counts its code fixes ("Class.field count"): the navigation radios each handler
     // indexes, Geminla's ten sockets, GamePay's six pay levels, College's three talents (ids 2-4 of an occupation's
-    // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot) and the three digits of a path.
+    // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot), the three digits of a path and
+    // the hero's seven equipment slots (0-6, an item's Type); list-row prefabs ("Class.field Components"): TaskInfo's task
+    // row, the bag's row (wupinItem) of four slots.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
         College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3
-        TaskInfo._mainListItem TaskMainItem")
+        TaskInfo._mainListItem TaskMainItem ItemSave.itemObj wupinItem wupinItem.itemButtons 4 wupinItem.itemSprites 4 wupinItem.itemTimes 4
+        ItemSave._item_btns 7 ItemSave._item_sprites 7")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -119,6 +122,8 @@ public class Player
         this.port = port;
         this.output = output;
         PlayerLoop.SceneLoader = Load;
+        PlayerLoop.PrefabInspector = Inspector;
+        PlayerLoop.SceneLinked = Linked;
         Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
     }
 
@@ -284,6 +289,19 @@ public class Player
         }
     }
 
+    // The controls that two screens of a scene share: the sell prompt is College's two-button prompt (its confirm with Data 3 sells).
+    void Linked(string scene)
+    {
+        ItemSell sell = UnityEngine.Object.FindObjectOfType<ItemSell>();
+        if (sell != null)
+        {
+            College college = Made<College>("College");
+            sell._SkillLearnTwoEnter = college._SkillLearnTwoEnter;
+            sell._enterButton = college._enterButton;
+            sell._enterText = college._TwoEnterText;
+        }
+    }
+
     static T Made<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
@@ -346,9 +364,12 @@ public class Player
     // A control by its object's name, else a shown button (a list row) by its text.
     static Component Control(string name)
     {
+        // "SCREEN/NAME": the control of that name under the object SCREEN (when several screens name one alike)
+        string screen = name.Contains('/') ? name.Substring(0, name.IndexOf('/')) : null;
+        name = name.Substring(name.IndexOf('/') + 1);
         foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
         {
-            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
+            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText) && Under(c.transform, screen))
             {
                 return c;
             }
@@ -361,6 +382,14 @@ public class Player
             }
         }
         return null;
+    }
+
+    static bool Under(Transform t, string screen)
+    {
+        for (; screen != null && t != null && t.name != screen; t = t.parent)
+        {
+        }
+        return screen == null || t != null;
     }
 
     // What a text draws: EZ GUI colour tags ([#RRGGBB]) and the NULs of a fixed-size name are not drawn.

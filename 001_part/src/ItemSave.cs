@@ -4,7 +4,8 @@ using Mono.Data.Sqlite;
 
 /// <summary>
 /// 物品/装备界面：背包物品和身上的装备。背包数据向服务器请求（主命令是自己的ID），
-/// 存在GameDatas.tServerUserData.c_gr_iteminf：0-6是身上的装备（位置就是装备的Type），从107开始是背包，每行4格
+/// 存在GameDatas.tServerUserData.c_gr_iteminf：0-6是身上的装备（位置就是装备的Type），7-106是系统箱（奖励物品，48小时内提取），
+/// 从107开始是背包，每行4格
 /// </summary>
 public class ItemSave : BaseGameEntity
 {
@@ -16,6 +17,7 @@ public class ItemSave : BaseGameEntity
     //物品列表创建完毕（新手引导等它）
     public static bool ItemFinished = false;
 
+    const int SYS_START = 7;        //系统箱第一格
     const int BAG_START = 107;      //背包第一格
     const int ITEM_MAX = 256;       //位置是byte
     const uint EMPTY_ID = 16777215; //空装备位的装备ID
@@ -28,6 +30,9 @@ public class ItemSave : BaseGameEntity
     //1 穿装备 2 脱装备
     public int actionType;
     public ChangeEquip _changeEquip;
+    //物品界面的卖出按钮（开始时隐藏）和提取按钮
+    public ItemSell _itemSell;
+    public UIButton _Ti_Qu;
 
     //选中的物品：背包位置和装备ID，-1没有选
     [HideInInspector]
@@ -80,6 +85,7 @@ public class ItemSave : BaseGameEntity
         m_pStateMachine.SetGlobalStateState(ItemSave_Global.Instance());
         m_pStateMachine.SetCurrentState(ItemSave_Idle.Instance());
         EntityManager.Instance().RegisterEntity(this);
+        _Ti_Qu.SetValueChangedDelegate(TakeSysItem);
         //别的界面在物品数据到来之前也读背包
         if (GameDatas.tServerUserData.c_gr_iteminf == null)
         {
@@ -175,6 +181,7 @@ public class ItemSave : BaseGameEntity
             bool equip = navType == (int)ITEMSAVE_ITEM_TYPE.ITEM_EQUIP;
             panelType = equip ? HeadCheckoutPanel.LeftScene_ZhuangBeiZhuangBei : HeadCheckoutPanel.LeftScene_ItemWuPin_Save;
             initNavigationArray(equip);
+            _itemSell._Mai_Chu.gameObject.SetActiveRecursively(!equip);
             UpdataViewItem((NAVIGATION_MESSAGE)EnumMessageType.UpdataUI,
                 equip ? (int)EnumClientDataType.UserZhuangBei : (int)EnumClientDataType.UserWuPin);
             ViewNavigation(NAVIGATION_MESSAGE.DISMISS_MSG, _DissMiss);
@@ -200,7 +207,8 @@ public class ItemSave : BaseGameEntity
     #region 列表
     /// <summary>
     /// 创建背包列表：itemCount行，每行4格，按钮的Data是背包位置。
-    /// isEquip：装备界面，点物品弹出穿装备；否则在物品界面显示属性。isTime：显示48小时倒计时
+    /// isEquip：装备界面，点物品弹出穿装备；否则在物品界面显示属性。
+    /// isTime：物品界面，先列出系统箱里有物品的格子（凑满一行），显示48小时倒计时
     /// </summary>
     public void createItemTable(UIScrollList list, bool isEquip, bool isTime)
     {
@@ -208,14 +216,27 @@ public class ItemSave : BaseGameEntity
         _slelect_itemId = -1;
         _currentScrollList = list;
         list.ClearList(true);
-        for (int i = 0; i < itemCount; i++)
+        List<int> slots = new List<int>();
+        for (int pos = SYS_START; isTime && pos < BAG_START; pos++)
+        {
+            if (GameDatas.tServerUserData.c_gr_iteminf[pos].dwItemId != 0) slots.Add(pos);
+        }
+        for (int pos = SYS_START; slots.Count % 4 != 0; pos++)
+        {
+            if (!slots.Contains(pos)) slots.Add(pos);
+        }
+        for (int pos = BAG_START; pos < BAG_START + itemCount * 4; pos++)
+        {
+            slots.Add(pos);
+        }
+        for (int i = 0; i < slots.Count / 4; i++)
         {
             GameObject row = (GameObject)GameObject.Instantiate(itemObj, Vector3.zero, Quaternion.identity);
             list.AddItem(row);
             wupinItem item = row.GetComponent<wupinItem>();
             for (int j = 0; j < item.itemButtons.Length; j++)
             {
-                int pos = BAG_START + i * 4 + j;
+                int pos = slots[i * 4 + j];
                 CMD_GR_ItemInf inf = GameDatas.tServerUserData.c_gr_iteminf[pos];
                 item.itemButtons[j].Data = pos;
                 item.itemButtons[j].SetValueChangedDelegate(isEquip ? (EZValueChangedDelegate)WearItemDelegate : SelectItemDelegate);
@@ -385,6 +406,21 @@ public class ItemSave : BaseGameEntity
         items[equipPos] = bag;
         items[bagPos] = equip;
         UpdataViewItem((NAVIGATION_MESSAGE)EnumMessageType.UpdataUI, (int)EnumClientDataType.UserZhuangBei);
+    }
+
+    //提取选中的系统箱物品到背包
+    public void TakeSysItem(IUIObject obj)
+    {
+        UpdataeGameAudio(MUSIC.NORMAL_BUTTON);
+        if (_slelect_itemPos < SYS_START || _slelect_itemPos >= BAG_START)
+        {
+            dialogue(100, "请选择一件需要提取的物品");
+            return;
+        }
+        cmd_gr_RequestInlay = new CMD_GR_RequestChgEquip();
+        cmd_gr_RequestInlay.dwSrcEquipId = (uint)_slelect_itemId;
+        cmd_gr_RequestInlay.cbSrcIndex = (byte)_slelect_itemPos;
+        _changeEquip.CmdToServer((int)SUB_GR_REQUEST_CHANGE_EQUIP.SUB_GR_TAKE_SYS, cmd_gr_RequestInlay);
     }
     #endregion
 

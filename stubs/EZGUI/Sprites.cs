@@ -4,6 +4,7 @@
 using UnityEngine;
 
 /// <summary>Base of every sprite and control: size, colour and the hidden flag.</summary>
+[RequireComponent(typeof(MeshRenderer))]
 public class SpriteRoot : MonoBehaviour
 {
     public float width, height;
@@ -27,7 +28,7 @@ public class SpriteRoot : MonoBehaviour
         Hide(s.hidden);
     }
 
-    // The real sprites require a renderer; AddComponent here does not add required components, so add it.
+    // The real sprites require a renderer (RequireComponent above); Rend() makes one where it is missing.
     void Awake() { Rend(); }
     protected Renderer Rend() { return GetComponent<Renderer>() ?? gameObject.AddComponent<MeshRenderer>(); }
 }

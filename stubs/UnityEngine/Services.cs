@@ -117,7 +117,9 @@ namespace UnityEngine
     {
         public bool enabled = true;
         Material m_material = new Material();
-        public Material material { get { return m_material; } set { m_material = value; } }
+        Renderer m_owner;
+        // material is this renderer's own: a copied renderer (an instantiated prefab's) copies it when first asked
+        public Material material { get { if (m_owner != this) { m_material = new Material(m_material); m_owner = this; } return m_material; } set { m_material = value; m_owner = this; } }
         public Material sharedMaterial { get { return m_material; } set { m_material = value; } }
         public Material[] materials { get { return new[] { m_material }; } set { if (value.Length > 0) m_material = value[0]; } }
     }
