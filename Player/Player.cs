@@ -98,11 +98,12 @@ public class Player
 
     // The City's control arrays whose counts its code fixes ("Class.field count"): the navigation radios each handler
     // indexes, Geminla's ten sockets, GamePay's six pay levels, College's three talents (ids 2-4 of an occupation's
-    // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot) and the three digits of a path.
+    // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot), the three digits of a path and
+    // the hero's seven equipment slots (0-6, an item's Type).
     // The building screen: three feature-button slots and the button's prefab, the world's fifteen cities (as DialogueSprite
     // tells them), a plot page's sixteen slots and a plot material for each of the six countries its state table knows.
     // "Comp*N": each array of the prefab's component holds N (a reputation row's items: twelve for the 16-column tables
-    // of occupations 1, 2 and 5, eight for the others; a four-item row of the rank shop).
+    // of occupations 1, 2 and 5, eight for the others; a four-item row of the rank shop and of the bag).
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
@@ -350,6 +351,15 @@ public class Player
         for (int i = 0; create != null && i < 3; i++)
         {
             create._TanltScrollist.CreateItem(PlayerLoop.Prefab<createItem>("talentItem").gameObject);
+        }
+        // the sell prompt is College's two-button prompt (its confirm with Data 3 sells)
+        ItemSell sell = c as ItemSell;
+        if (sell != null)
+        {
+            College college = Made<College>("College");
+            sell._SkillLearnTwoEnter = college._SkillLearnTwoEnter;
+            sell._enterButton = college._enterButton;
+            sell._enterText = college._TwoEnterText;
         }
         for (int i = 0; i < Panels.Length; i += 3)
         {
