@@ -17,8 +17,6 @@ public class BagTests
     // the Axe (worn down to 30) at 108, the Cap worn on the head (1), the Gem at 109, and what `bag` adds.
     static World InBag(string more, string bag = "")
     {
-        // the sync's static flags as a fresh process has them (a test before may have left a sync half done)
-        UpdateDataBase.IsSendToServer = UpdateDataBase.BeginUpdate = false;
         World w = new World(World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1 dwLevel=5 dwSilvers=4000 dwMaxHp=100"
             + " normalMission.cbMainJobLine=67\non 13 1\n 13 100 CMD_GR_DataVarInfo szVar[4]=1\non 13 2 CMD_GR_Data dwID=5\n" + Items + " 13 150\n"
             + "on 108 1\n 108 102 CMD_GR_BagSpaceSave dwBagSpace=4\n 108 100 CMD_GR_ItemInf dwItemId=5 byteBagPos=108 wDurability=30\n"

@@ -44,9 +44,7 @@ public class CreateNameTests
     [Fact]
     public void AClassShowsItsDescriptionAndTalentsThenANameIsCreatedAndTheIntroLeadsToTheSkipPrompt()
     {
-        // Occupation 2 and its talents 7 and 9 (8 has no row) come with the Update scene's sync of tables 6 and 7; the
-        // sync's flags start as in a fresh program (a test before may have left a sync half done).
-        UpdateDataBase.IsSendToServer = UpdateDataBase.BeginUpdate = false;
+        // Occupation 2 and its talents 7 and 9 (8 has no row) come with the Update scene's sync of tables 6 and 7.
         using World w = new World(World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1 dwUserID=42\n"
             + "on 13 1\n 13 100 CMD_GR_DataVarInfo szVar[5]=1 szVar[6]=1\n"
             + "on 13 2 CMD_GR_Data dwID=6\n 13 106 tagData_OccupationInfo cbOccupationId=2 zsOccupationDescrib=\"Fists first\"\n 13 150\n"

@@ -32,8 +32,6 @@ public class EconomyTests
             tables += "on 13 2 CMD_GR_Data dwID=" + table.Key + "\n"
                 + string.Concat(table.Select(r => " 13 " + (100 + int.Parse(table.Key)) + r.Substring(r.IndexOf(' ')) + "\n")) + " 13 150\n";
         }
-        // a fresh player's sync flags (a sync an earlier test left unfinished keeps IsSendToServer set)
-        UpdateDataBase.IsSendToServer = UpdateDataBase.BeginUpdate = false;
         World w = new World(World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1 " + logon + "\non 13 1\n 13 100 CMD_GR_DataVarInfo"
             + vars + "\n" + tables + "on 213 11\n 213 101\n" + pushed + replies);
         w.EnterCity();

@@ -24,8 +24,6 @@ public class QueueTaxTrainingTests
 
     static World InCity(string replies)
     {
-        // as in a fresh program: a sync an earlier test left unanswered leaves the Update scene's static flag set
-        UpdateDataBase.IsSendToServer = false;
         World w = new World(replies);
         w.EnterCity();
         return w;
