@@ -36,18 +36,11 @@ public class BuildingTests
         + "on 16 4 CMD_GR_BuildingMove dwCityNumber=5\n 16 104\non 16 4 CMD_GR_BuildingMove dwCityNumber=4\n 16 105\n"
         + "on 230 8\n 230 112 SANDRESULT winner=1\n";
 
-    // The log in with these CMD_GR_LogonSuccess fields, a sync of the game-data rows ("TABLE Struct field=value ..."),
-    // the City's task-slot queries and the answers above; then on into the City.
+    // The log in with these CMD_GR_LogonSuccess fields, a sync of the game-data rows and the answers above; then on
+    // into the City.
     static World City(string logon = Logon)
     {
-        string vars = "", tables = "";
-        foreach (IGrouping<string, string> g in Rows.GroupBy(r => r.Split(' ')[0]))
-        {
-            vars += " szVar[" + (int.Parse(g.Key) - 1) + "]=1";
-            tables += "on 13 2 CMD_GR_Data dwID=" + g.Key + "\n" + string.Concat(g.Select(r => " 13 " + (100 + int.Parse(g.Key)) + r.Substring(g.Key.Length) + "\n")) + " 13 150\n";
-        }
-        World w = new World(World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1 " + logon + "\non 13 1\n 13 100 CMD_GR_DataVarInfo" + vars
-            + "\n" + tables + "on 213 11\n 213 101\n" + Answers);
+        World w = new World(World.CityReplies(logon, Rows) + Answers);
         w.EnterCity();
         return w;
     }

@@ -25,15 +25,7 @@ public class EconomyTests
     // Logs in with these log-in fields and the game data's rows synced, then enters the City; then the replies given.
     static World City(string replies, string logon = Logon, string pushed = "")
     {
-        string vars = "", tables = "";
-        foreach (IGrouping<string, string> table in Data.GroupBy(r => r.Split(' ')[0]))
-        {
-            vars += " szVar[" + (int.Parse(table.Key) - 1) + "]=1";
-            tables += "on 13 2 CMD_GR_Data dwID=" + table.Key + "\n"
-                + string.Concat(table.Select(r => " 13 " + (100 + int.Parse(table.Key)) + r.Substring(r.IndexOf(' ')) + "\n")) + " 13 150\n";
-        }
-        World w = new World(World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1 " + logon + "\non 13 1\n 13 100 CMD_GR_DataVarInfo"
-            + vars + "\n" + tables + "on 213 11\n 213 101\n" + pushed + replies);
+        World w = new World(World.CityReplies(logon, Data) + pushed + replies);
         w.EnterCity();
         return w;
     }

@@ -10,16 +10,7 @@ public class QueueTaxTrainingTests
     /// Update scene (table T's rows come as 13/100+T), then the task-slot queries.</summary>
     static string City(string logon, params string[] tables)
     {
-        string vars = "", blocks = "";
-        foreach (string t in tables)
-        {
-            string[] rows = t.Split('|');
-            int id = int.Parse(rows[0]);
-            vars += " szVar[" + (id - 1) + "]=1";
-            blocks += "on 13 2 CMD_GR_Data dwID=" + id + "\n" + string.Concat(rows.Skip(1).Select(r => " 13 " + (100 + id) + " " + r + "\n")) + " 13 150\n";
-        }
-        return World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1 " + logon + "\non 13 1\n 13 100 CMD_GR_DataVarInfo" + vars
-            + "\n" + blocks + "on 213 11\n 213 101\n";
+        return World.CityReplies(logon, tables.SelectMany(t => t.Split('|').Skip(1).Select(r => t.Split('|')[0] + " " + r)).ToArray());
     }
 
     static World InCity(string replies)

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -64,11 +65,18 @@ public sealed class World : IDisposable
     }
 
     /// <summary>The Land replies, then the game server's log in of an old player (occupation 1) with these further
-    /// CMD_GR_LogonSuccess fields, game data that is up to date, and the City's task-slot queries (not done).</summary>
-    public static string CityReplies(string logon)
+    /// CMD_GR_LogonSuccess fields, a sync of the game-data rows given ("TABLE Struct field=value ...", TABLE the
+    /// table's number 1-27; no rows: the game data is up to date), and the City's task-slot queries (not done).</summary>
+    public static string CityReplies(string logon, params string[] rows)
     {
-        return LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1 " + logon + "\non 13 1\n 13 100 CMD_GR_DataVarInfo\n"
-            + "on 213 11\n 213 101\n";
+        string vars = "", tables = "";
+        foreach (IGrouping<string, string> g in rows.GroupBy(r => r.Split(' ')[0]))
+        {
+            vars += " szVar[" + (int.Parse(g.Key) - 1) + "]=1";
+            tables += "on 13 2 CMD_GR_Data dwID=" + g.Key + "\n" + string.Concat(g.Select(r => " 13 " + (100 + int.Parse(g.Key)) + r.Substring(g.Key.Length) + "\n")) + " 13 150\n";
+        }
+        return LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1 " + logon + "\non 13 1\n 13 100 CMD_GR_DataVarInfo" + vars + "\n"
+            + tables + "on 213 11\n 213 101\n";
     }
 
     /// <summary>Logs in and goes on through Update and loadCityProgress into the City, until it is unlocked.</summary>
