@@ -1,7 +1,7 @@
 // The start: the host's part of the game. For each scene it makes the objects the scene holds and sets the
 // few values the scene's inspector sets, answers Application.LoadLevel by loading the named scene, runs the
 // frame loop, and takes typed commands on standard input:
-//   press NAME          press the control named NAME
+//   press NAME          press the control named NAME (SCREEN/NAME: the one on that screen)
 //   type NAME TEXT      type TEXT into the field (or text) named NAME
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
@@ -93,14 +93,17 @@ public class Player
             ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError")).ToArray() },
     };
 
-    // The City's control arrays whose counts its code fixes ("Class.field count"): the navigation radios each handler
+    // The City's control arrays whose counts its code fixes ("Class.field count"), list-row prefabs ("Class.field Components")
+    // and a screen's own panel that the navigation brings in ("Class.field _PanelName"): the navigation radios each handler
     // indexes, Geminla's ten sockets, GamePay's six pay levels, College's three talents (ids 2-4 of an occupation's
     // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot) and the three digits of a path.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
         College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3
-        TaskInfo._mainListItem TaskMainItem")
+        TaskInfo._mainListItem TaskMainItem Fruition._fruItem chengjiuItem Fruition._frnPnael _Fruition_Panel College.SkillBtns 4 College._SkillText 4 College.SkillsItemOpen 4
+        College._oneSzGroup 3 College._twoSzGroup 3 College._threeSzGroup 3 College._fourSzGroup 3 College._jinengPanel _Ji_Neng_Panel
+        College._tianFuPanel _TianFu_Panel College._zhuanShuPanel _Zhuan_Shu_Panel")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -186,11 +189,38 @@ public class Player
             {
                 f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), int.Parse(Arrays[i + 1])));
             }
+            else if (f != null && Arrays[i + 1][0] == '_')
+            {
+                // the screen's own panel is the one ViewNavigation's manager brings in under this name
+                UIPanelManager.Held[Arrays[i + 1]] = () => (UIPanelBase)f.GetValue(c);
+            }
             else if (f != null)
             {
                 GameObject prefab = PlayerLoop.PrefabOf(field[1], Arrays[i + 1].Split(',').Select(PlayerLoop.FindType).ToArray());
+                // a real row's sprites and texts hold their renderer already; an asset is not woken, which adds it here
+                foreach (MonoBehaviour s in prefab.GetComponentsInChildren<MonoBehaviour>(true)) if ((s is SpriteRoot || s is SpriteText) && s.renderer == null) s.gameObject.AddComponent<MeshRenderer>();
                 f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)prefab : prefab.GetComponent(f.FieldType));
             }
+        }
+        College college = c as College;
+        if (college != null)
+        {
+            // the skill table's row: four skill buttons, each with its icon
+            GameObject row = PlayerLoop.Prefab("_Ji_Neng_Item");
+            JiNengItems items = row.AddComponent<JiNengItems>();
+            items._btns = new UIRadioBtn[4];
+            items._sprites = new SimpleSprite[4];
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject button = PlayerLoop.Prefab("_btns" + i, typeof(SimpleSprite));
+                button.transform.parent = row.transform;
+                items._btns[i] = button.AddComponent<UIRadioBtn>();
+                items._sprites[i] = button.GetComponentInChildren<SimpleSprite>();
+                button.AddComponent<MeshRenderer>();
+                items._sprites[i].gameObject.AddComponent<MeshRenderer>();
+            }
+            college._Ji_Neng_Item = row;
+            college.StartCoroutine(CollegeSlots(college));
         }
         LoginModel login = c as LoginModel;
         if (login != null)
@@ -284,6 +314,44 @@ public class Player
         }
     }
 
+    // Once the scene's links are made: each equip slot holds its skill's icon, each exclusive button is its own item's button.
+    static System.Collections.IEnumerator CollegeSlots(College college)
+    {
+        yield return null;
+        Lines(college);
+        foreach (UIRadioBtn slot in college.SkillBtns)
+        {
+            slot.gameObject.AddComponent<EquipSkillItem>()._sprite = Icon(slot);
+        }
+        foreach (UIRadioBtn button in college._oneSzGroup.Concat(college._twoSzGroup).Concat(college._threeSzGroup).Concat(college._fourSzGroup))
+        {
+            ZhuanShuItem item = button.gameObject.AddComponent<ZhuanShuItem>();
+            item.button = button;
+            item.sprite = Icon(button);
+        }
+    }
+
+    // A line of a skill's attributes (two texts) and a line of a talent's description.
+    static void Lines(College college)
+    {
+        GameObject line = PlayerLoop.Prefab("_mulTexts", typeof(SpriteText), typeof(SpriteText));
+        ContiNatItems items = line.AddComponent<ContiNatItems>();
+        items.spriteTexts = line.GetComponentsInChildren<SpriteText>(true);
+        items.ContiNatLength = 1;
+        foreach (SpriteText text in items.spriteTexts) text.gameObject.AddComponent<MeshRenderer>();
+        college._JiNengSetContinatMul._mulTexts = college._ZhuAnShuSetContinatMul._mulTexts = line;
+        college._SetContinat.text = PlayerLoop.Prefab("text", typeof(SpriteText));
+        college._SetContinat.text.AddComponent<UIListItem>();
+        college._SetContinat.text.GetComponentInChildren<SpriteText>().gameObject.AddComponent<MeshRenderer>();
+    }
+
+    static SimpleSprite Icon(Component control)
+    {
+        GameObject icon = new GameObject("icon");
+        icon.transform.parent = control.transform;
+        return icon.AddComponent<SimpleSprite>();
+    }
+
     static T Made<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
@@ -344,11 +412,15 @@ public class Player
     }
 
     // A control by its object's name, else a shown button (a list row) by its text.
+    // "SCREEN/NAME": the control of that name on the screen of that object name (a name several screens share).
     static Component Control(string name)
     {
+        string screen = name.Contains('/') ? name.Substring(0, name.IndexOf('/')) : null;
+        name = name.Substring(name.IndexOf('/') + 1);
         foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
         {
-            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
+            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText)
+                && (screen == null || c.transform.parent != null && c.transform.parent.name == screen))
             {
                 return c;
             }

@@ -160,9 +160,8 @@ public class Fruition : BaseGameEntity
 			for (int j = 0; j < _FrnReceivceDataCache.Count; j ++)
 			{
 				FrnReceivceData frnRecv = (FrnReceivceData)_FrnReceivceDataCache[j];
-				// A finished record matches by its position in _frnDataCache, not by the table's
-				// ID column, so the row order of the query decides which achievement is marked.
-				if (frnRecv.id == i)
+				// A finished record matches by the table's ID column.
+				if (frnRecv.id == ((FrnData)_frnDataCache[i]).id)
 				{
 					time = frnRecv.time;
 					
@@ -207,6 +206,7 @@ public class Fruition : BaseGameEntity
 				item.setFrnNum("10"+string.Empty);
 				item.setFrnResult(true);
 			}
+			_frnDataCache[i] = frnData;
 			item.setIemDelegate(listDelegate, frnData);
 			
 			_scrollList.AddItem(obj);

@@ -61,11 +61,16 @@ public class UIPanelManager : MonoBehaviour
     UIPanelBase current;
     public UIPanelBase CurrentPanel { get { return current; } }
 
+    /// <summary>Panels the scene holds elsewhere under a manager's name for them (a screen's own panel), as the host says.</summary>
+    public static Dictionary<string, System.Func<UIPanelBase>> Held = new Dictionary<string, System.Func<UIPanelBase>>();
+
     public void BringIn(string panelName) { BringIn(panelName, MENU_DIRECTION.Forwards); }
     public void BringIn(string panelName, MENU_DIRECTION dir)
     {
         foreach (UIPanelBase p in GetComponentsInChildren<UIPanelBase>(true))
             if (p.name == panelName) { BringIn(p, dir); return; }
+        System.Func<UIPanelBase> held;
+        if (Held.TryGetValue(panelName, out held) && held() != null) { BringIn(held(), dir); return; }
         // A panel the scene would hold and the host did not make is a blank one.
         GameObject panel = new GameObject(panelName);
         panel.transform.parent = transform;
