@@ -96,7 +96,8 @@ public class Player
             .Concat(new[] { new[] { "MdmCode" }, new[] { "MdmCode/ItemBy", "ItemBy" }, new[] { "UiViewRoot", "CityScene" } }).ToArray() },
     };
 
-    // The City's control arrays whose counts its code fixes ("Class.field count"): the navigation radios each handler
+    // The City's control arrays whose counts its code fixes ("Class.field count") and list-row prefabs ("Class.field
+    // Components"): the navigation radios each handler
     // indexes, Geminla's ten sockets, GamePay's six pay levels, College's three talents (ids 2-4 of an occupation's
     // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot), the three digits of a path and
     // the hero's seven equipment slots (0-6, an item's Type).
@@ -114,7 +115,8 @@ public class Player
         BuildingLevelUp._AreaNames 16 BuildingLevelUp._AreaBgs 16 BuildingLevelUp._materials 6
         Repute._ShengWang_Prefab_Three ShengWangItem*12 Repute._ShengWang_Prefab_Two ShengWangItem*8 Glorys.itemObj wupinItem*4
         ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4
-        CreateName._talkItem UIListItemContainer,talkListItem")
+        CreateName._talkItem UIListItemContainer,talkListItem Fruition._fruItem chengjiuItem College.SkillBtns 4 College._SkillText 4
+        College.SkillsItemOpen 4 College._oneSzGroup 3 College._twoSzGroup 3 College._threeSzGroup 3 College._fourSzGroup 3")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
@@ -122,7 +124,9 @@ public class Player
     static readonly string[] Panels = (@"GovmentSave._guanZhiPanel ViewNavigation._GuanZhi_Mgr _GuanZhi_Panel
         Convm._mofaPanel ViewNavigation._MoFa_Mgr _MoFa_Mgr_Panel
         RevenueSave._RevenueSavePanel ViewNavigation._ZhengShui_Mgr _ZhengShui_Panel Training._trainingPnael ViewNavigation._Xiu_Lian_Mgr _Xiu_Lian_Panel
-        Repute._ShengWangPanel ViewNavigation._ShengWangs_Mgr _ShengWang_Panel Glorys._GlorysPanel ViewNavigation._GlorysMgr _GlorysPanel")
+        Repute._ShengWangPanel ViewNavigation._ShengWangs_Mgr _ShengWang_Panel Glorys._GlorysPanel ViewNavigation._GlorysMgr _GlorysPanel
+        Fruition._frnPnael ViewNavigation._Fruition_Mgr _Fruition_Panel College._jinengPanel ViewNavigation._Ji_Neng_Mgr _Ji_Neng_Panel
+        College._tianFuPanel ViewNavigation._Tian_Fu_Mgr _TianFu_Panel College._zhuanShuPanel ViewNavigation._Zhuan_Shu_Mgr _Zhuan_Shu_Panel")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -232,6 +236,23 @@ public class Player
             // the building's picture and the world map's area marker: each a DialogueSprite on a sprite
             building._build_Sprite = Child<SimpleSprite>(c, "_build_Sprite").gameObject.AddComponent<DialogueSprite>();
             building._Area_Sprite = Child<SimpleSprite>(c, "_Area_Sprite").gameObject.AddComponent<DialogueSprite>();
+        }
+        College college = c as College;
+        if (college != null)
+        {
+            // the skill table's row: four skill buttons, each with its icon
+            GameObject row = PlayerLoop.Prefab("_Ji_Neng_Item");
+            JiNengItems items = row.AddComponent<JiNengItems>();
+            items._btns = new UIRadioBtn[4];
+            items._sprites = new SimpleSprite[4];
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject button = PlayerLoop.Prefab("_btns" + i, typeof(SimpleSprite));
+                button.transform.parent = row.transform;
+                items._btns[i] = button.AddComponent<UIRadioBtn>();
+                items._sprites[i] = button.GetComponentInChildren<SimpleSprite>();
+            }
+            college._Ji_Neng_Item = row;
         }
         LoginModel login = c as LoginModel;
         if (login != null)
@@ -356,10 +377,26 @@ public class Player
         ItemSell sell = c as ItemSell;
         if (sell != null)
         {
-            College college = Made<College>("College");
-            sell._SkillLearnTwoEnter = college._SkillLearnTwoEnter;
-            sell._enterButton = college._enterButton;
-            sell._enterText = college._TwoEnterText;
+            College prompt = Made<College>("College");
+            sell._SkillLearnTwoEnter = prompt._SkillLearnTwoEnter;
+            sell._enterButton = prompt._enterButton;
+            sell._enterText = prompt._TwoEnterText;
+        }
+        // each College equip slot holds its skill's icon, each exclusive button is its own item's button
+        College college = c as College;
+        if (college != null)
+        {
+            Lines(college);
+            foreach (UIRadioBtn slot in college.SkillBtns)
+            {
+                slot.gameObject.AddComponent<EquipSkillItem>()._sprite = Icon(slot);
+            }
+            foreach (UIRadioBtn button in college._oneSzGroup.Concat(college._twoSzGroup).Concat(college._threeSzGroup).Concat(college._fourSzGroup))
+            {
+                ZhuanShuItem item = button.gameObject.AddComponent<ZhuanShuItem>();
+                item.button = button;
+                item.sprite = Icon(button);
+            }
         }
         for (int i = 0; i < Panels.Length; i += 3)
         {
@@ -381,13 +418,31 @@ public class Player
             Array a = Array.CreateInstance(e, count);
             for (int i = 0; typeof(Component).IsAssignableFrom(e) && i < count; i++)
             {
-                // a sprite or text of a prefab has its renderer already (an asset is not woken to add it)
-                Component part = PlayerLoop.PrefabOf(f.Name + i, e, typeof(MeshRenderer)).GetComponent(e);
+                Component part = PlayerLoop.PrefabOf(f.Name + i, e).GetComponent(e);
                 part.transform.parent = c.transform;
                 a.SetValue(part, i);
             }
             f.SetValue(c, a);
         }
+    }
+
+    // A line of a skill's attributes (two texts) and a line of a talent's description.
+    static void Lines(College college)
+    {
+        GameObject line = PlayerLoop.Prefab("_mulTexts", typeof(SpriteText), typeof(SpriteText));
+        ContiNatItems items = line.AddComponent<ContiNatItems>();
+        items.spriteTexts = line.GetComponentsInChildren<SpriteText>(true);
+        items.ContiNatLength = 1;
+        college._JiNengSetContinatMul._mulTexts = college._ZhuAnShuSetContinatMul._mulTexts = line;
+        college._SetContinat.text = PlayerLoop.Prefab("text", typeof(SpriteText));
+        college._SetContinat.text.AddComponent<UIListItem>();
+    }
+
+    static SimpleSprite Icon(Component control)
+    {
+        GameObject icon = new GameObject("icon");
+        icon.transform.parent = control.transform;
+        return icon.AddComponent<SimpleSprite>();
     }
 
     static T Made<T>(string name)

@@ -75,6 +75,7 @@ public class PackedSprite : SpriteRoot
     public bool IsAnimating() { return playing != null; }
 }
 
+[RequireComponent(typeof(MeshRenderer))]
 public class SpriteText : MonoBehaviour
 {
     public string text = "";
