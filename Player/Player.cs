@@ -113,7 +113,7 @@ public class Player
         BuildingLevelUp._WorldFaceSprites 15 BuildingLevelUp._AreaItems 16 BuildingLevelUp._AreaButtons 16 BuildingLevelUp._AreaSprites 16
         BuildingLevelUp._AreaNames 16 BuildingLevelUp._AreaBgs 16 BuildingLevelUp._materials 6
         Repute._ShengWang_Prefab_Three ShengWangItem*12 Repute._ShengWang_Prefab_Two ShengWangItem*8 Glorys.itemObj wupinItem*4
-        ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4
+        ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4 SystemShop.itemObj wupinItem*4
         CreateName._talkItem UIListItemContainer,talkListItem")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
@@ -122,7 +122,8 @@ public class Player
     static readonly string[] Panels = (@"GovmentSave._guanZhiPanel ViewNavigation._GuanZhi_Mgr _GuanZhi_Panel
         Convm._mofaPanel ViewNavigation._MoFa_Mgr _MoFa_Mgr_Panel
         RevenueSave._RevenueSavePanel ViewNavigation._ZhengShui_Mgr _ZhengShui_Panel Training._trainingPnael ViewNavigation._Xiu_Lian_Mgr _Xiu_Lian_Panel
-        Repute._ShengWangPanel ViewNavigation._ShengWangs_Mgr _ShengWang_Panel Glorys._GlorysPanel ViewNavigation._GlorysMgr _GlorysPanel")
+        Repute._ShengWangPanel ViewNavigation._ShengWangs_Mgr _ShengWang_Panel Glorys._GlorysPanel ViewNavigation._GlorysMgr _GlorysPanel
+        SystemShop._SystemShopPanel ViewNavigation._Shop_Mgr _Shop_Panel")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -499,6 +500,8 @@ public class Player
                     output.WriteLine("no control " + words[1]);
                     break;
                 }
+                // (the pointer's press: a locked screen takes none)
+                if (UIManager.instance.blockInput) break;
                 POINTER_INFO ptr = new POINTER_INFO();
                 ptr.evt = POINTER_INFO.INPUT_EVENT.TAP;
                 button.OnInput(ptr);

@@ -76,15 +76,17 @@ public class AutoSpriteControlBase : SpriteRoot, IEZDragDrop
     public void SetDragDropDelegate(EZDragDropDelegate del) { dragDropDelegate = del; }
     public void RemoveDragDropDelegate(EZDragDropDelegate del) { dragDropDelegate -= del; }
 
-    protected bool Pressable { get { return controlIsEnabled && !IsHidden() && gameObject.activeInHierarchy && !UIManager.instance.blockInput; } }
+    protected bool Pressable { get { return Reachable && !UIManager.instance.blockInput; } }
+    bool Reachable { get { return controlIsEnabled && !IsHidden() && gameObject.activeInHierarchy; } }
 
     /// <summary>
-    /// Input reaches a control unless it is disabled, hidden, inactive, or input is blocked: the input
-    /// delegate hears it first (with targetObj set to the control), then a TAP presses the control.
+    /// Input reaches a control unless it is disabled, hidden or inactive: the input delegate hears it first
+    /// (with targetObj set to the control), then a TAP presses the control. UIManager's blockInput stops the
+    /// pointer before it gets here (the Player's press), not the code's own calls (GameTools.AutoTap).
     /// </summary>
     public void OnInput(POINTER_INFO ptr)
     {
-        if (!Pressable) return;
+        if (!Reachable) return;
         ptr.targetObj = this;
         if (inputDelegate != null) inputDelegate(ref ptr);
         if (ptr.evt == POINTER_INFO.INPUT_EVENT.TAP) Tapped();

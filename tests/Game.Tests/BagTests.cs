@@ -1,5 +1,6 @@
 // Bag and equipment (ItemSave 108): the inventory, wear and take off (ChangeEquip 404), the system box, a stat's
-// explanation (LookUserAttribute), selling (ItemSell 110, through College's prompt) and repairing (RepairEquip 111).
+// explanation (LookUserAttribute), selling (ItemSell 110, through College's prompt) and repairing (RepairEquip 111);
+// the system shop (SystemShop), whose items are bought through ItemBy (113).
 using System;
 using System.Linq;
 using UnityEngine;
@@ -121,5 +122,45 @@ public class BagTests
         Shows(w, "dialog: 修理Axe成功,消耗30银币", "_silver_Num: 3970", "_EquipDurability: 耐久:40/40");
         Press(w, "_Repait_Equip_Btn");
         Shows(w, "dialog: 装备没有损坏,无需修理!");
+    }
+
+    // The shop (level 5) opened from the store building's button; a warrior's list starts with the Sword (782: shop level
+    // 3, 1000 silver), then the Mail (2: shop level 8).
+    static World InShop(string more)
+    {
+        World w = new World(World.CityReplies("dwSilvers=5000 normalMission.cbMainJobLine=20 buildingInfo.cbShopLevel=5",
+            "5 tagData_ItemInfo dwId=782 szName=\"Sword\" cbCharacterLevel=3 wDurability=40 gainCost=hex:00e8030000",
+            "5 tagData_ItemInfo dwId=2 szName=\"Mail\" cbCharacterLevel=8 gainCost=hex:00e8030000") + more);
+        w.EnterCity();
+        Press(w, "_Store", "商店");
+        return w;
+    }
+
+    [Fact]
+    public void TheSystemShopSellsTheFirstItemIntoTheBag()
+    {
+        using World w = InShop("on 113 1\n 113 100 CMD_GR_ItemBuySuccess cbItemPos=108\n");
+        Press(w, "_Shop_Buy_Btn");
+        Shows(w, "_EquipName: Sword", "_ShowDiaText: 购买Sword,花费1000银币,确认购买吗?");
+        Press(w, "ItemBy/_ShowDiaEnterButton");
+        w.Until(() => w.player.Show().Contains("dialog: 成功获得Sword,花费1000银币.\n"));
+        Assert.Equal("1:0E-03-00-00", Sent(w, 113));
+        Shows(w, "_silver_Num: 4000");
+        Assert.Equal(782u, GameDatas.tServerUserData.c_gr_iteminf[108].dwItemId);
+        Assert.Equal(40, GameDatas.tServerUserData.c_gr_iteminf[108].wDurability);
+    }
+
+    [Fact]
+    public void TheShopRefusesAnItemAboveItsLevelAndAPurchaseTheSilverDoesNotCover()
+    {
+        using World w = InShop("on 113 1\n 113 101 CMD_GR_ItemBuyError dwErrorCode=1\n");
+        Press(w, "SystemShop/itemButtons1", "_Shop_Buy_Btn");
+        Shows(w, "_EquipName: Mail", "dialog: 购买改物品需要您的商店等级达到(8)级!");
+        Assert.Equal("", Sent(w, 113));
+        Press(w, "SystemShop/itemButtons0", "_Shop_Buy_Btn", "ItemBy/_ShowDiaEnterButton");
+        w.Until(() => w.player.Show().Contains("dialog: 银币不足!\n") && !w.player.Show().Contains("(locked)"));
+        Assert.Equal("1:0E-03-00-00", Sent(w, 113));
+        Shows(w, "_silver_Num: 5000");
+        Assert.Equal(0u, GameDatas.tServerUserData.c_gr_iteminf[108].dwItemId);
     }
 }
