@@ -114,7 +114,7 @@ public class Player
         BuildingLevelUp._WorldFaceSprites 15 BuildingLevelUp._AreaItems 16 BuildingLevelUp._AreaButtons 16 BuildingLevelUp._AreaSprites 16
         BuildingLevelUp._AreaNames 16 BuildingLevelUp._AreaBgs 16 BuildingLevelUp._materials 6
         Repute._ShengWang_Prefab_Three ShengWangItem*12 Repute._ShengWang_Prefab_Two ShengWangItem*8 Glorys.itemObj wupinItem*4
-        ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4
+        ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4 SystemShop.itemObj wupinItem*4
         CreateName._talkItem UIListItemContainer,talkListItem Fruition._fruItem chengjiuItem College.SkillBtns 4 College._SkillText 4
         College.SkillsItemOpen 4 College._oneSzGroup 3 College._twoSzGroup 3 College._threeSzGroup 3 College._fourSzGroup 3")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
@@ -126,7 +126,8 @@ public class Player
         RevenueSave._RevenueSavePanel ViewNavigation._ZhengShui_Mgr _ZhengShui_Panel Training._trainingPnael ViewNavigation._Xiu_Lian_Mgr _Xiu_Lian_Panel
         Repute._ShengWangPanel ViewNavigation._ShengWangs_Mgr _ShengWang_Panel Glorys._GlorysPanel ViewNavigation._GlorysMgr _GlorysPanel
         Fruition._frnPnael ViewNavigation._Fruition_Mgr _Fruition_Panel College._jinengPanel ViewNavigation._Ji_Neng_Mgr _Ji_Neng_Panel
-        College._tianFuPanel ViewNavigation._Tian_Fu_Mgr _TianFu_Panel College._zhuanShuPanel ViewNavigation._Zhuan_Shu_Mgr _Zhuan_Shu_Panel")
+        College._tianFuPanel ViewNavigation._Tian_Fu_Mgr _TianFu_Panel College._zhuanShuPanel ViewNavigation._Zhuan_Shu_Mgr _Zhuan_Shu_Panel
+        SystemShop._SystemShopPanel ViewNavigation._Shop_Mgr _Shop_Panel")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -554,6 +555,8 @@ public class Player
                     output.WriteLine("no control " + words[1]);
                     break;
                 }
+                // (the pointer's press: a locked screen takes none)
+                if (UIManager.instance.blockInput) break;
                 POINTER_INFO ptr = new POINTER_INFO();
                 ptr.evt = POINTER_INFO.INPUT_EVENT.TAP;
                 button.OnInput(ptr);
