@@ -1,7 +1,7 @@
 // The start: the host's part of the game. For each scene it makes the objects the scene holds and sets the
 // few values the scene's inspector sets, answers Application.LoadLevel by loading the named scene, runs the
 // frame loop, and takes typed commands on standard input:
-//   press NAME          press the control named NAME
+//   press NAME          press the control named NAME (SCREEN/NAME: the one on the screen object SCREEN)
 //   type NAME TEXT      type TEXT into the field (or text) named NAME
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
@@ -192,6 +192,13 @@ public class Player
                 f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)prefab : prefab.GetComponent(f.FieldType));
             }
         }
+        // The building screens' back button is a panel-change button: its handler casts it to one.
+        ViewNavigation nav = c as ViewNavigation;
+        if (nav != null)
+        {
+            nav._back_btn = new GameObject("_back_btn").AddComponent<UIBtnChangePanel>();
+            nav._back_btn.transform.parent = nav.transform;
+        }
         LoginModel login = c as LoginModel;
         if (login != null)
         {
@@ -343,12 +350,14 @@ public class Player
         }
     }
 
-    // A control by its object's name, else a shown button (a list row) by its text.
+    // A control by its object's name (SCREEN/NAME: the one on the screen object SCREEN), else a shown button (a list row) by its text.
     static Component Control(string name)
     {
+        string screen = name.Contains('/') ? name.Substring(0, name.IndexOf('/')) : null;
         foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
         {
-            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
+            if ((screen == null ? c.gameObject.name == name : screen + "/" + c.gameObject.name == name && c.transform.parent != null && c.transform.parent.name == screen)
+                && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
             {
                 return c;
             }
