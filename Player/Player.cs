@@ -255,6 +255,13 @@ public class Player
             }
             college._Ji_Neng_Item = row;
         }
+        // The building screens' back button is a panel-change button: its handler casts it to one.
+        ViewNavigation nav = c as ViewNavigation;
+        if (nav != null)
+        {
+            nav._back_btn = new GameObject("_back_btn").AddComponent<UIBtnChangePanel>();
+            nav._back_btn.transform.parent = nav.transform;
+        }
         LoginModel login = c as LoginModel;
         if (login != null)
         {
