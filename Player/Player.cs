@@ -182,6 +182,17 @@ public class Player
             guide._TaskRemindText.AddComponent<SimpleSprite>();
             guide._TaskFinishPrefab = PlayerLoop.Prefab("TaskFinishPrefab", typeof(SpriteText), typeof(UIButton));
         }
+        // The reminder's toggle and panel, which the tutorial watches too (taskOneTaskHit, EnforceGetTaskResult): one
+        // control each, the toggle's two states as its handlers name them.
+        TaskRemind remind = c as TaskRemind;
+        if (remind != null)
+        {
+            NewUserTask tutorial = Made<NewUserTask>("NewUserTask");
+            tutorial._taskRemindBtn = remind._taskRemindBtn = Child<UIStateToggleBtn>(c, "_taskRemindBtn");
+            remind._taskRemindBtn.stateNames = new[] { "HidePrimary", "ShowPrimary" };
+            remind._taskRemindMgr = Child<UIPanelManager>(c, "_taskRemindMgr");
+            tutorial._TaskRemind_Panel = remind._taskRemindPanel = Child<UIPanel>(remind._taskRemindMgr, "_TaskRemind_Panel");
+        }
         // Sized arrays (the engine stand-in's links fill each slot with a control) and list-row prefabs (of the components named).
         for (int i = 0; i < Arrays.Length; i += 2)
         {
@@ -363,12 +374,16 @@ public class Player
         }
     }
 
-    // A control by its object's name, else a shown button (a list row) by its text.
+    // A control by its object's name ("SCREEN/NAME": the one under that screen's object), else a shown button (a list
+    // row) by its text.
     static Component Control(string name)
     {
+        string screen = name.Contains('/') ? name.Substring(0, name.IndexOf('/')) : null;
+        name = name.Substring(name.IndexOf('/') + 1);
         foreach (Component c in UnityEngine.Object.FindObjectsOfType<Component>())
         {
-            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText))
+            if (c.gameObject.name == name && c.gameObject.activeInHierarchy && (c is IUIObject || c is SpriteText)
+                && (screen == null || c.transform.root.name == screen))
             {
                 return c;
             }

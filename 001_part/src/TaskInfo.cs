@@ -151,7 +151,7 @@ public class TaskInfo : BaseGameEntity
         TaskState tstate = (TaskState)GameDatas.tServerUserData.taskInfoStateCaches[index];
         taskinIndex = tstate.taskIndex;
         string[] task = readTask(tstate.taskId);
-        _Task_Name_Result.Text = "[#567f001]" + task[0];
+        _Task_Name_Result.Text = "[#567f00]" + task[0];
         _Task_Desctiption.Text = "[#9a5624]" + task[1];
         _Task_ITEM.Text = "[#d26702]奖励" + task[2];
         _receive_btn.Hide(!tstate.taskState);

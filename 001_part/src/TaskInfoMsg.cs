@@ -5,7 +5,8 @@ public enum TaskInfoMsg
 {
     //TaskInfo_GetTaskState：刷新任务面板（ViewUpdata_ZhuXian -> createMainTask）
     eMsgProcessTaskInit = (int)EnumClientDataType.ZhuXian,
-    eMsgProcessTaskInView = (int)EnumClientDataType.ZhuXian,
+    //任务状态都返回后刷新城里的任务提醒（ViewUpdateTaskRemind，它读taskInfoStateCaches[0]）
+    eMsgProcessTaskInView = (int)EnumClientDataType.TaskRemind,
 
     //TaskInfo_Global处理的子命令，来源中没有数字，只需互不相同
     eMsgProcessTaskExecute = 100,       //任务已完成

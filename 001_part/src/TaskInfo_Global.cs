@@ -226,6 +226,7 @@ public class TaskInfo_Global : State<TaskInfo> {
             // Writes back the type read before the switch, so the slot keeps its quest type while
             // its ID may have changed.
             entityType.cmd_gr_taskinfo[entityType.taskinIndex].cbType = (byte)ttype;
+            entityType.closeScreenLock();
             entityType.getTaskInfo();
             entityType.GetFSM().ChangeState(TaskInfo_GetTaskState.Instance());
             return true;

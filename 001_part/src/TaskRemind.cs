@@ -1090,8 +1090,9 @@ public class TaskRemind : BaseGameEntity
                 }
                 else if (!_tasCache.IsWin && !_task.taskState)
                 {
-                    runNavition();
+                    // Set before the refresh, which shows the claim look while it is false.
                     _task.taskState = true;
+                    runNavition();
                 }
                 break;
             }

@@ -195,7 +195,8 @@ public class UIStateToggleBtn : AutoSpriteControlBase
 
     public string StateName { get { return state < stateNames.Length ? stateNames[state] : ""; } }
     public void SetToggleState(int s) { if (s >= 0 && s < stateNames.Length) state = s; }
-    public void SetToggleState(string name) { SetToggleState(System.Array.IndexOf(stateNames, name)); }
+    /// <summary>By name, as the tutorial sets the reminder's toggle to open its panel: the value-changed delegate hears it.</summary>
+    public void SetToggleState(string name) { int s = System.Array.IndexOf(stateNames, name); if (s >= 0) SetState(s); }
     /// <summary>Sets the state as a press would, so the value-changed delegate hears it.</summary>
     public void SetState(int s) { SetToggleState(s); ValueChanged(); }
     protected override void Tapped() { if (stateNames.Length > 0) state = (state + 1) % stateNames.Length; ValueChanged(); }
