@@ -57,8 +57,10 @@ public class TaskInfo : BaseGameEntity
         EntityManager.Instance().RegisterEntity(this);
         GameDatas.tServerUserData.taskInfoStateCaches = new ArrayList();
         _receive_btn.SetValueChangedDelegate(ReceiveAwardsTaskDelegate);
-        //进城先取一次任务状态，任务提醒和新手引导要用
-        getTaskInfo();
+        //进城先初始化任务界面（TaskInfo_GetTaskState的第一遍），再取一次任务状态，任务提醒和新手引导要用；
+        //状态都回来后的那一遍才设置任务页签（回复同一帧到齐时第一遍不会把它们吃掉）
+        GetFSM().ChangeState(TaskInfo_GetTaskState.Instance());
+        Invoke("getTaskInfo", 0f);
     }
 
     void Update()
@@ -151,7 +153,7 @@ public class TaskInfo : BaseGameEntity
         TaskState tstate = (TaskState)GameDatas.tServerUserData.taskInfoStateCaches[index];
         taskinIndex = tstate.taskIndex;
         string[] task = readTask(tstate.taskId);
-        _Task_Name_Result.Text = "[#567f001]" + task[0];
+        _Task_Name_Result.Text = "[#567f00]" + task[0];
         _Task_Desctiption.Text = "[#9a5624]" + task[1];
         _Task_ITEM.Text = "[#d26702]奖励" + task[2];
         _receive_btn.Hide(!tstate.taskState);

@@ -23,7 +23,8 @@ public class BuildingTests
         "24 tagData_WorldInfo dwID=4 dwLevel=12 dwCountryID=1", "24 tagData_WorldInfo dwID=7 dwLevel=21 dwCountryID=2" };
 
     // The building screen's requests: upgrades (residence done, treasury refused for its task, college's queue full),
-    // city 5's two plot pages, player 77's details, moves to city 5 (done) and 4 (refused), and a challenge's report.
+    // city 5's two plot pages, player 77's details, moves to city 5 (done) and 4 (refused), a challenge's report and the
+    // build queue's timers.
     const string Answers = "on 16 1 CMD_GR_BuildingUp dwBuildingID=1\n 16 100\n"
         + "on 16 1 CMD_GR_BuildingUp dwBuildingID=2\n 16 101 CMD_GR_BuildingError dwErrorID=11\n"
         + "on 16 1 CMD_GR_BuildingUp dwBuildingID=3\n 16 101 CMD_GR_BuildingError dwErrorID=2\n"
@@ -34,7 +35,7 @@ public class BuildingTests
         + " 16 102 CMD_GR_BuildingAreaInfo dwUserID=79 wCityPos=21 dwLevel=40 bOccid=3 bCanBeAtk=1 dwCount=200 szPlayerName=\"cat\"\n 16 108\n"
         + "on 16 5 CMD_GR_BuildingInfo dwUserID=77\n 16 103 CMD_GR_BuildingUserInfo dwUserID=77 cbOccupation=2 cbCountry=1 dwLevel=20 dwEquipLevel=90\n"
         + "on 16 4 CMD_GR_BuildingMove dwCityNumber=5\n 16 104\non 16 4 CMD_GR_BuildingMove dwCityNumber=4\n 16 105\n"
-        + "on 230 8\n 230 112 SANDRESULT winner=1\n";
+        + "on 230 8\n 230 112 SANDRESULT winner=1\non 403 1\n 403 100 CMD_GR_CDInfo dwBuildingSock1Time=250 cbBuildQueue=1\n";
 
     // The log in with these CMD_GR_LogonSuccess fields, a sync of the game-data rows and the answers above; then on
     // into the City.
@@ -127,7 +128,8 @@ public class BuildingTests
         Shows(w, "dialog: 任务不满足,必须完成Xu Forest主线任务!", "_Exchequer", "_levelUp");
         string shown = Shows(w, "dialog: 建筑可用CD时间已满,请在CD界面清除时间,或者购买更多的建筑列队!", "_Trials", "_levelUp");
         Assert.DoesNotContain("panel: _level_panel", shown);
-        Assert.DoesNotContain("(locked)", shown);
+        // the build queue's timers come in instead
+        w.Until(() => w.player.Show().Contains("00:04:1") && !w.player.Show().Contains("(locked)"));
         Assert.Equal("3 10", GameDatas.tServerUserData.c_gr_l.buildingInfo.cbTreasuryLevel + " " + GameDatas.tServerUserData.c_gr_l.buildingInfo.cbCollegeLevel);
     }
 

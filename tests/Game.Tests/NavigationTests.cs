@@ -32,9 +32,7 @@ public class NavigationTests
         w.Until(() => GameDatas.tServerUserData.taskInfoStateCaches.Count == 9);
         w.player.Frames(3);
         w.player.Do("press _Task_Navigation_Btns0");
-        Assert.Contains("panel: _Task_Main_Panel\n", w.player.Show());
-        Assert.Contains("panel: _Magic_Book_Panel\n", w.player.Show());
-        Assert.Contains("panel: _Task_Navigation_Panel\n", w.player.Show());
+        w.Until(() => new[] { "_Task_Main_Panel", "_Magic_Book_Panel", "_Task_Navigation_Panel" }.All(p => w.player.Show().Contains("panel: " + p + "\n")));
         w.Until(() => Queries(w) >= 18);
         w.player.Frames(10);
         // main line 5: office and prestige (16) locked; skills (>1), items and equipment (>=4) open; talent needs
