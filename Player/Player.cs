@@ -99,7 +99,8 @@ public class Player
     // The City's control arrays whose counts its code fixes ("Class.field count"): the navigation radios each handler
     // indexes, Geminla's ten sockets, GamePay's six pay levels, College's three talents (ids 2-4 of an occupation's
     // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot), the three digits of a path and
-    // the hero's seven equipment slots (0-6, an item's Type).
+    // the hero's seven equipment slots (0-6, an item's Type); the events frame's wheel data, empty until fetched (a serialized
+    // array is never null).
     // The building screen: three feature-button slots and the button's prefab, the world's fifteen cities (as DialogueSprite
     // tells them), a plot page's sixteen slots and a plot material for each of the six countries its state table knows.
     // "Comp*N": each array of the prefab's component holds N (a reputation row's items: twelve for the 16-column tables
@@ -113,7 +114,7 @@ public class Player
         BuildingLevelUp._WorldFaceSprites 15 BuildingLevelUp._AreaItems 16 BuildingLevelUp._AreaButtons 16 BuildingLevelUp._AreaSprites 16
         BuildingLevelUp._AreaNames 16 BuildingLevelUp._AreaBgs 16 BuildingLevelUp._materials 6
         Repute._ShengWang_Prefab_Three ShengWangItem*12 Repute._ShengWang_Prefab_Two ShengWangItem*8 Glorys.itemObj wupinItem*4
-        ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4
+        ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4 HuoDongFrame.jifenxinxi 0
         CreateName._talkItem UIListItemContainer,talkListItem")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 

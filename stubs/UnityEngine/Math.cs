@@ -73,7 +73,9 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z) { return Euler(new Vector3(x, y, z)); }
         /// <summary>A turn of angle degrees about an axis, kept as Euler angles (axis × angle), as Euler keeps them.</summary>
         public static Quaternion AngleAxis(float angle, Vector3 axis) { return Euler(axis.normalized * angle); }
-        public Vector3 eulerAngles { get { return euler; } set { euler = value; } }
+        /// <summary>Each angle read back within 0..360, as the engine gives it.</summary>
+        public Vector3 eulerAngles { get { return new Vector3(Deg(euler.x), Deg(euler.y), Deg(euler.z)); } set { euler = value; } }
+        static float Deg(float a) { return (a % 360f + 360f) % 360f; }
     }
 
     public struct Color

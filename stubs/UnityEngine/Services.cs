@@ -12,13 +12,19 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float timeScale = 1f;
+        // FixedUpdate runs every fixedDeltaTime of game time, at most maximumDeltaTime's worth in a frame
+        internal const float fixedDeltaTime = 0.02f, maximumDeltaTime = 0.3333333f;
+        internal static float fixedTime;
         public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
         public static int frameCount { get { return PlayerLoop.frameCount; } }
+        static float real;
+        // game time goes on timeScale times as fast as real time
         internal static void Tick()
         {
             float now = realtimeSinceStartup;
-            deltaTime = now - time;
-            time = now;
+            deltaTime = (now - real) * timeScale;
+            time += deltaTime;
+            real = now;
         }
     }
 
