@@ -100,7 +100,8 @@ public class Player
     // Components"): the navigation radios each handler
     // indexes, Geminla's ten sockets, GamePay's six pay levels, College's three talents (ids 2-4 of an occupation's
     // five), CreateName's six occupations, the turntable's nine prizes (40 degrees a slot), the three digits of a path and
-    // the hero's seven equipment slots (0-6, an item's Type).
+    // the hero's seven equipment slots (0-6, an item's Type); the events frame's wheel data, empty until fetched (a serialized
+    // array is never null).
     // The building screen: three feature-button slots and the button's prefab, the world's fifteen cities (as DialogueSprite
     // tells them), a plot page's sixteen slots and a plot material for each of the six countries its state table knows.
     // "Comp*N": each array of the prefab's component holds N (a reputation row's items: twelve for the 16-column tables
@@ -116,7 +117,8 @@ public class Player
         Repute._ShengWang_Prefab_Three ShengWangItem*12 Repute._ShengWang_Prefab_Two ShengWangItem*8 Glorys.itemObj wupinItem*4
         ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4 SystemShop.itemObj wupinItem*4
         CreateName._talkItem UIListItemContainer,talkListItem Fruition._fruItem chengjiuItem College.SkillBtns 4 College._SkillText 4
-        College.SkillsItemOpen 4 College._oneSzGroup 3 College._twoSzGroup 3 College._threeSzGroup 3 College._fourSzGroup 3")
+        College.SkillsItemOpen 4 College._oneSzGroup 3 College._twoSzGroup 3 College._threeSzGroup 3 College._fourSzGroup 3
+        HuoDongFrame.jifenxinxi 0")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
