@@ -104,6 +104,8 @@ public class Player
     // tells them), a plot page's sixteen slots and a plot material for each of the six countries its state table knows.
     // "Comp*N": each array of the prefab's component holds N (a reputation row's items: twelve for the 16-column tables
     // of occupations 1, 2 and 5, eight for the others; a four-item row of the rank shop and of the bag).
+    // The activity screen's five reward-tier buttons (a number chosen: the sources do not fix it) and its task rows; the
+    // daily-task rows.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
@@ -114,7 +116,8 @@ public class Player
         BuildingLevelUp._AreaNames 16 BuildingLevelUp._AreaBgs 16 BuildingLevelUp._materials 6
         Repute._ShengWang_Prefab_Three ShengWangItem*12 Repute._ShengWang_Prefab_Two ShengWangItem*8 Glorys.itemObj wupinItem*4
         ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4
-        CreateName._talkItem UIListItemContainer,talkListItem")
+        CreateName._talkItem UIListItemContainer,talkListItem
+        Activity._hsButtons 5 Activity._ListItem UIListItemContainer,hsItem DayJob._dayListItem TaskDayItem")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
@@ -361,6 +364,13 @@ public class Player
             sell._enterButton = college._enterButton;
             sell._enterText = college._TwoEnterText;
         }
+        // the gift's ready marker, the activity's claimable marker and its tier buttons' pictures are sprites of their own
+        // (the links gave each the scene's first sprite, the building's picture, which the building screen hides)
+        Gift gift = c as Gift;
+        if (gift != null) gift._GiftState = Child<SimpleSprite>(c, "_GiftState");
+        Activity activity = c as Activity;
+        if (activity != null) activity._AcctivityState = Child<SimpleSprite>(c, "_AcctivityState");
+        foreach (hsButton tier in activity != null ? activity._hsButtons : new hsButton[0]) tier._sprite = Child<SimpleSprite>(tier, "_sprite");
         for (int i = 0; i < Panels.Length; i += 3)
         {
             if (Panels[i].StartsWith(c.GetType().Name + "."))

@@ -213,7 +213,7 @@ public class DayJob : BaseGameEntity
                 break;
         }
 		// item text和奖励数量
-        _Task_ITEM.Text = itemText + ":" + _dayJobInfo[index].ResourceCount;
+        _Task_ITEM.Text = itemText + _dayJobInfo[index].ResourceCount;
     }
     //更新每日任务状态
     public void updateViewData()

@@ -43,8 +43,8 @@ public class DayJob_Global : State<DayJob>
     }
 
     /// <summary>
-    /// Every handled reply closes the screen lock and returns true, except the success-finish reply
-    /// and unmatched DayJobError codes; those fall through without closing it.
+    /// Every handled reply closes the screen lock and returns true, except unmatched DayJobError
+    /// codes; those fall through without closing it.
     /// </summary>
     public override bool OnMessage(DayJob entityType, Telegram telegram)
     {
@@ -277,8 +277,8 @@ public class DayJob_Global : State<DayJob>
                 default:
                     break;
             }
-            // Unlike the other handlers this one does not call closeScreenLock or dispose the
-            // reader or command.
+            // Unlike the other handlers this one does not dispose the reader or command.
+            entityType.closeScreenLock();
             return true;
         }
         return base.OnMessage(entityType, telegram);
