@@ -106,6 +106,8 @@ public class Player
     // tells them), a plot page's sixteen slots and a plot material for each of the six countries its state table knows.
     // "Comp*N": each array of the prefab's component holds N (a reputation row's items: twelve for the 16-column tables
     // of occupations 1, 2 and 5, eight for the others; a four-item row of the rank shop and of the bag).
+    // The activity screen's five reward-tier buttons (a number chosen: the sources do not fix it) and its task rows; the
+    // daily-task rows.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
@@ -118,7 +120,8 @@ public class Player
         ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4 SystemShop.itemObj wupinItem*4
         CreateName._talkItem UIListItemContainer,talkListItem Fruition._fruItem chengjiuItem College.SkillBtns 4 College._SkillText 4
         College.SkillsItemOpen 4 College._oneSzGroup 3 College._twoSzGroup 3 College._threeSzGroup 3 College._fourSzGroup 3
-        HuoDongFrame.jifenxinxi 0")
+        HuoDongFrame.jifenxinxi 0
+        Activity._hsButtons 5 Activity._ListItem UIListItemContainer,hsItem DayJob._dayListItem TaskDayItem")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
