@@ -104,9 +104,11 @@ public class Player
     // tells them), a plot page's sixteen slots and a plot material for each of the six countries its state table knows.
     // "Comp*N": each array of the prefab's component holds N (a reputation row's items: twelve for the 16-column tables
     // of occupations 1, 2 and 5, eight for the others; a four-item row of the rank shop and of the bag).
+    // The help list's topic container and its buttons, each with its label.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
+        GameHelp.ContinerObj UIListItemContainer GameHelp.ButtonObj UIButton,SpriteText
         College.TalentBtns 3 CreateName._Buttons 6 ZhuanPan.goodsLabels 9 ZhuanPan.sbgs 9 BuildingLevelUp._pathSprites 3
         TaskInfo._mainListItem TaskMainItem BuildingCd._Cd_Item_Normal CdItemNormal BuildingCd._Cd_Item_Create CdItemCreate
         BuildingLevelUp.Slots 3 BuildingLevelUp._levelUpPrefab UIButton BuildingLevelUp._WordCityBtns 15 BuildingLevelUp._WordCitySprites 15

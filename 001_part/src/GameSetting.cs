@@ -37,7 +37,7 @@ public class GameSetting : BaseGameEntity {
         this.iniDelegate();
         this._EnterButton.SetValueChangedDelegate(new EZValueChangedDelegate(this.EnterButton));
         this._CancelButton.SetValueChangedDelegate(new EZValueChangedDelegate(this.CancelButton));
-        this._QuitGame.SetValueChangedDelegate(new EZValueChangedDelegate(this.GameSetupBack));
+        this._QuitGame.SetValueChangedDelegate(new EZValueChangedDelegate(this.QuitGame));
         this._BackLogin.SetValueChangedDelegate(new EZValueChangedDelegate(this.BackLogin));
     }
     

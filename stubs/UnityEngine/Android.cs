@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (the host program): the bridge to Android's Java classes (the payment and login
-// SDKs). There is no Android here: calls are accepted and ignored, and a static field read gives a new stand-in object.
+// SDKs). There is no Android here: doSdkPay goes to the pay SDK's stand-in (PaySdk), other calls are accepted and
+// ignored, and a static field read gives a new stand-in object.
 using System;
 
 namespace UnityEngine
@@ -7,7 +8,7 @@ namespace UnityEngine
     public class AndroidJavaObject : IDisposable
     {
         internal AndroidJavaObject() { }
-        public void Call(string methodName, params object[] args) { }
+        public void Call(string methodName, params object[] args) { if (methodName == "doSdkPay") PaySdk.doSdkPay(args); }
         public T GetStatic<T>(string fieldName)
         {
             return typeof(AndroidJavaObject).IsAssignableFrom(typeof(T)) ? (T)(object)new AndroidJavaObject() : default(T);
