@@ -3,7 +3,7 @@
 // frame loop, and takes typed commands on standard input:
 //   press NAME [N]      press the control named NAME (SCREEN/NAME: the one under the object SCREEN; the Nth of that name)
 //   type NAME TEXT      type TEXT into the field (or text) named NAME
-//   slide NAME VALUE    drag the slider named NAME to VALUE (0 to 1)
+//   slide NAME VALUE    drag the slider named NAME to VALUE (0 to 1); a list: scroll it there and let go
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
 //   message OBJECT METHOD TEXT   what a platform SDK does through UnitySendMessage: call METHOD(TEXT) on OBJECT
@@ -103,7 +103,7 @@ public class Player
     // The building screen: three feature-button slots and the button's prefab, the world's fifteen cities (as DialogueSprite
     // tells them), a plot page's sixteen slots and a plot material for each of the six countries its state table knows.
     // "Comp*N": each array of the prefab's component holds N (a reputation row's items: twelve for the 16-column tables
-    // of occupations 1, 2 and 5, eight for the others; a four-item row of the rank shop and of the bag).
+    // of occupations 1, 2 and 5, eight for the others; a four-item row of the rank shop and of the bag); the mail and leaderboard rows.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
@@ -114,7 +114,8 @@ public class Player
         BuildingLevelUp._AreaNames 16 BuildingLevelUp._AreaBgs 16 BuildingLevelUp._materials 6
         Repute._ShengWang_Prefab_Three ShengWangItem*12 Repute._ShengWang_Prefab_Two ShengWangItem*8 Glorys.itemObj wupinItem*4
         ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4
-        CreateName._talkItem UIListItemContainer,talkListItem")
+        CreateName._talkItem UIListItemContainer,talkListItem Email._emailListItem UIListItemContainer,EmailItem
+        Charts._chatslistItem UIListItemContainer,PaiHangItem")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
@@ -122,7 +123,8 @@ public class Player
     static readonly string[] Panels = (@"GovmentSave._guanZhiPanel ViewNavigation._GuanZhi_Mgr _GuanZhi_Panel
         Convm._mofaPanel ViewNavigation._MoFa_Mgr _MoFa_Mgr_Panel
         RevenueSave._RevenueSavePanel ViewNavigation._ZhengShui_Mgr _ZhengShui_Panel Training._trainingPnael ViewNavigation._Xiu_Lian_Mgr _Xiu_Lian_Panel
-        Repute._ShengWangPanel ViewNavigation._ShengWangs_Mgr _ShengWang_Panel Glorys._GlorysPanel ViewNavigation._GlorysMgr _GlorysPanel")
+        Repute._ShengWangPanel ViewNavigation._ShengWangs_Mgr _ShengWang_Panel Glorys._GlorysPanel ViewNavigation._GlorysMgr _GlorysPanel
+        Charts._NavigationPanel ViewNavigation._Charts_Navigation_Mgr _Charts_Navigation_Panel")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -515,6 +517,15 @@ public class Player
                 Frames(1);
                 break;
             case "slide":
+                // a list: scrolled there and let go
+                UIScrollList list = Control(words[1]) as UIScrollList;
+                if (list != null && words.Length > 2)
+                {
+                    list.ScrollListTo(float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture));
+                    list.OnInput(new POINTER_INFO { evt = POINTER_INFO.INPUT_EVENT.RELEASE });
+                    Frames(1);
+                    break;
+                }
                 UISlider slider = Control(words[1]) as UISlider;
                 if (slider == null || words.Length < 3)
                 {

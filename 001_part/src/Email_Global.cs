@@ -215,8 +215,15 @@ public class Email_Global : State<Email> {
                     }
                 }
                 break;
-                // A lock result changes no view. Only the screen lock below is closed.
+                // A saved mail is marked saved in the list cache too, so the saved tab lists it.
                 case ((int)(EMAIL_STATE.LOCK)): {
+                    for (int i = 0; (i < entityType.emailCache.Count); i++) {
+                        CMD_GR_EmailListInfo saved = ((CMD_GR_EmailListInfo)(entityType.emailCache[i]));
+                        if ((saved.dwEmailID == entityType.cmd_gr_emailstate.dwEmailID)) {
+                            saved.cbState = ((byte)(EMAIL_STATE.LOCK));
+                            entityType.emailCache[i] = saved;
+                        }
+                    }
                 }
                 break;
                 case ((int)(EMAIL_STATE.NO_READ)): {

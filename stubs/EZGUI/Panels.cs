@@ -113,7 +113,8 @@ public class UIScrollList : MonoBehaviour, IUIObject
 
     public object Data { get; set; }
     public int Count { get { return items.Count; } }
-    public IUIListObject GetItem(int index) { return items[index]; }
+    /// <summary>The item at the index; null when there is none there.</summary>
+    public IUIListObject GetItem(int index) { return index >= 0 && index < items.Count ? items[index] : null; }
     public int SelectedIndex { get { return selected; } }
     public float ScrollPosition { get { return scrollPos; } }
 
