@@ -3,7 +3,7 @@
 // frame loop, and takes typed commands on standard input:
 //   press NAME [N]      press the control named NAME (SCREEN/NAME: the one under the object SCREEN; the Nth of that name)
 //   type NAME TEXT      type TEXT into the field (or text) named NAME
-//   slide NAME VALUE    drag the slider named NAME to VALUE (0 to 1)
+//   slide NAME VALUE    drag the slider named NAME to VALUE (0 to 1); a list: scroll it there and let go
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
 //   message OBJECT METHOD TEXT   what a platform SDK does through UnitySendMessage: call METHOD(TEXT) on OBJECT
@@ -109,6 +109,7 @@ public class Player
     // The activity screen's five reward-tier buttons (a number chosen: the sources do not fix it) and its task rows; the
     // daily-task rows.
     // The help list's topic container and its buttons, each with its label.
+    // The mail and leaderboard rows.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
@@ -123,7 +124,8 @@ public class Player
         CreateName._talkItem UIListItemContainer,talkListItem Fruition._fruItem chengjiuItem College.SkillBtns 4 College._SkillText 4
         College.SkillsItemOpen 4 College._oneSzGroup 3 College._twoSzGroup 3 College._threeSzGroup 3 College._fourSzGroup 3
         HuoDongFrame.jifenxinxi 0
-        Activity._hsButtons 5 Activity._ListItem UIListItemContainer,hsItem DayJob._dayListItem TaskDayItem")
+        Activity._hsButtons 5 Activity._ListItem UIListItemContainer,hsItem DayJob._dayListItem TaskDayItem
+        Email._emailListItem UIListItemContainer,EmailItem Charts._chatslistItem UIListItemContainer,PaiHangItem")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
@@ -134,7 +136,7 @@ public class Player
         Repute._ShengWangPanel ViewNavigation._ShengWangs_Mgr _ShengWang_Panel Glorys._GlorysPanel ViewNavigation._GlorysMgr _GlorysPanel
         Fruition._frnPnael ViewNavigation._Fruition_Mgr _Fruition_Panel College._jinengPanel ViewNavigation._Ji_Neng_Mgr _Ji_Neng_Panel
         College._tianFuPanel ViewNavigation._Tian_Fu_Mgr _TianFu_Panel College._zhuanShuPanel ViewNavigation._Zhuan_Shu_Mgr _Zhuan_Shu_Panel
-        SystemShop._SystemShopPanel ViewNavigation._Shop_Mgr _Shop_Panel")
+        SystemShop._SystemShopPanel ViewNavigation._Shop_Mgr _Shop_Panel Charts._NavigationPanel ViewNavigation._Charts_Navigation_Mgr _Charts_Navigation_Panel")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     /// <summary>One object for each component named, the object named after it.</summary>
@@ -598,6 +600,15 @@ public class Player
                 Frames(1);
                 break;
             case "slide":
+                // a list: scrolled there and let go
+                UIScrollList list = Control(words[1]) as UIScrollList;
+                if (list != null && words.Length > 2)
+                {
+                    list.ScrollListTo(float.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture));
+                    list.OnInput(new POINTER_INFO { evt = POINTER_INFO.INPUT_EVENT.RELEASE });
+                    Frames(1);
+                    break;
+                }
                 UISlider slider = Control(words[1]) as UISlider;
                 if (slider == null || words.Length < 3)
                 {
