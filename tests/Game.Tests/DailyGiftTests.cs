@@ -31,26 +31,6 @@ public class DailyGiftTests
         return w;
     }
 
-    // Presses the controls in turn, each once the screen is unlocked and the control is there.
-    static void Press(World w, params string[] names)
-    {
-        foreach (string name in names)
-        {
-            w.Until(() =>
-            {
-                int printed = w.printed.ToString().Length;
-                if (w.player.Show().Contains("(locked)")) return false;
-                w.player.Do("press " + name);
-                return w.printed.ToString().Length == printed;
-            });
-        }
-    }
-
-    static void Shows(World w, params string[] texts)
-    {
-        w.Until(() => texts.All(t => w.player.Show().Contains(t + "\n")) && !w.player.Show().Contains("(locked)"));
-    }
-
     static string Sent(World w, int main)
     {
         lock (w.server.Received) return string.Join(" ", w.server.Received.Where(p => p.main == main).Select(p => p.sub + ":" + System.Convert.ToHexString(p.body)));
@@ -59,21 +39,21 @@ public class DailyGiftTests
     // The activity screen, then the secretary task's shortcut (the second row's) to the daily tasks.
     static void DailyTasks(World w)
     {
-        Press(w, "_primActivityBtn", "_NavButton 2");
-        Shows(w, "_DlyTaskInfo: Patrol", "_DlyTaskInfo: Secretary");
+        w.Press("_primActivityBtn", "_NavButton 2");
+        w.Shows("_DlyTaskInfo: Patrol", "_DlyTaskInfo: Secretary");
     }
 
     [Fact]
     public void TheActivityShowsItsTasksAndPointsAndTheReachedTierIsClaimed()
     {
         using World w = City("on 117 1\n 117 100 DB_GR_ActivitySuccess wResType=0 wResCnt=200\n");
-        Press(w, "_primActivityBtn");
-        Shows(w, "_BarLeftValue: 30", "_BarRightValue: 205", "_NameText: Secretary", "_CompleteCountText: 1/2", "panel: _Activity_Panel_Mgr");
+        w.Press("_primActivityBtn");
+        w.Shows("_BarLeftValue: 30", "_BarRightValue: 205", "_NameText: Secretary", "_CompleteCountText: 1/2", "panel: _Activity_Panel_Mgr");
         Assert.Equal(30 / 205f, w.Find<Activity>()._ActivityProBar.Value);
-        Press(w, "_hsButtons0/_button");
-        Shows(w, "_activityResultText: 本次领取可获得银币:200", "panel: ActivityTwoEnterPnael");
-        Press(w, "_enterButton");
-        Shows(w, "dialog: 领取成功,获得200银币", "_silver_Num: 4200");
+        w.Press("_hsButtons0/_button");
+        w.Shows("_activityResultText: 本次领取可获得银币:200", "panel: ActivityTwoEnterPnael");
+        w.Press("_enterButton");
+        w.Shows("dialog: 领取成功,获得200银币", "_silver_Num: 4200");
         Assert.Equal("2: 1:01000000", Sent(w, 117));
         Assert.Equal(1, GameDatas.tServerUserData.c_gr_l.activityMission.cbTokenCnt);
     }
@@ -82,8 +62,8 @@ public class DailyGiftTests
     public void ATierRefusedForPointsSaysSo()
     {
         using World w = City("on 117 1\n 117 101 CMD_GR_ActivityError cbErrorCode=2 cbActivityPoints=30\n");
-        Press(w, "_primActivityBtn", "_hsButtons0/_button", "_enterButton");
-        Shows(w, "dialog: 领取失败,您未达到足够的活跃点数!", "_silver_Num: 4000");
+        w.Press("_primActivityBtn", "_hsButtons0/_button", "_enterButton");
+        w.Shows("dialog: 领取失败,您未达到足够的活跃点数!", "_silver_Num: 4000");
         Assert.Equal(0, GameDatas.tServerUserData.c_gr_l.activityMission.cbTokenCnt);
     }
 
@@ -92,9 +72,9 @@ public class DailyGiftTests
     {
         using World w = City(Jobs + "\non 212 3\n 212 104\n");
         DailyTasks(w);
-        Shows(w, "_Task_Desctiption: Walk the walls", "_Task_ITEM: 奖励银币: 500", "panel: _Task_Day_Panel");
-        Press(w, "_accept_btn");
-        Shows(w, "dialog: 领取任务成功!");
+        w.Shows("_Task_Desctiption: Walk the walls", "_Task_ITEM: 奖励银币: 500", "panel: _Task_Day_Panel");
+        w.Press("_accept_btn");
+        w.Shows("dialog: 领取任务成功!");
         w.Until(() => Sent(w, 212) == "1: 3:07000000 1:");
     }
 
@@ -103,8 +83,8 @@ public class DailyGiftTests
     {
         using World w = City(Jobs + " TokenJobId=7 TokenJobStep=3\non 212 4\n 212 109\n");
         DailyTasks(w);
-        Press(w, "_receive_btn");
-        Shows(w, "dialog: 领取成功,获得500银币!", "_silver_Num: 4500");
+        w.Press("_receive_btn");
+        w.Shows("dialog: 领取成功,获得500银币!", "_silver_Num: 4500");
         Assert.Equal("1: 4:", Sent(w, 212));
     }
 
@@ -113,20 +93,20 @@ public class DailyGiftTests
     {
         using World w = City(Jobs + "\non 212 3\n 212 105\n");
         DailyTasks(w);
-        Press(w, "_accept_btn");
-        Shows(w, "dialog: 每天最多可完成6个日常任务!");
+        w.Press("_accept_btn");
+        w.Shows("dialog: 每天最多可完成6个日常任务!");
     }
 
     [Fact]
     public void TheGiftCountsDownFromTheLastClaimAndIsClaimedWhenReady()
     {
         using World w = City("on 407 1\n 407 100\n", "tLastTakeTime=118");
-        Shows(w, "_timeText: 00:00:01");
-        Shows(w, "_timeText: 00:00:00");
-        Press(w, "_GiftButton");
-        Shows(w, "panel: _Gift_Mgr_Panel", "_GiftInfo: 粮草", "_GiftNumber: +40");
-        Press(w, "_GetResultBtn");
-        Shows(w, "dialog: 领取成功,获得40粮草!", "_food_Num: 140", "_timeText: 00:04:59");
+        w.Shows("_timeText: 00:00:01");
+        w.Shows("_timeText: 00:00:00");
+        w.Press("_GiftButton");
+        w.Shows("panel: _Gift_Mgr_Panel", "_GiftInfo: 粮草", "_GiftNumber: +40");
+        w.Press("_GetResultBtn");
+        w.Shows("dialog: 领取成功,获得40粮草!", "_food_Num: 140", "_timeText: 00:04:59");
         Assert.DoesNotContain("panel: _Gift_Mgr_Panel", w.player.Show());
         Assert.Equal("1:2A000000", Sent(w, 407));
         Assert.Equal(2, GameDatas.tServerUserData.c_gr_l.cbTokenCount);
@@ -136,8 +116,8 @@ public class DailyGiftTests
     public void AFailedGiftClaimKeepsTheGift()
     {
         using World w = City("on 407 1\n 407 101\n");
-        Press(w, "_GiftButton", "_GetResultBtn");
-        Shows(w, "dialog: 领取失败,请重新领取.", "_food_Num: 100");
+        w.Press("_GiftButton", "_GetResultBtn");
+        w.Shows("dialog: 领取失败,请重新领取.", "_food_Num: 100");
         Assert.DoesNotContain("panel: _Gift_Mgr_Panel", w.player.Show());
         Assert.Equal(1, GameDatas.tServerUserData.c_gr_l.cbTokenCount);
     }

@@ -30,26 +30,6 @@ public class EconomyTests
         return w;
     }
 
-    // Presses the controls in turn (or "slide NAME VALUE"), each once the screen is unlocked and the control is there.
-    static void Press(World w, params string[] names)
-    {
-        foreach (string name in names)
-        {
-            w.Until(() =>
-            {
-                int printed = w.printed.ToString().Length;
-                if (w.player.Show().Contains("(locked)")) return false;
-                w.player.Do(name.StartsWith("slide") ? name : "press " + name);
-                return w.printed.ToString().Length == printed;
-            });
-        }
-    }
-
-    static void Shows(World w, params string[] texts)
-    {
-        w.Until(() => texts.All(t => w.player.Show().Contains(t + "\n")) && !w.player.Show().Contains("(locked)"));
-    }
-
     static string Sent(World w, int main)
     {
         lock (w.server.Received) return string.Join(" ", w.server.Received.Where(p => p.main == main).Select(p => p.sub + ":" + System.Convert.ToHexString(p.body)));
@@ -59,10 +39,10 @@ public class EconomyTests
     public void TheRankPageShowsTheRankAndAPromotionPaysHonourForSilver()
     {
         using World w = City(RankPage + "on 408 1\n 408 100\n");
-        Press(w, "_Residence", "官职");
-        Shows(w, "_Govment_Level: Lv 2(Two)", "_Govment_lvHonor: 50", "_Govment_Up: 100", "_Govment_CurHonor: 83");
-        Press(w, "governmentUp");
-        Shows(w, "dialog: 恭喜达到Three,消耗60荣誉,获得300银币!", "_honor_Num: 23", "_silver_Num: 4320");
+        w.Press("_Residence", "官职");
+        w.Shows("_Govment_Level: Lv 2(Two)", "_Govment_lvHonor: 50", "_Govment_Up: 100", "_Govment_CurHonor: 83");
+        w.Press("governmentUp");
+        w.Shows("dialog: 恭喜达到Three,消耗60荣誉,获得300银币!", "_honor_Num: 23", "_silver_Num: 4320");
         Assert.Equal("1:", Sent(w, 116));
         Assert.Equal("1:", Sent(w, 408));
         Assert.Equal(3, GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel);
@@ -72,8 +52,8 @@ public class EconomyTests
     public void APromotionRefusedForHonourNamesTheRankAboveAndItsHonour()
     {
         using World w = City(RankPage + "on 408 1\n 408 101 CMD_GR_GovenmentUpError dwErrorCode=1\n");
-        Press(w, "_Residence", "官职", "governmentUp");
-        Shows(w, "dialog: 升级'Three'官职所需荣誉60", "_honor_Num: 83");
+        w.Press("_Residence", "官职", "governmentUp");
+        w.Shows("dialog: 升级'Three'官职所需荣誉60", "_honor_Num: 83");
         Assert.Equal(2, GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel);
     }
 
@@ -81,8 +61,8 @@ public class EconomyTests
     public void TheDailySalaryIsClaimedOnTheRankPage()
     {
         using World w = City(RankPage + "on 109 1\n 109 100\n");
-        Press(w, "_Residence", "官职", "_LingQu_btn");
-        Shows(w, "dialog: 领取成功,获得100银币", "_silver_Num: 4120");
+        w.Press("_Residence", "官职", "_LingQu_btn");
+        w.Shows("dialog: 领取成功,获得100银币", "_silver_Num: 4120");
         Assert.Equal("1:", Sent(w, 109));
     }
 
@@ -90,20 +70,20 @@ public class EconomyTests
     public void ASecondSalaryClaimTheSameDayIsRefused()
     {
         using World w = City(RankPage + "on 109 1\n 109 101 CMD_GR_GetPayError dwErrorCode=1\n");
-        Press(w, "_Residence", "官职", "_LingQu_btn");
-        Shows(w, "dialog: 今日已领取!", "_silver_Num: 4020");
+        w.Press("_Residence", "官职", "_LingQu_btn");
+        w.Shows("dialog: 今日已领取!", "_silver_Num: 4020");
     }
 
     [Fact]
     public void TheAltarTurnsTenFoodIntoOneMagic()
     {
         using World w = City("on 204 1\n 204 100\n");
-        Press(w, "_Altar", "转换魔法");
-        Shows(w, "_magic_pool: 61/200", "_Covm_Count: 0/80", "_food_Count: 800");
-        Press(w, "slide _UISlider 0.5");
-        Shows(w, "_Covm_Count: 40/80");
-        Press(w, "_covm_Button");
-        Shows(w, "dialog: 转换40魔法成功!", "_magic_Num: 101", "_food_Num: 400", "_magic_pool: 101/200", "_Covm_Count: 0/40");
+        w.Press("_Altar", "转换魔法");
+        w.Shows("_magic_pool: 61/200", "_Covm_Count: 0/80", "_food_Count: 800");
+        w.Press("slide _UISlider 0.5");
+        w.Shows("_Covm_Count: 40/80");
+        w.Press("_covm_Button");
+        w.Shows("dialog: 转换40魔法成功!", "_magic_Num: 101", "_food_Num: 400", "_magic_pool: 101/200", "_Covm_Count: 0/40");
         Assert.Equal("1:28000000", Sent(w, 204));
     }
 
@@ -111,8 +91,8 @@ public class EconomyTests
     public void TheAltarsMagicIsClaimedOnceADay()
     {
         using World w = City("on 205 1\n 205 100\n");
-        Press(w, "_Altar", "领取魔法");
-        Shows(w, "dialog: 领取成功,获得25魔法!", "_magic_Num: 86");
+        w.Press("_Altar", "领取魔法");
+        w.Shows("dialog: 领取成功,获得25魔法!", "_magic_Num: 86");
         Assert.Equal("1:", Sent(w, 205));
     }
 
@@ -120,12 +100,12 @@ public class EconomyTests
     public void TheMarketSellsAndBuysFoodAtItsPrice()
     {
         using World w = City(Prices + "on 114 1\n 114 100\non 215 1\n 215 100\n");
-        Press(w, "_Shop", "粮市");
-        Shows(w, "_price_Text: 当前粮价: 1.5", "_trend_Text: 下次趋势: 上涨", "_limit_Text: 今日买入: 100/500", "_sell_Text: 0/800");
-        Press(w, "slide _sell_Slider 0.25", "_foodSell_btn");
-        Shows(w, "dialog: 成功卖出200粮草，获得300银币.", "_food_Num: 600", "_silver_Num: 4320");
-        Press(w, "slide _normal_Slider 0.5", "_foodBuy_btn");
-        Shows(w, "dialog: 成功买入200粮草,花费300银币", "_food_Num: 800", "_silver_Num: 4020", "_limit_Text: 今日买入: 300/500");
+        w.Press("_Shop", "粮市");
+        w.Shows("_price_Text: 当前粮价: 1.5", "_trend_Text: 下次趋势: 上涨", "_limit_Text: 今日买入: 100/500", "_sell_Text: 0/800");
+        w.Press("slide _sell_Slider 0.25", "_foodSell_btn");
+        w.Shows("dialog: 成功卖出200粮草，获得300银币.", "_food_Num: 600", "_silver_Num: 4320");
+        w.Press("slide _normal_Slider 0.5", "_foodBuy_btn");
+        w.Shows("dialog: 成功买入200粮草,花费300银币", "_food_Num: 800", "_silver_Num: 4020", "_limit_Text: 今日买入: 300/500");
         Assert.Equal("1:", Sent(w, 214));
         Assert.Equal("1:C800000096000000", Sent(w, 114));
         Assert.Equal("1:C80000009600000000000000", Sent(w, 215));
@@ -135,10 +115,10 @@ public class EconomyTests
     public void MarketFoodIsNotSoldUnderAHundredOverTheHp()
     {
         using World w = City(Prices, Logon.Replace("dwFoods=950", "dwFoods=240"));
-        Press(w, "_Shop", "粮市");
-        Shows(w, "_sell_Text: 0/90");
-        Press(w, "slide _sell_Slider 1", "_foodSell_btn");
-        Shows(w, "dialog: 卖出粮草最低不能小于100粮草", "_food_Num: 90");
+        w.Press("_Shop", "粮市");
+        w.Shows("_sell_Text: 0/90");
+        w.Press("slide _sell_Slider 1", "_foodSell_btn");
+        w.Shows("dialog: 卖出粮草最低不能小于100粮草", "_food_Num: 90");
         Assert.Equal("", Sent(w, 114));
     }
 
@@ -146,8 +126,8 @@ public class EconomyTests
     public void AltarMagicClaimedUpIsRefused()
     {
         using World w = City("on 205 1\n 205 102\n");
-        Press(w, "_Altar", "领取魔法");
-        Shows(w, "dialog: 今日剩余领取次数已用完!", "_magic_Num: 61");
+        w.Press("_Altar", "领取魔法");
+        w.Shows("dialog: 今日剩余领取次数已用完!", "_magic_Num: 61");
     }
 
     // (A purchase under the cap sends 107/1, but its reply's bag rebuild needs the bag screen's list rows, which
@@ -156,8 +136,8 @@ public class EconomyTests
     public void NoBagSlotsAreSoldOverTheCap()
     {
         using World w = City("", Logon, "on 213 11\n 108 102 CMD_GR_BagSpaceSave dwBagSpace=48\n");
-        Press(w, "_bagSpace");
-        Shows(w, "dialog: 已经达到背包容量上限");
+        w.Press("_bagSpace");
+        w.Shows("dialog: 已经达到背包容量上限");
         Assert.Equal("", Sent(w, 107));
     }
 

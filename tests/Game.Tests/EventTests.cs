@@ -26,24 +26,9 @@ public class EventTests
     // Opens the events frame on its event tab (the event's text fetched), then presses the tab given.
     static void Open(World w, string tab = null)
     {
-        Press(w, "huodongBtn");
-        Shows(w, "panel: _huodongframe_panel", "_huodongText: Ten gold today");
-        if (tab != null) Press(w, tab);
-    }
-
-    // Presses each control in turn, once the screen is unlocked.
-    static void Press(World w, params string[] names)
-    {
-        foreach (string name in names)
-        {
-            w.Until(() => !w.player.Show().Contains("(locked)"));
-            w.player.Do("press " + name);
-        }
-    }
-
-    static void Shows(World w, params string[] texts)
-    {
-        w.Until(() => texts.All(t => w.player.Show().Contains(t + "\n")) && !w.player.Show().Contains("(locked)"));
+        w.Press("huodongBtn");
+        w.Shows("panel: _huodongframe_panel", "_huodongText: Ten gold today");
+        if (tab != null) w.Press(tab);
     }
 
     // The battle requests sent (main 230): each sub command, with its body in hex after a colon when it has one.
@@ -58,9 +43,9 @@ public class EventTests
         using World w = City(EventText + "on 230 32\n 230 168 DB_GR_GetActGiftBack Gold=10 Silvers=200\n");
         Open(w);
         Assert.Contains("panel: _huodongjiangli_panel\n", w.player.Show());
-        Press(w, "_lingquBtn");
-        Shows(w, "dialog: 成功领取活动奖励", "_gold_Num: 310", "_silver_Num: 5200");
-        Press(w, "_lingquBtn", "huodongjiangliBtn");
+        w.Press("_lingquBtn");
+        w.Shows("dialog: 成功领取活动奖励", "_gold_Num: 310", "_silver_Num: 5200");
+        w.Press("_lingquBtn", "huodongjiangliBtn");
         w.player.Frames(5);
         // opening the frame selects the event tab, whose radio asks as well: two asks, then none
         Assert.Equal("31 31 32", Sent(w));
@@ -72,18 +57,18 @@ public class EventTests
     {
         using (World w = City("on 230 31\n 230 165\n"))
         {
-            Press(w, "huodongBtn");
-            Shows(w, "_huodongText: 今日无活动奖励");
-            Press(w, "_lingquBtn");
+            w.Press("huodongBtn");
+            w.Shows("_huodongText: 今日无活动奖励");
+            w.Press("_lingquBtn");
             w.player.Frames(5);
             Assert.Equal("31 31", Sent(w));
         }
         using (World w = City(EventText + "on 230 32\n 230 167\n"))
         {
             Open(w);
-            Press(w, "_lingquBtn");
-            Shows(w, "dialog: 活动奖励已领取过");
-            Press(w, "_lingquBtn");
+            w.Press("_lingquBtn");
+            w.Shows("dialog: 活动奖励已领取过");
+            w.Press("_lingquBtn");
             w.player.Frames(5);
             Assert.Equal("31 31 32", Sent(w));
         }
@@ -95,13 +80,13 @@ public class EventTests
         using World w = City(EventText + FriendTab + "on 230 29\n 230 163 CHANGETOINT ERRORCODE=0\n"
             + "on 230 30\n 230 164 CMD_GR_SeeFdGift " + Gift + " HaveFd=1 AlreadyGet=1\n");
         Open(w, "haoyoujiangliBtn");
-        Shows(w, "idText: 我的ID : 4242", "infoText: 只能填写一名好友ID,奖励仅限领取一次.\n礼包内容: \n银币:100.金币:5.物品:Ring.", "panel: _haoyoujiangli_2_panel");
+        w.Shows("idText: 我的ID : 4242", "infoText: 只能填写一名好友ID,奖励仅限领取一次.\n礼包内容: \n银币:100.金币:5.物品:Ring.", "panel: _haoyoujiangli_2_panel");
         w.player.Do("type inputText 77");
-        Press(w, "quedingBtn");
-        Shows(w, "dialog: 添加好友成功", "panel: _haoyoujiangli_1_panel",
+        w.Press("quedingBtn");
+        w.Shows("dialog: 添加好友成功", "panel: _haoyoujiangli_1_panel",
             "infoText: 您已经成功填写了好友的ID!只能填写一名好友ID, 奖励仅限领取一次.您的好友也可领取相同奖励!\n礼包内容: 银币:100.金币:5.物品:Ring.");
-        Press(w, "lingquBtn");
-        Shows(w, "dialog: 好友奖励领取成功", "_gold_Num: 305", "_silver_Num: 5100");
+        w.Press("lingquBtn");
+        w.Shows("dialog: 好友奖励领取成功", "_gold_Num: 305", "_silver_Num: 5100");
         Assert.Equal("31 31 28 29:4D000000 30", Sent(w));
         CMD_GR_ItemInf item = GameDatas.tServerUserData.c_gr_iteminf[7];
         Assert.Equal((9u, 30, 172800u), (item.dwItemId, (int)item.wDurability, item.dwStandSecond));
@@ -113,14 +98,14 @@ public class EventTests
         using World w = City(EventText + FriendTab + "on 230 29\n 230 163 CHANGETOINT ERRORCODE=2\n"
             + "on 230 30\n 230 164 CMD_GR_SeeFdGift " + Gift + "\n");
         Open(w, "haoyoujiangliBtn");
-        Press(w, "quedingBtn");
-        Shows(w, "dialog: 输入的ID格式不正确");
+        w.Press("quedingBtn");
+        w.Shows("dialog: 输入的ID格式不正确");
         w.player.Do("type inputText 77");
-        Press(w, "quedingBtn");
-        Shows(w, "dialog: 该玩家不存在", "panel: _haoyoujiangli_2_panel");
-        Press(w, "lingquBtn");
-        Shows(w, "dialog: 奖励领取失败,请正确添加好友", "_silver_Num: 5000");
-        Press(w, "lingquBtn");
+        w.Press("quedingBtn");
+        w.Shows("dialog: 该玩家不存在", "panel: _haoyoujiangli_2_panel");
+        w.Press("lingquBtn");
+        w.Shows("dialog: 奖励领取失败,请正确添加好友", "_silver_Num: 5000");
+        w.Press("lingquBtn");
         w.Until(() => Sent(w).EndsWith("30 30"));
         Assert.Equal("31 31 28 29:4D000000 30 30", Sent(w));
     }
@@ -130,19 +115,19 @@ public class EventTests
     {
         using World w = City(EventText + Wheel + "on 230 23\n 230 147 DB_GR_BACK_GETGIFT cbType=8\n");
         Open(w, "zhuanpanBtn");
-        Shows(w, "goodsLabels7: 80", "panel: _zhuanpan_panel", "panel: _huodongframe_panel");
+        w.Shows("goodsLabels7: 80", "panel: _zhuanpan_panel", "panel: _huodongframe_panel");
         Assert.Contains("我的积分总数 : 250", w.player.Show());
         Assert.Contains("剩余抽奖次数 : 2", w.player.Show());
         // the wheel turns some ten seconds of game time: the engine's clock runs ten times as fast
         Time.timeScale = 10f;
-        Press(w, "_startBtn", "huodongjiangliBtn");
+        w.Press("_startBtn", "huodongjiangliBtn");
         Assert.Contains("panel: _zhuanpan_panel\n", w.player.Show());
-        Shows(w, "_silver_Num: 5080");
+        w.Shows("_silver_Num: 5080");
         Time.timeScale = 1f;
-        Shows(w, "dialog: 获得银币80");
+        w.Shows("dialog: 获得银币80");
         Assert.Contains("剩余抽奖次数 : 1", w.player.Show());
-        Press(w, "huodongjiangliBtn", "zhuanpanBtn");
-        Shows(w, "panel: _zhuanpan_panel");
+        w.Press("huodongjiangliBtn", "zhuanpanBtn");
+        w.Shows("panel: _zhuanpan_panel");
         Assert.Equal("31 31 22 23", Sent(w));
     }
 
@@ -151,9 +136,9 @@ public class EventTests
     {
         using World w = City(EventText + Wheel + "on 230 23\n 230 148\n");
         Open(w, "zhuanpanBtn");
-        Press(w, "_startBtn");
-        Shows(w, "dialog: 积分不足");
-        Press(w, "_startBtn");
+        w.Press("_startBtn");
+        w.Shows("dialog: 积分不足");
+        w.Press("_startBtn");
         w.Until(() => Sent(w).EndsWith("23 23"));
         Assert.Contains("我的积分总数 : 250", w.player.Show());
     }

@@ -29,32 +29,12 @@ public class MailChartsTests
     static World Read(string replies, string tab = null)
     {
         World w = City(replies);
-        Press(w, "_primyEmailButton");
-        Shows(w, "ItemInfo: Hello");
-        if (tab != null) Press(w, tab);
-        Press(w, "ItemButton 1");
-        Shows(w, "_LookInfo: Hi there");
+        w.Press("_primyEmailButton");
+        w.Shows("ItemInfo: Hello");
+        if (tab != null) w.Press(tab);
+        w.Press("ItemButton 1");
+        w.Shows("_LookInfo: Hi there");
         return w;
-    }
-
-    // Presses the controls in turn (or "type NAME TEXT", "slide NAME VALUE"), each once the screen is unlocked and the control is there.
-    static void Press(World w, params string[] names)
-    {
-        foreach (string name in names)
-        {
-            w.Until(() =>
-            {
-                int printed = w.printed.ToString().Length;
-                if (w.player.Show().Contains("(locked)")) return false;
-                w.player.Do(name.StartsWith("type") || name.StartsWith("slide") ? name : "press " + name);
-                return w.printed.ToString().Length == printed;
-            });
-        }
-    }
-
-    static void Shows(World w, params string[] texts)
-    {
-        w.Until(() => texts.All(t => w.player.Show().Contains(t + "\n")) && !w.player.Show().Contains("(locked)"));
     }
 
     // The requests sent to that main command but mails (15/1): "sub:body" each.
@@ -78,13 +58,13 @@ public class MailChartsTests
     public void TheNewMailHintPulsesUntilTheListShowsAndAMailReadShowsItsSenderTextAndTime()
     {
         using World w = City("on 213 11\n 15 105\n");
-        Shows(w, "dialog: 您有新邮件请注意查收!");
+        w.Shows("dialog: 您有新邮件请注意查收!");
         w.Until(() => !w.Find<Email>()._emailBg.IsHidden());
-        Press(w, "_primyEmailButton");
-        Shows(w, "ItemInfo: Hello", "ItemTime: 2015-06-01", "ItemInfo: Report", "ItemInfo: Third");
+        w.Press("_primyEmailButton");
+        w.Shows("ItemInfo: Hello", "ItemTime: 2015-06-01", "ItemInfo: Report", "ItemInfo: Third");
         Assert.True(w.Find<Email>()._emailBg.IsHidden());
-        Press(w, "ItemButton 1");
-        Shows(w, "_UserText: Bob", "_LookInfo: Hi there", "_lookTime: 2015-06-01");
+        w.Press("ItemButton 1");
+        w.Shows("_UserText: Bob", "_LookInfo: Hi there", "_lookTime: 2015-06-01");
         Assert.Equal("2:09 4:0500000001000000 3:05000000", Sent(w, 15));
         Assert.True(w.Find<Email>()._emailScrollList.GetItem(0).gameObject.GetComponent<EmailItem>().IsReadState);
     }
@@ -93,9 +73,9 @@ public class MailChartsTests
     public void AReplyGoesToTheSenderAndANewMailToTheAddressee()
     {
         using World w = Read("on 15 1\n 15 100\n", "_Email_Navigation_Btns2");
-        Press(w, "_ReSendEmailBtn", "type _ReSendInfoText Thanks", "_FaSongEmail");
-        Shows(w, "dialog: 邮件发送成功!");
-        Press(w, "_FaSongCancel", "_WriteEmailBtn", "type _WriteEmailRecv Ann", "type _WriteEmailTitleText Yo", "type _WriteEmailText Body", "_FaSongEmail");
+        w.Press("_ReSendEmailBtn", "type _ReSendInfoText Thanks", "_FaSongEmail");
+        w.Shows("dialog: 邮件发送成功!");
+        w.Press("_FaSongCancel", "_WriteEmailBtn", "type _WriteEmailRecv Ann", "type _WriteEmailTitleText Yo", "type _WriteEmailText Body", "_FaSongEmail");
         w.Until(() => Mailed(w).Length == 2);
         CMD_GR_EmailSend reply = Mailed(w)[0], mail = Mailed(w)[1];
         Assert.Equal(new object[] { 42u, "Bob", "来自Bob的邮件.", "Thanks", 321u }, new object[] { reply.dwSendID, Text(reply.szPlayerName), Text(reply.szTitle), Text(reply.szContent), reply.dwLinkFlag });
@@ -106,24 +86,24 @@ public class MailChartsTests
     public void AnEmptyAddresseeOrReplyIsRefusedAndAFailedSendSaysSo()
     {
         using World w = Read("on 15 1\n 15 101\n", "_Email_Navigation_Btns2");
-        Press(w, "_WriteEmailBtn", "type _WriteEmailTitleText Yo", "_FaSongEmail");
-        Shows(w, "dialog: 接收用户不能为空.");
-        Press(w, "_FaSongCancel", "_ReSendEmailBtn", "type _ReSendInfoText", "_FaSongEmail");
-        Shows(w, "dialog: 请填写您要回复的文本.");
+        w.Press("_WriteEmailBtn", "type _WriteEmailTitleText Yo", "_FaSongEmail");
+        w.Shows("dialog: 接收用户不能为空.");
+        w.Press("_FaSongCancel", "_ReSendEmailBtn", "type _ReSendInfoText", "_FaSongEmail");
+        w.Shows("dialog: 请填写您要回复的文本.");
         Assert.Empty(Mailed(w));
-        Press(w, "type _ReSendInfoText Thanks", "_FaSongEmail");
-        Shows(w, "dialog: 邮件发送失败,请重新尝试!");
+        w.Press("type _ReSendInfoText Thanks", "_FaSongEmail");
+        w.Shows("dialog: 邮件发送失败,请重新尝试!");
     }
 
     [Fact]
     public void ASavedMailLeavesTheUserTabForTheSavedTab()
     {
         using World w = Read("");
-        Press(w, "_SaveEmailBtn", "_Email_Navigation_Btns3");
-        Shows(w, "ItemInfo: Hello");
+        w.Press("_SaveEmailBtn", "_Email_Navigation_Btns3");
+        w.Shows("ItemInfo: Hello");
         Assert.DoesNotContain("ItemInfo: Third", w.player.Show());
-        Press(w, "_Email_Navigation_Btns2");
-        Shows(w, "ItemInfo: Third");
+        w.Press("_Email_Navigation_Btns2");
+        w.Shows("ItemInfo: Third");
         Assert.DoesNotContain("ItemInfo: Hello", w.player.Show());
         Assert.Contains("4:0500000002000000", Sent(w, 15));
     }
@@ -132,13 +112,13 @@ public class MailChartsTests
     public void AConfirmedDeleteRemovesTheMailAndDeleteAllTheRest()
     {
         using World w = Read("");
-        Press(w, "_deleteEmailBtn");
-        Shows(w, "_ShowDiaText: 是否删除邮件,删除不可恢复");
-        Press(w, "Email/_ShowDiaEnterButton");
+        w.Press("_deleteEmailBtn");
+        w.Shows("_ShowDiaText: 是否删除邮件,删除不可恢复");
+        w.Press("Email/_ShowDiaEnterButton");
         w.Until(() => !w.player.Show().Contains("ItemInfo: Hello") && !w.player.Show().Contains("_LookInfo"));
-        Press(w, "_deleteAllEmailBtn");
-        Shows(w, "_ShowDiaText: 是否删除全部邮件,删除不可恢复");
-        Press(w, "Email/_ShowDiaEnterButton");
+        w.Press("_deleteAllEmailBtn");
+        w.Shows("_ShowDiaText: 是否删除全部邮件,删除不可恢复");
+        w.Press("Email/_ShowDiaEnterButton");
         w.Until(() => w.Find<Email>()._emailScrollList.Count == 0 && w.Find<Email>().emailCache.Count == 0);
         Assert.EndsWith("4:0500000003000000 4:0600000003000000 4:0700000003000000", Sent(w, 15));
     }
@@ -153,21 +133,21 @@ public class MailChartsTests
             foreach (var (k, v) in new[] { ("@id", (object)3), ("@name", "Cid"), ("@title", "Old"), ("@content", "Gone mail"), ("@time", "2015-05-01") }) c.Parameters.AddWithValue(k, v);
             c.ExecuteNonQuery();
         }
-        Press(w, "_primyEmailButton", "_Email_Navigation_Btns4");
-        Shows(w, "ItemInfo: Old", "ItemTime: 2015-05-01");
+        w.Press("_primyEmailButton", "_Email_Navigation_Btns4");
+        w.Shows("ItemInfo: Old", "ItemTime: 2015-05-01");
         Assert.DoesNotContain("ItemInfo: Hello", w.player.Show());
-        Press(w, "ItemButton 1");
-        Shows(w, "_UserText: Cid", "_LookInfo: Gone mail");
+        w.Press("ItemButton 1");
+        w.Shows("_UserText: Cid", "_LookInfo: Gone mail");
     }
 
     [Fact]
     public void ACustomerServiceMailGoesOutWithItsCategoryAndAnEmptyOneIsRefused()
     {
         using World w = City("on 15 1\n 15 100\n");
-        Press(w, "_primyEmailButton", "_Email_Navigation_Btns5", "_sendCustemService");
-        Shows(w, "dialog: 邮件信息部能未空,请您填写邮件信息!", "panel: CustomerServicePanel");
-        Press(w, "type _ServiceTextField Lag", "_JuBao", "_sendCustemService");
-        Shows(w, "dialog: 邮件发送成功!");
+        w.Press("_primyEmailButton", "_Email_Navigation_Btns5", "_sendCustemService");
+        w.Shows("dialog: 邮件信息部能未空,请您填写邮件信息!", "panel: CustomerServicePanel");
+        w.Press("type _ServiceTextField Lag", "_JuBao", "_sendCustemService");
+        w.Shows("dialog: 邮件发送成功!");
         CMD_GR_EmailSend sent = Mailed(w).Single();
         Assert.Equal(new object[] { (byte)CUSTEMSERVICE_TYPE.JUBAO, (byte)1, 10769u, "客服举报", "Lag" },
             new object[] { sent.cbType, sent.bRevcType, sent.dwLinkFlag, Text(sent.szTitle), Text(sent.szContent) });
@@ -180,13 +160,13 @@ public class MailChartsTests
         using World w = City("on 230 19\n 230 112 SANDRESULT winner=1\n");
         StringBuilder log = new StringBuilder();
         Debug.output = s => { lock (log) log.AppendLine(s); };
-        Press(w, "_primyEmailButton", "_Email_Navigation_Btns1");
-        Shows(w, "ItemInfo: Report");
+        w.Press("_primyEmailButton", "_Email_Navigation_Btns1");
+        w.Shows("ItemInfo: Report");
         Assert.DoesNotContain("ItemInfo: Hello", w.player.Show());
-        Press(w, "ItemButton 1");
-        Shows(w, "_UserText: GM", "_LookInfo: You won");
-        Press(w, "_FightSytemBtn");
-        Shows(w, "panel: _View_Fight_Panel");
+        w.Press("ItemButton 1");
+        w.Shows("_UserText: GM", "_LookInfo: You won");
+        w.Press("_FightSytemBtn");
+        w.Shows("panel: _View_Fight_Panel");
         Assert.DoesNotContain("panel: _Email_Look_Panel", w.player.Show());
         Assert.Equal("19:4D000000", Sent(w, 230));
         Assert.Equal(WarType.Email_See_ChiBiTeam, Zhengzhan.warType);
@@ -204,12 +184,12 @@ public class MailChartsTests
     public void EachBoardShowsItsColumnTheRowsAndThePlayersOwnPlace()
     {
         using World w = City(Board(2, 101) + Board(1, 100) + Board(3, 102) + Board(4, 103) + Board(5, 104));
-        Press(w, "_Charts_Radio_Btn");
-        Shows(w, "_UpdateText: 职业", "userRanking: 5", "userLevel: 12", "userName: Me", "userIntegration: Warrior", "userName: Ann", "userLevel: 30", "userRanking: 1");
+        w.Press("_Charts_Radio_Btn");
+        w.Shows("_UpdateText: 职业", "userRanking: 5", "userLevel: 12", "userName: Me", "userIntegration: Warrior", "userName: Ann", "userLevel: 30", "userRanking: 1");
         foreach (var (button, header, value) in new[] { ("_GoldBtn", "消费总数", "10"), ("_EquipBtn", "GS", "30"), ("_BattleBtn", "职业", "Warrior"), ("_StarBtn", "五星副本", "50") })
         {
-            Press(w, button);
-            Shows(w, "_UpdateText: " + header, "userIntegration: " + value, "userIntegration: " + (value == "Warrior" ? value : "99"));
+            w.Press(button);
+            w.Shows("_UpdateText: " + header, "userIntegration: " + value, "userIntegration: " + (value == "Warrior" ? value : "99"));
             Assert.Equal(1, w.Find<Charts>()._chatsList.Count);
         }
         Assert.Equal("2:00000000 1:00000000 3:00000000 4:00000000 5:00000000", Sent(w, 211));
@@ -221,10 +201,10 @@ public class MailChartsTests
         string page = "on 211 2 CMD_GR_RequestCharts dwPage=0\n" + string.Concat(Enumerable.Range(1, 20).Select(i => " 211 101 tagChartsInfo dwRate=" + i + " cbSzLength=1 szName=\"R\"\n"))
             + " 211 101 tagChartsInfo dwRate=30 dwUserId=42\n 211 108\n";
         using World w = City(page + "on 211 2 CMD_GR_RequestCharts dwPage=1\n 211 101 tagChartsInfo dwRate=21 cbSzLength=3 szName=\"Zed\"\n 211 108\n");
-        Press(w, "_Charts_Radio_Btn");
-        Shows(w, "userRanking: 30", "userRanking: 20");
-        Press(w, "slide _chatsList 1");
-        Shows(w, "userName: Zed", "userRanking: 21");
+        w.Press("_Charts_Radio_Btn");
+        w.Shows("userRanking: 30", "userRanking: 20");
+        w.Press("slide _chatsList 1");
+        w.Shows("userName: Zed", "userRanking: 21");
         Assert.Equal(21, w.Find<Charts>()._chatsList.Count);
         Assert.Equal("2:00000000 2:01000000", Sent(w, 211));
     }
@@ -233,9 +213,9 @@ public class MailChartsTests
     public void ARefusedBoardShowsItsDialogAndUnlocks()
     {
         using World w = City(Board(2, 101) + "on 211 3\n 211 107 CMD_GR_ChartsError dwErrorID=11\n");
-        Press(w, "_Charts_Radio_Btn");
-        Shows(w, "userName: Ann");
-        Press(w, "_EquipBtn");
-        Shows(w, "dialog: 获取装备排行失败");
+        w.Press("_Charts_Radio_Btn");
+        w.Shows("userName: Ann");
+        w.Press("_EquipBtn");
+        w.Shows("dialog: 获取装备排行失败");
     }
 }

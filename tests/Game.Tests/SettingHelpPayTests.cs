@@ -18,11 +18,6 @@ public class SettingHelpPayTests
         return w;
     }
 
-    static void Shows(World w, params string[] texts)
-    {
-        w.Until(() => texts.All(t => w.player.Show().Contains(t + "\n")) && !w.player.Show().Contains("(locked)"));
-    }
-
     static float[] Kept()
     {
         Mono.Data.Sqlite.SqliteDataReader row = ClientSqllite.db.ExecuteQuery("SELECT Music, Volumn FROM TBL_GameSetting");
@@ -36,13 +31,13 @@ public class SettingHelpPayTests
         using World w = City();
         GameSetting setting = w.Find<GameSetting>();
         w.player.Do("press _Setup");
-        Shows(w, "panel: SettingPanel");
+        w.Shows("panel: SettingPanel");
         Assert.Equal(new[] { 0.5f, 0.5f }, new[] { setting._BackGroundMusic.Value, setting._MusicEffect.Value });
         w.player.Do("slide _BackGroundMusic 0.25");
         w.player.Do("slide _MusicEffect 0.75");
         Assert.Equal(new[] { 0.25f, 0.75f }, Kept());
         w.player.Do("press _BackLogin");
-        Shows(w, "_Text: 确定要切换账号吗?");
+        w.Shows("_Text: 确定要切换账号吗?");
         w.player.Do("press GameSetting/_EnterButton");
         w.Until(() => Application.loadedLevelName == "Land");
         w.player.Frames(3);
@@ -59,9 +54,8 @@ public class SettingHelpPayTests
         using World w = City();
         w.player.Do("press _Setup");
         w.player.Do("press _QuitGame");
-        Shows(w, "_Text: 确定要退出游戏吗?");
+        w.Shows("_Text: 确定要退出游戏吗?");
         Assert.False(w.player.Do("press GameSetting/_EnterButton"));
-        Application.isQuitting = false; // the host quits; the next test's host runs on
     }
 
     [Fact]
@@ -69,14 +63,14 @@ public class SettingHelpPayTests
     {
         using World w = City("on 15 2\n 15 103\n");
         w.player.Do("press _primyEmailButton");
-        Shows(w, "panel: _Email_Mgr_panel");
+        w.Shows("panel: _Email_Mgr_panel");
         w.player.Do("press _Email_Navigation_Btns5");
         w.player.Do("press _ServiceRadioButtons2");
-        Shows(w, "panel: _GameHelpPanel", "[#ff0000]游戏前期: 游戏前期", "[#ff0000]个人赛: 个人赛");
+        w.Shows("panel: _GameHelpPanel", "[#ff0000]游戏前期: 游戏前期", "[#ff0000]个人赛: 个人赛");
         w.player.Do("press [#ff0000]游戏后期");
-        Shows(w, "[#ff0000]积攒大量的银币: 积攒大量的银币", "[#ff0000]时刻保证补给: 时刻保证补给");
+        w.Shows("[#ff0000]积攒大量的银币: 积攒大量的银币", "[#ff0000]时刻保证补给: 时刻保证补给");
         w.player.Do("press [#ff0000]时刻保证补给");
-        Shows(w, "_SpriteText: 时刻保证粮仓,祭坛魔法池资源是满额的.");
+        w.Shows("_SpriteText: 时刻保证粮仓,祭坛魔法池资源是满额的.");
         w.player.Do("press [#ff0000]游戏后期");
         w.player.Frames(1);
         Assert.DoesNotContain("时刻保证", w.player.Show());
@@ -88,7 +82,7 @@ public class SettingHelpPayTests
         using World w = City(Token + " 301 102 DB_GR_PayResultOn360PtSuccess dwUserId=42 dwPayStatus=1 dwGoldsCount=198\n");
         w.player.Do("press _payButton");
         w.player.Do("press _payButtons2");
-        Shows(w, "dialog: 购买198金币成功!", "_gold_Num: 498");
+        w.Shows("dialog: 购买198金币成功!", "_gold_Num: 498");
         lock (w.server.Received) Assert.Equal("2A000000", System.Convert.ToHexString(w.server.Received.Single(p => p.main == 301 && p.sub == 240).body));
         Assert.Equal(new object[] { 2, "tok9", "1800", "42", "7", "Ann", "S1" }, PaySdk.Orders.Last().Select(a => a is string s ? s.TrimEnd('\0') : a));
     }
@@ -100,7 +94,7 @@ public class SettingHelpPayTests
         int orders = PaySdk.Orders.Count;
         w.player.Do("press _payButton");
         w.player.Do("press _payButtons0");
-        Shows(w, "dialog: 获取ToKen失败");
+        w.Shows("dialog: 获取ToKen失败");
         Assert.Equal(orders, PaySdk.Orders.Count);
     }
 

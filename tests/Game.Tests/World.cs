@@ -87,6 +87,29 @@ public sealed class World : IDisposable
         player.Frames(3);
     }
 
+    /// <summary>Runs the Player's commands in turn (a bare name presses that control), each once the screen is unlocked
+    /// and the Player finds what the command names.</summary>
+    public void Press(params string[] commands)
+    {
+        foreach (string command in commands)
+        {
+            string line = new[] { "press ", "type ", "slide " }.Any(command.StartsWith) ? command : "press " + command;
+            Until(() =>
+            {
+                int before = printed.ToString().Length;
+                if (player.Show().Contains("(locked)")) return false;
+                player.Do(line);
+                return printed.ToString().Length == before;
+            });
+        }
+    }
+
+    /// <summary>Runs frames until every one of these lines is shown and the screen is unlocked.</summary>
+    public void Shows(params string[] lines)
+    {
+        Until(() => lines.All(l => player.Show().Contains(l + "\n")) && !player.Show().Contains("(locked)"));
+    }
+
     public T Find<T>() where T : UnityEngine.Object
     {
         return UnityEngine.Object.FindObjectOfType<T>();
