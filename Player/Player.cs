@@ -110,6 +110,8 @@ public class Player
     // daily-task rows.
     // The help list's topic container and its buttons, each with its label.
     // The mail and leaderboard rows.
+    // The arena's five opponents and its report row; the team list's row, the team room's four kick points (chairs 1-4),
+    // its buttons' prefabs and five seats; the tactics' five targets, two extremes and eight attributes.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
@@ -125,7 +127,13 @@ public class Player
         College.SkillsItemOpen 4 College._oneSzGroup 3 College._twoSzGroup 3 College._threeSzGroup 3 College._fourSzGroup 3
         HuoDongFrame.jifenxinxi 0
         Activity._hsButtons 5 Activity._ListItem UIListItemContainer,hsItem DayJob._dayListItem TaskDayItem
-        Email._emailListItem UIListItemContainer,EmailItem Charts._chatslistItem UIListItemContainer,PaiHangItem")
+        Email._emailListItem UIListItemContainer,EmailItem Charts._chatslistItem UIListItemContainer,PaiHangItem
+        GeRenSai.names 5 GeRenSai.levels 5 GeRenSai.types 5 GeRenSai.paimings 5 GeRenSai.tiaozhans 5 GeRenSai.aaPoints 5
+        GeRenSai.zhanbaoObj UIListItemContainer,ZBItem CreateDuWu.duiwuPrefab UIListItemContainer,DuiWuItem
+        DuiWuInfo.tirenBtn 4 DuiWuInfo.tirenBtnPoints 4 DuiWuInfo.jiesan_lidui_prefab UIButton,SimpleSprite DuiWuInfo.kzPrefab UIButton
+        DuiWuInfo.tirenbtnPrefab UIButton DuiYuanInfoItem.tianfus 5 DuiYuanInfoItem.names 5 DuiYuanInfoItem.zhiyes 5
+        DuiYuanInfoItem.lvs 5 DuiYuanInfoItem.countries 5 DuiYuanInfoItem.ILvs 5 DuiYuanInfoItem.readyBtns 5 DuiYuanInfoItem.jiuxus 5
+        Strategy._Targets 5 Strategy._MinMaxs 2 Strategy._Attributes 8")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
@@ -250,6 +258,13 @@ public class Player
                 if (spec.Length > 1) Size(prefab.GetComponent(PlayerLoop.FindType(spec[0])), int.Parse(spec[1]));
                 f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)prefab : prefab.GetComponent(f.FieldType));
             }
+        }
+        // the team room's five seats: the member texts and ready toggles the room's rows hold
+        DuiWuInfo team = c as DuiWuInfo;
+        if (team != null)
+        {
+            team.readyToggleBtn = Child<DuiYuanInfoItem>(c, "readyToggleBtn").gameObject;
+            Inspector(team.readyToggleBtn.GetComponent<DuiYuanInfoItem>());
         }
         BuildingLevelUp building = c as BuildingLevelUp;
         if (building != null)
@@ -425,6 +440,12 @@ public class Player
                 item.button = button;
                 item.sprite = Icon(button);
             }
+        }
+        // a team seat's ready toggle: not ready, ready, an empty seat (its handlers' names and states 0-2)
+        DuiYuanInfoItem seats = c as DuiYuanInfoItem;
+        for (int i = 0; seats != null && i < seats.readyBtns.Length; i++)
+        {
+            seats.readyBtns[i].stateNames = new[] { "notReady", "Ready", "empty" };
         }
         for (int i = 0; i < Panels.Length; i += 3)
         {

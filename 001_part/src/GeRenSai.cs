@@ -391,8 +391,8 @@ public class GeRenSai : BaseGameEntity
 			case 17:
 				
 				ClientToServer.m_instance.CmdToServer(this.ID() , 16);
-				ViewNavigation(NAVIGATION_MESSAGE.BRINGIN, _DissMiss);
-				ViewNavigation(NAVIGATION_MESSAGE.DISSMISS, _BringIn);
+				ViewNavigation(NAVIGATION_MESSAGE.BRINGIN, _BringIn);
+				ViewNavigation(NAVIGATION_MESSAGE.DISSMISS, _DissMiss);
 				
 				break;
 			case 18:

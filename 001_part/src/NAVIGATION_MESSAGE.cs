@@ -10,7 +10,7 @@ public enum NAVIGATION_MESSAGE
     ADD_BUTTOM = MsgType.ViewNavigation_View_DefaultTag,
     APPEAR = MsgType.ViewNavigation_View_DefaultTag,
     BACK_VIEW = MsgType.ViewNavigation_View_DefaultTag,
-    BRINGIN = MsgType.ViewNavigation_View_DefaultTag,    //六处带_BringIn进入；GeRenSai.cs:394 带_DissMiss {2}
+    BRINGIN = MsgType.ViewNavigation_View_DefaultTag,    //带_BringIn进入
     BRINGIN_MSG = MsgType.ViewNavigation_View_DefaultTag,    //ViewNavigation.cs 带_DissMiss {59,57} 也是进入
     BUY_RESULT = MsgType.ViewNavigation_View_DefaultTag,
     BringIn = MsgType.ViewNavigation_View_DefaultTag,
@@ -71,7 +71,7 @@ public enum NAVIGATION_MESSAGE
     DISAPPEAR = MsgType.ViewNavigation_RemoveAll_DefaultTag,
     DISMISS = MsgType.ViewNavigation_RemoveAll_DefaultTag,
     DISMISS_MSG = MsgType.ViewNavigation_RemoveAll_DefaultTag,
-    DISSMISS = MsgType.ViewNavigation_RemoveAll_DefaultTag,    //GeRenSai.cs:395 带_BringIn {63,15}
+    DISSMISS = MsgType.ViewNavigation_RemoveAll_DefaultTag,
     INIT_BUTTOM = MsgType.ViewNavigation_RemoveAll_DefaultTag,
     LS_ALLDESTROY = MsgType.ViewNavigation_RemoveAll_DefaultTag,
     MESSAGE_BACK = MsgType.ViewNavigation_RemoveAll_DefaultTag,

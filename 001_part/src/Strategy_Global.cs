@@ -44,7 +44,7 @@ public class Strategy_Global : State<Strategy>
         {
             // The locally stored tactic is updated from the last request only once the server
             // confirms it, so a rejected change leaves the old value in place.
-            GameDatas.tServerUserData.c_gr_l.tacties = entityType._cmd_gr_requestStrategy.cbTactics;
+            GameDatas.tServerUserData.c_gr_l.tacties = (byte[])entityType._cmd_gr_requestStrategy.cbTactics.Clone();
             entityType.dialogue(100, "改变策略成功!");
             entityType.closeScreenLock();//关闭数据锁
             Debug.Log(" 改变成功 ");

@@ -43,7 +43,7 @@ public class ZhengZhan_Global : State<Zhengzhan>
 	/// Branches are tested in sequence by message id and each handled id returns true. An id
 	/// missing from this chain reaches base.OnMessage instead. Most branches call closeScreenLock
 	/// so the screen accepts input again after a request; 100, 146 to 148's siblings aside, the
-	/// branches for 100, 153, 154, 155, 156, 157 and 158 leave the lock as it is.
+	/// branches for 100, 153, 154, 156, 157 and 158 leave the lock as it is.
 	/// </summary>
 	public override bool OnMessage(Zhengzhan entityType, Telegram telegram)
 	{
@@ -280,6 +280,7 @@ public class ZhengZhan_Global : State<Zhengzhan>
         if (telegram.Msg == 155)
         {
             Debug.LogWarning("有队员未准备@@@@@@@@@@@@@@@@@@@@@@@@@@@@ ");
+            entityType.closeScreenLock();
             entityType.dialogue(100, "有队员未准备!");
             return true;
         }
