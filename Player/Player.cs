@@ -4,6 +4,7 @@
 //   press NAME [N]      press the control named NAME (SCREEN/NAME: the one under the object SCREEN; the Nth of that name)
 //   type NAME TEXT      type TEXT into the field (or text) named NAME
 //   slide NAME VALUE    drag the slider named NAME to VALUE (0 to 1); a list: scroll it there and let go
+//   drag NAME TARGET    drag the control named NAME onto the control TARGET and let it go there
 //   wait N              run N frames
 //   sleep SECONDS       run frames for that many seconds
 //   message OBJECT METHOD TEXT   what a platform SDK does through UnitySendMessage: call METHOD(TEXT) on OBJECT
@@ -110,6 +111,7 @@ public class Player
     // daily-task rows.
     // The help list's topic container and its buttons, each with its label.
     // The mail and leaderboard rows.
+    // The card flip's six cards (a peek button, a flip button, their sprites and a point for each) and its two card animations.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
@@ -121,11 +123,13 @@ public class Player
         BuildingLevelUp._AreaNames 16 BuildingLevelUp._AreaBgs 16 BuildingLevelUp._materials 6
         Repute._ShengWang_Prefab_Three ShengWangItem*12 Repute._ShengWang_Prefab_Two ShengWangItem*8 Glorys.itemObj wupinItem*4
         ItemSave._item_btns 7 ItemSave._item_sprites 7 ItemSave.itemObj wupinItem*4 SystemShop.itemObj wupinItem*4
-        CreateName._talkItem UIListItemContainer,talkListItem Fruition._fruItem chengjiuItem College.SkillBtns 4 College._SkillText 4
+        CreateName._talkItem UIListItemContainer,talkListItem Fruition._fruItem chengjiuItem College.SkillBtns 4 College._SkillText 4 College._SkillDragItem SimpleSprite
         College.SkillsItemOpen 4 College._oneSzGroup 3 College._twoSzGroup 3 College._threeSzGroup 3 College._fourSzGroup 3
         HuoDongFrame.jifenxinxi 0
         Activity._hsButtons 5 Activity._ListItem UIListItemContainer,hsItem DayJob._dayListItem TaskDayItem
-        Email._emailListItem UIListItemContainer,EmailItem Charts._chatslistItem UIListItemContainer,PaiHangItem")
+        Email._emailListItem UIListItemContainer,EmailItem Charts._chatslistItem UIListItemContainer,PaiHangItem
+        FanPai._toukanbtns 6 FanPai._toukansprites 6 FanPai._fanpaibtns 6 FanPai._fanpaisprites 6 FanPai._dipaiPoints 6
+        FanPai._toukanAnimation TKAnimScript FanPai._fanpaiAnimation FPAnimScript")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
@@ -261,7 +265,7 @@ public class Player
         College college = c as College;
         if (college != null)
         {
-            // the skill table's row: four skill buttons, each with its icon
+            // the skill table's row: four skill buttons, each with its icon and a box to drag it by
             GameObject row = PlayerLoop.Prefab("_Ji_Neng_Item");
             JiNengItems items = row.AddComponent<JiNengItems>();
             items._btns = new UIRadioBtn[4];
@@ -270,6 +274,7 @@ public class Player
             {
                 GameObject button = PlayerLoop.Prefab("_btns" + i, typeof(SimpleSprite));
                 button.transform.parent = row.transform;
+                button.AddComponent<BoxCollider>();
                 items._btns[i] = button.AddComponent<UIRadioBtn>();
                 items._sprites[i] = button.GetComponentInChildren<SimpleSprite>();
             }
@@ -410,14 +415,18 @@ public class Player
             sell._enterButton = prompt._enterButton;
             sell._enterText = prompt._TwoEnterText;
         }
-        // each College equip slot holds its skill's icon, each exclusive button is its own item's button
+        // each College equip slot holds its skill's icon and a box that a dragged skill drops on (the slots side by side),
+        // each exclusive button is its own item's button
         College college = c as College;
         if (college != null)
         {
             Lines(college);
-            foreach (UIRadioBtn slot in college.SkillBtns)
+            for (int i = 0; i < college.SkillBtns.Length; i++)
             {
+                UIRadioBtn slot = college.SkillBtns[i];
                 slot.gameObject.AddComponent<EquipSkillItem>()._sprite = Icon(slot);
+                slot.gameObject.AddComponent<BoxCollider>();
+                slot.transform.position = new Vector3(2 * i, 0, 0);
             }
             foreach (UIRadioBtn button in college._oneSzGroup.Concat(college._twoSzGroup).Concat(college._threeSzGroup).Concat(college._fourSzGroup))
             {
@@ -425,6 +434,12 @@ public class Player
                 item.button = button;
                 item.sprite = Icon(button);
             }
+        }
+        // each card of the flip shines (ASC) while it may be flipped
+        FanPai flip = c as FanPai;
+        for (int i = 0; flip != null && i < flip._fanpaisprites.Length; i++)
+        {
+            flip._fanpaisprites[i].gameObject.AddComponent<ASC>();
         }
         for (int i = 0; i < Panels.Length; i += 3)
         {
@@ -559,10 +574,11 @@ public class Player
         return t != null;
     }
 
-    // What a text draws: EZ GUI colour tags ([#RRGGBB], also closed after a space) and the NULs of a fixed-size name are not drawn.
+    // What a text draws: EZ GUI colour tags ([#RRGGBB], also closed after a space; [#] back to the colour before) and the NULs of
+    // a fixed-size name are not drawn.
     static string Shown(string text)
     {
-        return Regex.Replace(text, @"\[#[0-9A-Fa-f]{6} *\]", "").TrimEnd('\0');
+        return Regex.Replace(text, @"\[#([0-9A-Fa-f]{6} *)?\]", "").TrimEnd('\0');
     }
 
     /// <summary>Runs one typed command; false once the player should quit.</summary>
@@ -587,6 +603,20 @@ public class Player
                 POINTER_INFO ptr = new POINTER_INFO();
                 ptr.evt = POINTER_INFO.INPUT_EVENT.TAP;
                 button.OnInput(ptr);
+                Frames(1);
+                break;
+            case "drag":
+                // a finger put down on the control (its input delegate hears the press), carried onto the target, let go
+                AutoSpriteControlBase dragged = Control(words[1]) as AutoSpriteControlBase;
+                Component onto = words.Length > 2 ? Control(words[2]) : null;
+                if (dragged == null || onto == null)
+                {
+                    output.WriteLine("no control " + line.Trim().Substring(5));
+                    break;
+                }
+                if (UIManager.instance.blockInput) break;
+                dragged.OnInput(new POINTER_INFO { evt = POINTER_INFO.INPUT_EVENT.PRESS });
+                dragged.DragTo(onto.transform.position);
                 Frames(1);
                 break;
             case "type":
@@ -641,7 +671,7 @@ public class Player
             case "quit":
                 return false;
             default:
-                output.WriteLine("commands: press NAME, type NAME TEXT, slide NAME VALUE, message OBJECT METHOD TEXT, wait FRAMES, sleep SECONDS, show, quit");
+                output.WriteLine("commands: press NAME, type NAME TEXT, slide NAME VALUE, drag NAME TARGET, message OBJECT METHOD TEXT, wait FRAMES, sleep SECONDS, show, quit");
                 break;
         }
         return !Application.isQuitting;

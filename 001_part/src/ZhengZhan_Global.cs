@@ -92,6 +92,7 @@ public class ZhengZhan_Global : State<Zhengzhan>
 			entityType.closeScreenLock();
             UnityEngine.Debug.Log("----------------------背包满了");
 			entityType.dialogue(0, "背包满了");
+			MessageDispatcher.Instance().DispatchMessage(0.0001f, entityType.ID(), 253, 173, entityType, null, null);
 			return true;
 		}
 		if (telegram.Msg == 162)

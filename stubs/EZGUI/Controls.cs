@@ -17,7 +17,7 @@ public interface IEZDragDrop : IUIObject { }
 
 public struct POINTER_INFO
 {
-    public enum INPUT_EVENT { NO_CHANGE, TAP, RELEASE, RELEASE_OFF }
+    public enum INPUT_EVENT { NO_CHANGE, TAP, RELEASE, RELEASE_OFF, PRESS }
     public INPUT_EVENT evt;
     /// <summary>The object the input went to.</summary>
     public IUIObject targetObj;

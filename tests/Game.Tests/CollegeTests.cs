@@ -103,6 +103,46 @@ public class CollegeTests
         }
     }
 
+    // The exclusive page's first group (Fury, Calm, Storm at level 13), learning Fury for 50 gold.
+    [Fact]
+    public void LearningAnExclusiveSkillAsksForTheGoldThenKeepsIt()
+    {
+        List<string> log = new List<string>();
+        using (World w = College(SkillInfo + "on 20 5\n 20 105 CMD_GR_SkillInfo skillSave.cbId=1501 skillSave.cbLevel=100\n", log))
+        {
+            w.player.Do("press tiaozheng");
+            w.Until(() => w.player.Show().Contains("panel: _Ji_Neng_Panel\n") && !w.player.Show().Contains("(locked)"));
+            w.player.Do("press _Magic_Navigation_Btns3");
+            w.Until(() => !w.player.Show().Contains("(locked)"));
+            w.player.Do("press _oneSzGroup0");
+            w.player.Do("press _ZsLearingButton");
+            Assert.Contains("_TwoEnterText: 你确认要花费50金币,学习Fury专属技能吗?\n", w.player.Show());
+            w.player.Do("press College/_enterButton");
+            w.Until(() => w.player.Show().Contains("_gold_Num: 250\n") && !w.player.Show().Contains("(locked)"));
+            Assert.Equal("1: 5:DD05000064000000", Sent(w, 20));
+            Assert.Contains(GameDatas.tServerUserData.c_gr_SkillInfo.Cast<CMD_GR_SkillInfo>(), s => s.skillSave.cbId == 1501);
+            Assert.DoesNotContain(log, l => l.StartsWith("Exception"));
+        }
+    }
+
+    // Guard, learned, dragged from the skill table onto the second slot.
+    [Fact]
+    public void DraggingASkillOntoASlotEquipsIt()
+    {
+        List<string> log = new List<string>();
+        using (World w = College(SkillInfo.Replace(" 20 101", " 20 100 CMD_GR_SkillInfo skillSave.cbId=1201 skillSave.cbLevel=1\n 20 101") + "on 20 6\n 20 106\n", log))
+        {
+            w.player.Do("press tiaozheng");
+            w.Until(() => w.player.Show().Contains("panel: _Ji_Neng_Panel\n") && !w.player.Show().Contains("(locked)"));
+            w.player.Do("press _btns1");
+            w.player.Do("drag _btns1 SkillBtns1");
+            w.Until(() => GameDatas.tServerUserData.c_gr_SkillInfoEnd.equipSkill[1] == 1201 && !w.player.Show().Contains("(locked)"));
+            Assert.Equal("1: 6:B1040000FF010000", Sent(w, 20));
+            Assert.True(w.Find<College>().SkillBtns[1].GetComponent<EquipSkillItem>()._sprite.renderer.enabled);
+            Assert.DoesNotContain(log, l => l.StartsWith("Exception"));
+        }
+    }
+
     [Fact]
     public void TheTalentHelpShowsItsText()
     {

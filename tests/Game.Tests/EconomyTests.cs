@@ -150,8 +150,18 @@ public class EconomyTests
         Shows(w, "dialog: 今日剩余领取次数已用完!", "_magic_Num: 61");
     }
 
-    // (A purchase under the cap sends 107/1, but its reply's bag rebuild needs the bag screen's list rows, which
-    // ItemSave does not have yet: ItemSave.createItemTable throws and the screen stays locked.)
+    // Four more slots for 30 gold: the bag (a row of four, two items held) gets its second row.
+    [Fact]
+    public void FourBagSlotsAreBoughtForThirtyGold()
+    {
+        using World w = City("on 107 1\n 107 100\n", Logon, "on 213 11\n 108 102 CMD_GR_BagSpaceSave dwBagSpace=4\n"
+            + " 108 100 CMD_GR_ItemInf dwItemId=5 byteBagPos=108\n 108 100 CMD_GR_ItemInf dwItemId=8 byteBagPos=109\n 108 101\n");
+        Press(w, "_bagSpace", "BagSpace/_ShowDiaEnterButton");
+        Shows(w, "dialog: 购买背包成功,消耗[30]金币", "_gold_Num: 280", "_Bag_Text_Num: 2/8");
+        Assert.Equal("1:", Sent(w, 107));
+        Assert.Equal(8u, GameDatas.tServerUserData.cmd_gr_BagSpceSave.dwBagSpace);
+    }
+
     [Fact]
     public void NoBagSlotsAreSoldOverTheCap()
     {
