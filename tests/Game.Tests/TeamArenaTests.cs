@@ -22,11 +22,6 @@ public class TeamArenaTests
         return b;
     }
 
-    static void Shows(World w, params string[] texts)
-    {
-        w.Until(() => texts.All(t => w.player.Show().Contains(t + "\n")) && !w.player.Show().Contains("(locked)"));
-    }
-
     static string Sent(World w, int main)
     {
         lock (w.server.Received) return string.Join(" ", w.server.Received.Where(p => p.main == main).Select(p => p.sub + (p.body.Length > 0 ? ":" + Convert.ToHexString(p.body) : "")));
@@ -45,11 +40,11 @@ public class TeamArenaTests
             w.player.Do("press _Arena");
             w.Until(() => w.player.Show().Contains("button: 个人赛\n"));
             w.player.Do("press 个人赛");
-            Shows(w, "panel: _GeRenSai_Panel", "paimingSelf: 12[#]", "brsyNum: 4[#]", "names0: Zhao[#]", "levels1: Lv30[#]", "types1: 射手[#]", "paimings1: 11[#]",
-                "winOrLose: 赢[#]", "paiMing: 11[#]", "shiJian: 1小时前[#]");
+            w.Shows("panel: _GeRenSai_Panel", "paimingSelf: 12", "brsyNum: 4", "names0: Zhao", "levels1: Lv30", "types1: 射手", "paimings1: 11",
+                "winOrLose: 赢", "paiMing: 11", "shiJian: 1小时前");
             Assert.StartsWith("tiaozhanCD: 01:02:0", w.player.Show().Split('\n').Single(l => l.StartsWith("tiaozhanCD")));
             w.player.Do("press tiaozhans1");
-            Shows(w, "dialog: 竞技场挑战冷却中!");
+            w.Shows("dialog: 竞技场挑战冷却中!");
             w.player.Do("press zbBtn");
             w.Until(() => Sent(w, 230) == "16 8:08000000 19:09000000");
         }
@@ -66,9 +61,9 @@ public class TeamArenaTests
             w.player.Do("press _Arena");
             w.Until(() => w.player.Show().Contains("button: 个人赛\n"));
             w.player.Do("press 个人赛");
-            Shows(w, "names0: Zhao[#]");
+            w.Shows("names0: Zhao");
             w.player.Do("press tiaozhans0");
-            Shows(w, "dialog: 今日竞技场挑战次数已耗尽!");
+            w.Shows("dialog: 今日竞技场挑战次数已耗尽!");
         }
     }
 
@@ -95,9 +90,9 @@ public class TeamArenaTests
         using (World w = Team("on 230 13\n 230 129 " + list + "\non 230 2\n 230 127 " + room + "\non 230 4\n 230 105 CHAIR_ID chairID=2\n"
             + "on 230 9\n 230 155\non 230 5\n 230 119\n"))
         {
-            Shows(w, "dw_Text: Liu[#]", "dw_or: 首次攻击[#]", "dw_bili: 3/5[#]");
+            w.Shows("dw_Text: Liu", "dw_or: 首次攻击", "dw_bili: 3/5");
             w.player.Do("press createDuiWu");
-            Shows(w, "panel: _ZhengZhan_DuiWuInfo_Panel", "names0: Hero[#]", "names2: Zhang[#]", "zhiyes1: 武僧[#]", "lvs1: Lv12[#]", "countries1: 魏国[#]", "ILvs1: Gs30[#]");
+            w.Shows("panel: _ZhengZhan_DuiWuInfo_Panel", "names0: Hero", "names2: Zhang", "zhiyes1: 武僧", "lvs1: Lv12", "countries1: 魏国", "ILvs1: Gs30");
             Assert.Equal("Ready", w.Find<DuiYuanInfoItem>().readyBtns[2].StateName);
             // the leader waits: a robot is asked for after 5-10 s (game time, run fast here)
             Time.timeScale = 50f;
@@ -106,10 +101,10 @@ public class TeamArenaTests
             w.player.Do("press tirenBtnPoints1/tirenbtnPrefab(Clone)");
             w.Until(() => !w.player.Show().Contains("names2:"));
             w.player.Do("press kzPoint/kzPrefab(Clone)");
-            Shows(w, "dialog: 有队员未准备!");
+            w.Shows("dialog: 有队员未准备!");
             w.player.Do("press jiesanPoint/jiesan_lidui_prefab(Clone)");
             w.Until(() => Sent(w, 230) == "13:1F000000 2:000000001F00 21 4:02000000 9 5 13:1F000000");
-            Shows(w, "panel: _ZhengZhan_CreateDuiWu_Panel");
+            w.Shows("panel: _ZhengZhan_CreateDuiWu_Panel");
             Assert.DoesNotContain("names0:", w.player.Show());
         }
     }
@@ -122,15 +117,15 @@ public class TeamArenaTests
         using (World w = Team("on 230 13\n 230 129 " + list + "\non 230 3\n 230 127 " + Hex(Member("Liu", 0), Member("Hero", 1)) + "\n 230 134 CHAIR_ID chairID=0\n"
             + "on 230 5\n 230 107 CHAIR_ID chairID=1\n"))
         {
-            Shows(w, "dw_Text: Liu[#]");
+            w.Shows("dw_Text: Liu");
             w.player.Do("press duiwuBtn");
-            Shows(w, "names1: Hero[#]");
+            w.Shows("names1: Hero");
             DuiYuanInfoItem seats = w.Find<DuiYuanInfoItem>();
             w.Until(() => seats.readyBtns[0].StateName == "Ready");
             w.player.Do("press readyBtns1");
             w.player.Do("press liduiPoint/jiesan_lidui_prefab(Clone)");
             w.Until(() => Sent(w, 230).EndsWith(" 17 5 13:1F000000"));
-            Shows(w, "panel: _ZhengZhan_CreateDuiWu_Panel");
+            w.Shows("panel: _ZhengZhan_CreateDuiWu_Panel");
             Assert.Equal("13:1F000000 3:040000001F00 17 5 13:1F000000", Sent(w, 230));
             Assert.DoesNotContain("names1:", w.player.Show());
         }
@@ -143,11 +138,11 @@ public class TeamArenaTests
         string list = Hex(new CMD_GR_ReturnList { szPlayerName = Name("Liu"), table_num = 4, cb_Playernum = 5 });
         using (World w = Team("on 230 13\n 230 129 " + list + "\non 230 2\n 230 102\non 230 3\n 230 104\n"))
         {
-            Shows(w, "dw_bili: 5/5[#]");
+            w.Shows("dw_bili: 5/5");
             w.player.Do("press createDuiWu");
-            Shows(w, "dialog: 创建失败,改团队副本队伍总数已达到上限!");
+            w.Shows("dialog: 创建失败,改团队副本队伍总数已达到上限!");
             w.player.Do("press duiwuBtn");
-            Shows(w, "dialog: 加入失败,该副本队伍人数已满!", "panel: _ZhengZhan_CreateDuiWu_Panel");
+            w.Shows("dialog: 加入失败,该副本队伍人数已满!", "panel: _ZhengZhan_CreateDuiWu_Panel");
         }
     }
 
@@ -163,13 +158,13 @@ public class TeamArenaTests
             w.player.Do("press _Targets3");
             w.player.Do("press _MinMaxs1");
             w.player.Do("press _Attributes4");
-            Shows(w, "_TargetText: 您的所有攻击将根据选项不同锁定特定目标!", "_MinMaxText: 您的所有攻击将根据对方某项属性的最大值!", "_AttributeText: 您将攻击敌方敏捷值最大的目标");
+            w.Shows("_TargetText: 您的所有攻击将根据选项不同锁定特定目标!", "_MinMaxText: 您的所有攻击将根据对方某项属性的最大值!", "_AttributeText: 您将攻击敌方敏捷值最大的目标");
             w.player.Do("press _RequestStratergy");
-            Shows(w, "dialog: 改变策略成功!");
+            w.Shows("dialog: 改变策略成功!");
             Assert.Equal(new byte[] { 3, 1, 4 }, GameDatas.tServerUserData.c_gr_l.tacties);
             w.player.Do("press _Targets0");
             w.player.Do("press _RequestStratergy");
-            Shows(w, "dialog: 改变策略设定出错,请重新设定!");
+            w.Shows("dialog: 改变策略设定出错,请重新设定!");
             Assert.Equal(new byte[] { 3, 1, 4 }, GameDatas.tServerUserData.c_gr_l.tacties);
         }
     }
@@ -182,9 +177,9 @@ public class TeamArenaTests
         {
             w.EnterCity();
             w.player.Do("press JinGongLue/jingong");
-            Shows(w, "panel: _TongYong_Panel", "_warCdText: 是否花费2金币清除CD时间");
+            w.Shows("panel: _TongYong_Panel", "_warCdText: 是否花费2金币清除CD时间");
             w.player.Do("press CleanCd/_warClear_btn");
-            Shows(w, "dialog: 清除军事行动CD时间成功,消耗2金币", "_gold_Num: 298", "panel: _JinGong_GongLue_Panel");
+            w.Shows("dialog: 清除军事行动CD时间成功,消耗2金币", "_gold_Num: 298", "panel: _JinGong_GongLue_Panel");
             Assert.Equal("1:05000000", Sent(w, 405));
         }
     }
