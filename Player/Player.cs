@@ -104,12 +104,14 @@ public class Player
     // array is never null).
     // The building screen: three feature-button slots and the button's prefab, the world's fifteen cities (as DialogueSprite
     // tells them), a plot page's sixteen slots and a plot material for each of the six countries its state table knows.
-    // "Comp*N": each array of the prefab's component holds N (a reputation row's items: twelve for the 16-column tables
+    // "Comp*N": each array of the prefab's (last named) component holds N (a reputation row's items: twelve for the 16-column tables
     // of occupations 1, 2 and 5, eight for the others; a four-item row of the rank shop and of the bag).
     // The activity screen's five reward-tier buttons (a number chosen: the sources do not fix it) and its task rows; the
     // daily-task rows.
     // The help list's topic container and its buttons, each with its label.
     // The mail and leaderboard rows.
+    // The campaign's chapter and stage rows (three buttons a row, MapSys), the chapter text, a drop row, a recorded clear and
+    // the four places of the recorded clears.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
@@ -125,7 +127,9 @@ public class Player
         College.SkillsItemOpen 4 College._oneSzGroup 3 College._twoSzGroup 3 College._threeSzGroup 3 College._fourSzGroup 3
         HuoDongFrame.jifenxinxi 0
         Activity._hsButtons 5 Activity._ListItem UIListItemContainer,hsItem DayJob._dayListItem TaskDayItem
-        Email._emailListItem UIListItemContainer,EmailItem Charts._chatslistItem UIListItemContainer,PaiHangItem")
+        Email._emailListItem UIListItemContainer,EmailItem Charts._chatslistItem UIListItemContainer,PaiHangItem
+        ZZDa.itemObjFirst UIListItemContainer,GuanKaItem*3 ZZDa.itemObj UIListItemContainer,GuanKaItem*3 ZZDa.textObj GuanKaInfoItem
+        ZZXiao.itemObjFirst GuanKaItem*3 ZZXiao.itemObj GuanKaItem*3 FuBenMiaoShu.diaoluoPrefab DiaoluoItem Gonglue.objPrefab GongLueItem Gonglue.points 4")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the
@@ -247,7 +251,7 @@ public class Player
             {
                 string[] spec = Arrays[i + 1].Split('*');
                 GameObject prefab = PlayerLoop.PrefabOf(field[1], spec[0].Split(',').Select(PlayerLoop.FindType).ToArray());
-                if (spec.Length > 1) Size(prefab.GetComponent(PlayerLoop.FindType(spec[0])), int.Parse(spec[1]));
+                if (spec.Length > 1) Size(prefab.GetComponent(PlayerLoop.FindType(spec[0].Split(',').Last())), int.Parse(spec[1]));
                 f.SetValue(c, f.FieldType == typeof(GameObject) ? (object)prefab : prefab.GetComponent(f.FieldType));
             }
         }
@@ -424,6 +428,15 @@ public class Player
                 ZhuanShuItem item = button.gameObject.AddComponent<ZhuanShuItem>();
                 item.button = button;
                 item.sprite = Icon(button);
+            }
+        }
+        // the campaign's panel managers are the navigation's (the same scene objects), which its close dismisses
+        Zhengzhan war = c as Zhengzhan;
+        if (war != null)
+        {
+            foreach (FieldInfo f in typeof(Zhengzhan).GetFields().Where(f => f.FieldType == typeof(UIPanelManager)))
+            {
+                f.SetValue(war, typeof(ViewNavigation).GetField(f.Name).GetValue(Made<ViewNavigation>("ViewNavigation")));
             }
         }
         for (int i = 0; i < Panels.Length; i += 3)

@@ -61,8 +61,9 @@ public partial class Zhengzhan : BaseGameEntity
         SetID(230);
         //设置全局状态
         m_pStateMachine.SetGlobalStateState(ZhengZhan_Global.Instance());
-        //将角色的状态设置为Idle状态
-        m_pStateMachine.SetCurrentState(ZhengZhan_Idle.Instance());
+        //先进入跳转状态：第一帧把War场景加载进主城（ToWar），再回到Idle。
+        //战斗管理器要在任何战斗数据流(100)到来之前就在，战斗从征战、邮件、竞技场、世界地图都会发起
+        m_pStateMachine.SetCurrentState(ZhengZhan_TiaoZhuan.Instance());
 
         //将征战添加到实体的管理类中
         EntityManager.Instance().RegisterEntity(this);
