@@ -18,9 +18,7 @@ public class CardFlipTests
             "27 tagData_UseGold Id=13 Num=20", "5 tagData_ItemInfo dwId=5 szName=\"Axe\" wDurability=40") + replies);
         Debug.output = s => log.Add(s);
         w.EnterCity();
-        // the fight side, loaded as Zhengzhan loads it; a single fight on stage 3 won, its result shown, then confirmed
-        Application.LoadLevelAdditive("War");
-        w.player.Frames(2);
+        // a single fight on stage 3 won, its result shown, then confirmed
         Zhengzhan.warType = WarType.Single;
         PublicBianLiang.fubenId = 3;
         MessageDispatcher.Instance().DispatchMessage(0f, -1, 242, 11, null, (byte)1, null);
