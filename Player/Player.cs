@@ -23,6 +23,20 @@ using EasyMotion2D;
 
 public class Player
 {
+    // The fight machinery, each object named after its MATCHINES_ID. The City holds it from the start: the factory links
+    // City controls (_taskButton, _JinGongLue), and a fight's stream (230/100) lands in the buffer its Start makes.
+    static readonly string[][] War = {
+        new[] { "ACTORS_SELF", "ActorsMgr" },
+        new[] { "ACTORS_TARGET", "ActorsMgr" },
+        new[] { "SKILLS", "SkillsMgr" },
+        new[] { "EFFECTS_ONE", "EffectsMgr" },
+        new[] { "EFFECTS_TWO", "EffectsMgr" },
+        new[] { "EFFECTS_THREE", "EffectsMgr" },
+        new[] { "PSVSKILL", "PsvSkillMgr" },
+        new[] { "BUFFER", "BufferMgr" },
+        new[] { "FIGHT_FACTORY", "FightFactoryMgr" },
+    };
+
     // Scene → its objects: a root object's name and its components; "Parent/Child" puts an object under another.
     static readonly Dictionary<string, string[][]> Scenes = new Dictionary<string, string[][]>
     {
@@ -46,18 +60,8 @@ public class Player
             new[] { "UpdateDataBase", "UpdateDataBase" },
             new[] { "UpdataDataBaseBar", "UpdataDataBaseBar" },
         } },
-        // The fight machinery that Zhengzhan loads into the City; each object is named after its MATCHINES_ID.
-        { "War", new[] {
-            new[] { "ACTORS_SELF", "ActorsMgr" },
-            new[] { "ACTORS_TARGET", "ActorsMgr" },
-            new[] { "SKILLS", "SkillsMgr" },
-            new[] { "EFFECTS_ONE", "EffectsMgr" },
-            new[] { "EFFECTS_TWO", "EffectsMgr" },
-            new[] { "EFFECTS_THREE", "EffectsMgr" },
-            new[] { "PSVSKILL", "PsvSkillMgr" },
-            new[] { "BUFFER", "BufferMgr" },
-            new[] { "FIGHT_FACTORY", "FightFactoryMgr" },
-        } },
+        // The fight machinery (Zhengzhan's ToWar, which nothing calls, loads it into the City).
+        { "War", War },
         { "Task", new[] {
             new[] { "TaskOne", "TaskOne" },
         } },
@@ -93,7 +97,7 @@ public class Player
             Repute Revenue RevenueSave Strategy SystemMsg SystemShop TaskInfo TaskRemind TongYong Training ZZDa ZZXiao Zhengzhan
             ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError splitTalk"))
             // the buy entity under the protocol root, where a reputation row looks for it
-            .Concat(new[] { new[] { "MdmCode" }, new[] { "MdmCode/ItemBy", "ItemBy" }, new[] { "UiViewRoot", "CityScene" } }).ToArray() },
+            .Concat(new[] { new[] { "MdmCode" }, new[] { "MdmCode/ItemBy", "ItemBy" }, new[] { "UiViewRoot", "CityScene" } }).Concat(War).ToArray() },
     };
 
     // The City's control arrays whose counts its code fixes ("Class.field count") and list-row prefabs ("Class.field
@@ -156,6 +160,7 @@ public class Player
         this.output = output;
         PlayerLoop.SceneLoader = Load;
         PlayerLoop.Linked = Linked;
+        AssetBundle.Art = Figure;
         Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
     }
 
@@ -471,6 +476,19 @@ public class Player
         GameObject icon = new GameObject("icon");
         icon.transform.parent = control.transform;
         return icon.AddComponent<SimpleSprite>();
+    }
+
+    // A fighter of the fight's asset bundle ("Warrior1", "Npc1", ...): its drawing depth, its attributes and its clips, half a
+    // second each; tagged "anim", as the fight's figures are that the result's exit clears (View_Fight.Des).
+    static void Figure(GameObject g)
+    {
+        g.tag = "anim";
+        g.AddComponent<EasyMotion2D.SpriteRenderer>();
+        g.AddComponent<ActorAttribute>();
+        foreach (string clip in new[] { "_stay", "_move1", "_move2", "_attack", "_cast", "_behit", "_dead" })
+        {
+            g.GetComponent<SpriteAnimation>().AddClip(new SpriteAnimationClip { name = g.name + clip, length = 0.5f });
+        }
     }
 
     static T Made<T>(string name)

@@ -6,9 +6,9 @@ public class Result : MonoBehaviour
 	public SpriteText resultText = null;
 	
 	// Use this for initialization
-	void Start()
+	void Awake()
 	{
-		// resultText is set only here, so createSprite called before Start would find it null.
+		// Set as soon as the copy is made: createSprite is called right after Instantiate.
 		resultText = gameObject.GetComponent<SpriteText>();
 	}
 	

@@ -227,12 +227,15 @@ namespace UnityEngine
     public class AssetBundle : Object
     {
         public Object mainAsset;
+        /// <summary>What the host's art puts into a bundle's prefab of that name (a figure's parts and clips); set by the host.</summary>
+        public static Action<GameObject> Art;
         public Object Load(string name) { return Resources.Load(name); }
         /// <summary>A bundle's prefab is a figure: a blank object with the sprite animation its callers read.</summary>
         public Object Load(string name, Type type)
         {
             Object o = Resources.Load(name, type);
             if (o is GameObject g) g.AddComponent(PlayerLoop.FindType("EasyMotion2D.SpriteAnimation"));
+            if (o is GameObject a && Art != null) Art(a);
             return o;
         }
         public void Unload(bool all) { }
