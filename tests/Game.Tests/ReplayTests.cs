@@ -36,9 +36,10 @@ public class ReplayTests
         return " 230 100 hex " + Convert.ToHexString(all, 0, 100) + "\n 230 100 hex " + Convert.ToHexString(all, 100, all.Length - 100) + "\n";
     }
 
-    static World City(string replies)
+    static World City(string replies, params string[] rows)
     {
-        World w = new World(World.CityReplies("normalMission.cbMainJobLine=70 dwUserID=42 dwLevel=12 dwFoods=500 szPlayerName=\"Me\"", Rows) + Mail + replies);
+        World w = new World(World.CityReplies("normalMission.cbMainJobLine=70 dwUserID=42 dwLevel=12 dwFoods=500 szPlayerName=\"Me\" cbCityNumber=3 buildingInfo.cbMainLevel=15",
+            Rows.Concat(rows).ToArray()) + Mail + replies);
         w.EnterCity();
         return w;
     }
@@ -89,5 +90,56 @@ public class ReplayTests
         Assert.DoesNotContain("panel: _View_Fight_Panel", w.player.Show());
         Assert.Contains("roundCountText: 1\n", w.player.Show());
         Assert.Empty(GameObject.FindGameObjectsWithTag("anim"));
+    }
+
+    [Fact]
+    public void AChallengeFromTheWorldMapReachesTheSameReplayAndItsLossGoesBackToTheArea()
+    {
+        using World w = City("on 16 2 CMD_GR_BuildingArea dwCityNumber=5 dwCityPage=0\n 16 102 CMD_GR_BuildingAreaInfo dwUserID=77 wCityPos=5 dwLevel=20 bOccid=2 bCanBeAtk=1 dwCount=45 szPlayerName=\"Bob\"\n 16 108\n"
+            + "on 16 5 CMD_GR_BuildingInfo dwUserID=77\n 16 103 CMD_GR_BuildingUserInfo dwUserID=77 cbOccupation=2 dwLevel=20\n"
+            + "on 230 8\n" + Stream() + " 230 112 SANDRESULT winner=0 hpuse=20 emyhpuse=30\n",
+            "24 tagData_WorldInfo dwID=3 dwLevel=10 dwCountryID=1", "24 tagData_WorldInfo dwID=5 dwLevel=11 dwCountryID=1");
+        Press(w, "_Word_Btn", "_WordCityBtns4", "_lookArnaCity");
+        Until(w, "_AreaNames4: Bob");
+        Press(w, "_AreaButtons4", "_LookAreaBtn");
+        Until(w, "_NameInfo: Bob");
+        Press(w, "_AttackAreaBtn");
+        HashSet<string> seen = Until(w, "panel: _View_Result_Bg_Panel");
+        Assert.Equal(new object[] { "Me", 80, "Bob", 50 }, new object[] { Seat(-1).actorName, Seat(-1).actorCurrentHp, Seat(1).actorName, Seat(1).actorCurrentHp });
+        Assert.Contains("result(Clone): -20", seen);
+        Assert.Contains("selfHp: 20[#]", seen);
+        Assert.Equal("_View_zhandoujiesuan/1", w.Find<View_Result_Bg>().winOrLose.renderer.material.mainTexture.name);
+        Assert.True(TaskRemind.AttActorIsWin);
+        // a lost challenge's close: back to the city's plot page and the world map, no advice popup
+        Press(w, "View_Result_Bg/closeBtn");
+        w.player.Do("sleep 2.5");
+        string shown = w.player.Show();
+        Assert.Contains("panel: _AreaCity_Panel\n", shown);
+        Assert.Contains("panel: _World_Back_Panel\n", shown);
+        Assert.DoesNotContain("panel: _View_Fight_Panel", shown);
+        Assert.DoesNotContain("LoseNote", shown);
+    }
+
+    [Fact]
+    public void ALostStageFightBringsTheAdvicePopupWithItsShortcutsAndItsDontShowAgain()
+    {
+        using World w = City("on 230 1\n" + Stream() + " 230 112 SANDRESULT winner=0 hpuse=20 emyhpuse=30\non 230 15\n 230 131 hex 00\n");
+        Press(w, "JinGongLue/jingong");
+        Until(w, "panel: _View_Result_Bg_Panel");
+        Assert.Equal(WarType.Single, Zhengzhan.warType);
+        // a lost stage's exit asks for the stage list again (230/15) and brings in the advice popup
+        Press(w, "View_Result_Bg/quedingBtn");
+        Until(w, "panel: _LoseNote_Panel");
+        lock (w.server.Received) Assert.Equal("1 15", string.Join(" ", w.server.Received.Where(p => p.main == 230).Select(p => p.sub)));
+        // a shortcut not yet open refuses with its dialog; the close asks first, and its confirm keeps the don't-show-again
+        Press(w, "LoseNote/zhuanjingBtn");
+        Until(w, "dialog: 角色等级大于等于13级后开启!");
+        Press(w, "LoseNote/closeBtn");
+        Until(w, "panel: _losenoteclose_panel");
+        Assert.False(View_Result_Bg.m_instance.isShowLoseNote);
+        Press(w, "LoseNote/_quedingBtn");
+        w.player.Frames(5);
+        Assert.DoesNotContain("panel: _LoseNote_Panel", w.player.Show());
+        Assert.True(View_Result_Bg.m_instance.isShowLoseNote);
     }
 }
