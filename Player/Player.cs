@@ -24,8 +24,9 @@ using EasyMotion2D;
 
 public class Player
 {
-    // The fight machinery, each object named after its MATCHINES_ID. The City holds it from the start: the factory links
-    // City controls (_taskButton, _JinGongLue), and a fight's stream (230/100) lands in the buffer its Start makes.
+    // The fight machinery, each object named after its MATCHINES_ID: the War scene, which Zhengzhan loads into the City on
+    // its first frame (the factory links City controls, _taskButton and _JinGongLue, and a fight's stream, 230/100,
+    // lands in the buffer its Start makes).
     static readonly string[][] War = {
         new[] { "ACTORS_SELF", "ActorsMgr" },
         new[] { "ACTORS_TARGET", "ActorsMgr" },
@@ -98,7 +99,7 @@ public class Player
             Repute Revenue RevenueSave Strategy SystemMsg SystemShop TaskInfo TaskRemind TongYong Training ZZDa ZZXiao Zhengzhan
             ZhuanPan View_Fight View_Result_Bg View_Single View_More LoseNote FanPai ViewPrimary SocketError splitTalk"))
             // the buy entity under the protocol root, where a reputation row looks for it
-            .Concat(new[] { new[] { "MdmCode" }, new[] { "MdmCode/ItemBy", "ItemBy" }, new[] { "UiViewRoot", "CityScene" } }).Concat(War).ToArray() },
+            .Concat(new[] { new[] { "MdmCode" }, new[] { "MdmCode/ItemBy", "ItemBy" }, new[] { "UiViewRoot", "CityScene" } }).ToArray() },
     };
 
     // The City's control arrays whose counts its code fixes ("Class.field count") and list-row prefabs ("Class.field

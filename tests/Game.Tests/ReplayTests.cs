@@ -77,8 +77,8 @@ public class ReplayTests
         Assert.Equal(new object[] { "Me", "Warrior2", 80, "Bob", "Boxer2", 50 }, new object[] { Seat(-1).actorName, Seat(-1).actorType + Seat(-1).actorTypeJB,
             Seat(-1).actorCurrentHp, Seat(1).actorName, Seat(1).actorType + Seat(1).actorTypeJB, Seat(1).actorCurrentHp });
         Assert.True(Seat(1).transform.localScale.x < 0);
-        foreach (string line in new[] { "result(Clone): -30", "result(Clone): -20", "roundCountText: 2", "selfHp: 20[#]", "difangHp: 30[#]",
-            "shengwang: 15(吴国)[#]", "nengliang: 4[#]", "honor: 9[#]", "panel: _View_Single_Panel", "_energy_Num: 4", "_honor_Num: 9", "_food_Num: 480" })
+        foreach (string line in new[] { "result(Clone): -30", "result(Clone): -20", "roundCountText: 2", "selfHp: 20", "difangHp: 30",
+            "shengwang: 15(吴国)", "nengliang: 4", "honor: 9", "panel: _View_Single_Panel", "_energy_Num: 4", "_honor_Num: 9", "_food_Num: 480" })
         {
             Assert.Contains(line, seen);
         }
@@ -107,7 +107,7 @@ public class ReplayTests
         HashSet<string> seen = Until(w, "panel: _View_Result_Bg_Panel");
         Assert.Equal(new object[] { "Me", 80, "Bob", 50 }, new object[] { Seat(-1).actorName, Seat(-1).actorCurrentHp, Seat(1).actorName, Seat(1).actorCurrentHp });
         Assert.Contains("result(Clone): -20", seen);
-        Assert.Contains("selfHp: 20[#]", seen);
+        Assert.Contains("selfHp: 20", seen);
         Assert.Equal("_View_zhandoujiesuan/1", w.Find<View_Result_Bg>().winOrLose.renderer.material.mainTexture.name);
         Assert.True(TaskRemind.AttActorIsWin);
         // a lost challenge's close: back to the city's plot page and the world map, no advice popup
