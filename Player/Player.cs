@@ -121,6 +121,7 @@ public class Player
     // its buttons' prefabs and five seats; the tactics' five targets, two extremes and eight attributes.
     // The campaign's chapter and stage rows (three buttons a row, MapSys), the chapter text, a drop row, a recorded clear and
     // the four places of the recorded clears.
+    // The multi-fight result's row.
     static readonly string[] Arrays = (@"ViewNavigation._JianZhu_Navigation_Btns 4 ViewNavigation._Magic_Navigation_Btns 5
         ViewNavigation._Task_Navigation_Btns 3 ViewNavigation._Email_Navigation_Btns 6 ViewNavigation._ServiceRadioButtons 3
         Geminla.GeminLaBtns 10 Geminla._GeminLaLevelTexts 10 Geminla._GeminLaNumTexts 10 GamePay._payButtons 6
@@ -145,7 +146,8 @@ public class Player
         Strategy._Targets 5 Strategy._MinMaxs 2 Strategy._Attributes 8
         FanPai._toukanbtns 6 FanPai._toukansprites 6 FanPai._fanpaibtns 6 FanPai._fanpaisprites 6 FanPai._dipaiPoints 6 FanPai._toukanAnimation TKAnimScript FanPai._fanpaiAnimation FPAnimScript
         ZZDa.itemObjFirst UIListItemContainer,GuanKaItem*3 ZZDa.itemObj UIListItemContainer,GuanKaItem*3 ZZDa.textObj GuanKaInfoItem
-        ZZXiao.itemObjFirst GuanKaItem*3 ZZXiao.itemObj GuanKaItem*3 FuBenMiaoShu.diaoluoPrefab DiaoluoItem Gonglue.objPrefab GongLueItem Gonglue.points 4")
+        ZZXiao.itemObjFirst GuanKaItem*3 ZZXiao.itemObj GuanKaItem*3 FuBenMiaoShu.diaoluoPrefab DiaoluoItem Gonglue.objPrefab GongLueItem Gonglue.points 4
+        View_More.moreResultPrefab MoreResultItem")
         .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
     // Panels an entity holds that a panel manager brings in by name ("Class.field Class.manager panelName"): the

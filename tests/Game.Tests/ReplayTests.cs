@@ -1,5 +1,5 @@
 // The battle replay (FightFactoryMgr and its managers) and its results (View_Result_Bg, View_Single, View_More,
-// LoseNote), reached from a mail's battle report and from a challenge on the world map.
+// LoseNote), reached from a mail's battle report, a challenge on the world map, a stage fight and a team fight.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -141,5 +141,56 @@ public class ReplayTests
         w.player.Frames(5);
         Assert.DoesNotContain("panel: _LoseNote_Panel", w.player.Show());
         Assert.True(View_Result_Bg.m_instance.isShowLoseNote);
+    }
+
+    // A multi-fight result row (the assembly's own DB_GR_SAVE_TEAMSINGLE_MASSAGE2) from field, value pairs.
+    static byte[] Row(params object[] pairs)
+    {
+        Type t = typeof(View_More).Assembly.GetType("DB_GR_SAVE_TEAMSINGLE_MASSAGE2");
+        object row = Activator.CreateInstance(t);
+        for (int i = 0; i < pairs.Length; i += 2)
+        {
+            System.Reflection.FieldInfo f = t.GetField((string)pairs[i]);
+            f.SetValue(row, pairs[i + 1] is string name ? Fighter(name, 0, 0, 0, 0).szPlayerName : Convert.ChangeType(pairs[i + 1], f.FieldType));
+        }
+        return GameTools.StructToBytes(row);
+    }
+
+    // A team stage (type 1) attacked from its 进攻 button: the team list, a new room, its start (230/9); the stream ends in the
+    // multi-fight report 230/132 (won; my row and Guan's).
+    [Fact]
+    public void ATeamFightPlaysTheStreamAndShowsEachFightersRowAndTheRewards()
+    {
+        string room = Convert.ToHexString(GameTools.StructToBytes(new CMD_GR_PlayerList { szPlayerName = Fighter("Me", 0, 0, 0, 0).szPlayerName, w_PlayerLv = 12 }));
+        string more = Convert.ToHexString(new byte[] { 1 }.Concat(Row("szPlayerName", "Me", "cbCountry", 3, "w_PlayerLv", 12, "dwGetenergy", 4, "honor", 9,
+            "shengwang", 1502, "dwUserId", 42, "userHp", 35)).Concat(Row("szPlayerName", "Guan", "w_PlayerLv", 14, "dwGetenergy", 6, "honor", 7, "dwUserId", 43)).ToArray());
+        using World w = City("on 230 13\n 230 129\non 230 2\n 230 127 hex " + room + "\non 230 9\n" + Stream() + " 230 132 hex " + more + "\n",
+            "12 tagData_StageInfo dwId=31 szName=\"Pass\" cbType=1");
+        PublicBianLiang.xiaoguankaId = 31;
+        Press(w, "JinGongLue/jingong", "createDuiWu", "kzPoint/kzPrefab(Clone)");
+        HashSet<string> seen = Until(w, "panel: _View_More_Panel");
+        Assert.Equal(WarType.More, Zhengzhan.warType);
+        Assert.Equal(new object[] { 80, 50 }, new object[] { Seat(-1).actorCurrentHp, Seat(1).actorCurrentHp });
+        Assert.Contains("roundCountText: 2", seen);
+        w.Shows("TextName: Me\nlevel: 12\nenergy: 4\nhonor: 9\nshengwang: 15(吴国)\nTextName: Guan\nlevel: 14\nenergy: 6\nhonor: 7",
+            "panel: _View_Result_Bg_Panel", "_energy_Num: 4", "_honor_Num: 9", "_food_Num: 465");
+        View_Result_Bg result = w.Find<View_Result_Bg>();
+        w.Until(() => result.isWinOrLose);
+        Assert.Equal("_View_zhandoujiesuan/6", result.winOrLose.renderer.material.mainTexture.name);
+    }
+
+    // A won stage fight's confirm sends nothing more (230/1 only) and brings in the card flip with its prices and countdown.
+    [Fact]
+    public void AWonStageFightsConfirmGoesOnToTheCardFlip()
+    {
+        using World w = City("on 230 1\n" + Stream() + " 230 112 SANDRESULT winner=1 hpuse=20 emyhpuse=30\n", "27 tagData_UseGold Id=12 Num=5");
+        Press(w, "JinGongLue/jingong");
+        Until(w, "panel: _View_Result_Bg_Panel");
+        Press(w, "View_Result_Bg/quedingBtn");
+        w.Shows("panel: _fanpai_panel", "_goldSingle: 5", "_goldnumtext: 金币数量:0");
+        Assert.Matches("_daojishinumtext: 1[3-6]\n", w.player.Show());
+        Assert.DoesNotContain("panel: _View_Result_Bg_Panel", w.player.Show());
+        lock (w.server.Received) Assert.Equal("1", string.Join(" ", w.server.Received.Where(p => p.main == 230).Select(p => p.sub)));
+        Assert.Contains(GameDatas.tServerUserData.taskStateCaches.Cast<taskStateCache>(), c => c.IsWin);
     }
 }
