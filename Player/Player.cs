@@ -310,8 +310,7 @@ public class Player
         ViewNavigation nav = c as ViewNavigation;
         if (nav != null)
         {
-            nav._back_btn = new GameObject("_back_btn").AddComponent<UIBtnChangePanel>();
-            nav._back_btn.transform.parent = nav.transform;
+            nav._back_btn = Child<UIBtnChangePanel>(c, "_back_btn");
         }
         LoginModel login = c as LoginModel;
         if (login != null)
@@ -324,13 +323,6 @@ public class Player
         {
             update.dbName = "GameData.db";
             GameData(update.dbName);
-        }
-        UpdataDataBaseBar bar = c as UpdataDataBaseBar;
-        if (bar != null)
-        {
-            bar._Label = new GameObject("_Label").AddComponent<SpriteText>();
-            bar._Label1 = new GameObject("_Label1").AddComponent<SpriteText>();
-            bar._Label.transform.parent = bar._Label1.transform.parent = bar.transform;
         }
         // War: the managers' ids, their prefabs (blank assets with the components the fight reads from the
         // copies), and the factory's links to the managers and its five seat points a side.
