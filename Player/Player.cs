@@ -39,7 +39,8 @@ public class Player
         new[] { "FIGHT_FACTORY", "FightFactoryMgr" },
     };
 
-    // Scene → its objects: a root object's name and its components; "Parent/Child" puts an object under another.
+    // Scene → its objects: a root object's name and its components; "Parent/Child" puts an object under another. Each scene
+    // that runs while a session is open holds SocketError (1002), which shows a lost connection.
     static readonly Dictionary<string, string[][]> Scenes = new Dictionary<string, string[][]>
     {
         { "Land", new[] {
@@ -61,11 +62,13 @@ public class Player
             new[] { "UIManager", "UIManager" },
             new[] { "UpdateDataBase", "UpdateDataBase" },
             new[] { "UpdataDataBaseBar", "UpdataDataBaseBar" },
+            new[] { "SocketError", "SocketError" },
         } },
         // The fight machinery (Zhengzhan's ToWar, which nothing calls, loads it into the City).
         { "War", War },
         { "Task", new[] {
             new[] { "TaskOne", "TaskOne" },
+            new[] { "SocketError", "SocketError" },
         } },
         // The intro fight: an actor object is named after its SIMULATEACTOR_ID (heroes ACTOR_0..4, monsters
         // ACTOR_5..6), a SimulateAT after its MATCHINES_ID.
@@ -83,9 +86,11 @@ public class Player
             new[] { "SimulateAudio", "SimulateAudio" },
             new[] { "SimulateButton", "SimulateButton" },
             new[] { "SimulateFight", "SimulateFight" },
+            new[] { "SocketError", "SocketError" },
         } },
         { "loadCityProgress", new[] {
             new[] { "loadCityProgress", "loadCityProgress" },
+            new[] { "SocketError", "SocketError" },
         } },
         // The City: each screen entity and helper on an object named after it (Land's DontDes objects stay).
         { "City", new[] {
@@ -433,6 +438,9 @@ public class Player
             sell._enterButton = prompt._enterButton;
             sell._enterText = prompt._TwoEnterText;
         }
+        // the resources popup's name is the resource bar's name label
+        ViewPrimary primary = c as ViewPrimary;
+        if (primary != null) primary._UserNameText = Made<UpdataViewItem>("UpdataViewItem")._UserNameText;
         // each College equip slot holds its skill's icon and a box that a dragged skill drops on (the slots side by side),
         // each exclusive button is its own item's button
         College college = c as College;
@@ -627,8 +635,15 @@ public class Player
         return Regex.Replace(text, @"\[#([0-9A-Fa-f]{6} *)?\]", "").TrimEnd('\0');
     }
 
-    /// <summary>Runs one typed command; false once the player should quit.</summary>
+    /// <summary>Runs one typed command; false once the player should quit. An exception the game's code throws on it is
+    /// logged, as the engine logs one thrown in a frame, and the next command is taken.</summary>
     public bool Do(string line)
+    {
+        try { return Command(line); }
+        catch (Exception e) { Debug.LogException(e is TargetInvocationException ? e.InnerException : e); return true; }
+    }
+
+    bool Command(string line)
     {
         string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0)

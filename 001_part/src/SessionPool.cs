@@ -42,6 +42,8 @@ public static class SessionPool
     static Dictionary<SoState, Session> m_sessions = new Dictionary<SoState, Session>();
     static Queue<SystemPackage> m_received = new Queue<SystemPackage>();
     static Queue<int> m_errors = new Queue<int>();
+    //被服务器关闭的会话：之后在上面发送也报错给1002，如同在断开的连接上发送
+    static HashSet<SoState> m_lost = new HashSet<SoState>();
 
     public static int GetClientState(SoState soState)
     {
@@ -68,6 +70,7 @@ public static class SessionPool
         lock (m_lock)
         {
             m_sessions[soState] = session;
+            m_lost.Remove(soState);
         }
         Thread thread = new Thread(() => Run(session));
         thread.IsBackground = true;
@@ -132,6 +135,10 @@ public static class SessionPool
         lock (m_lock)
         {
             closedByServer = m_sessions.ContainsValue(session);
+            if (closedByServer)
+            {
+                m_lost.Add(session.soState);
+            }
         }
         if (closedByServer)
         {
@@ -179,6 +186,10 @@ public static class SessionPool
             if (soState == null || !m_sessions.TryGetValue(soState, out session) || session.state != STATE_CONNECTED)
             {
                 Debug.LogWarning("SessionPool.SendData: 会话未连接 " + main + "," + sub);
+                if (soState != null && soState.throwException && m_lost.Contains(soState))
+                {
+                    m_errors.Enqueue((int)System.Net.Sockets.SocketError.ConnectionReset);
+                }
                 return;
             }
         }
@@ -226,6 +237,7 @@ public static class SessionPool
             sessions = new List<Session>(m_sessions.Values);
             m_sessions.Clear();
             m_received.Clear();
+            m_lost.Clear();
         }
         foreach (Session session in sessions)
         {

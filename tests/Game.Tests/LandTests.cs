@@ -158,13 +158,17 @@ public class ServerListTests
 
 public class ConnectionLostTests
 {
-    [Fact]
-    public void AClosedGameSessionShowsTheErrorPanelAndItsButtonGoesBackToLandWhereALogInWorks()
+    // closed on the game server's log in (Land), right after it (Update's first request), and during the game-data sync
+    [Theory]
+    [InlineData("on 11 1\n close\n", "Land")]
+    [InlineData("on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1\n close\n", "Update")]
+    [InlineData("on 11 1\n 11 100 CMD_GR_LogonSuccess cbOccupation=1\non 13 1\n close\n", "Update")]
+    public void AClosedGameSessionShowsTheErrorPanelAndItsButtonGoesBackToLandWhereALogInWorks(string replies, string scene)
     {
-        using (World w = new World(World.LandReplies + "on 11 1\n close\n"))
+        using (World w = new World(World.LandReplies + replies))
         {
             w.LogIn("S1");
-            w.Until(() => w.player.Show().Contains("panel: SocketErrorPanel"));
+            w.Until(() => UnityEngine.Application.loadedLevelName == scene && w.player.Show().Contains("panel: SocketErrorPanel"));
             w.player.Do("press _ErrEnterButton");
             w.Until(() => UnityEngine.Application.loadedLevelName == "Land" && !w.player.Show().Contains("panel: SocketErrorPanel"));
             w.player.Frames(1);

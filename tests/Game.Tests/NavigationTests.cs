@@ -86,10 +86,12 @@ public class NavigationTests
     }
 
     [Fact]
-    public void TheBuildingBackButtonBringsTheMainViewBack()
+    public void TheResourcesPopupShowsTheLoggedInNameAndTheBuildingBackButtonBringsTheMainViewBack()
     {
-        using World w = InCity("");
+        using World w = InCity("szPlayerName=\"Lu Bu\"");
         w.player.Do("press _ShowUserResouces");
+        // (after the rank's colour tag, as the name label shows it)
+        Assert.Matches("\n_Name: 名字:.*Lu Bu\n", w.player.Show());
         Assert.DoesNotContain("panel: _left\n", w.player.Show());
         w.player.Do("press ViewNavigation/_back_btn");
         Assert.Contains("panel: _left\n", w.player.Show());
