@@ -170,8 +170,6 @@ public class EffectsMgr : BaseGameEntity
 		mpBar = obj.GetComponent<UIProgressBar>();
 		mpBar.Value = 1;
 		mpBar.Value = (float)_s.actorCurrentMp/(float)_s.actorMp;
-
-		MessageToFightFactory(0.0001f);
     }
 
     //显示演员施放的技能名称。
@@ -420,7 +418,5 @@ public class EffectsMgr : BaseGameEntity
 				}
 			}
 		}
-		
-		MessageToFightFactory(0.03f);
 	}
 }

@@ -50,6 +50,8 @@ public class EffectsMgr_Global : State<EffectsMgr>
 				{
 					entityType.Show_Result(entityType.currentData.hitSand[i].hitnum , entityType.currentData.hitSand[i].sit);
 				}
+				// one answer for the message, however many fighters it hits
+				entityType.MessageToFightFactory(0.03f);
             }
 			return true;
 		}
@@ -67,6 +69,7 @@ public class EffectsMgr_Global : State<EffectsMgr>
                     ////创建血条 : i 是外部传入的 。
                     entityType.Show_Hp_Mp(entityType.currentData.hitSand[i].sit , entityType.currentData.hitSand[i].hitnum,0);
                 }
+                entityType.MessageToFightFactory(0.0001f);
             }
             return true;
         }

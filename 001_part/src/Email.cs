@@ -276,6 +276,8 @@ public class Email : BaseGameEntity
 		
 		initNavigationArray();
 		
+		// a recorded fight: its result is shown, not applied
+		FightFactoryMgr.IsLookFightInfo = true;
 		ClientToServer.m_instance.CmdToServer(ID(),(int)SUB_GR_.SUB_GR_ZHANBAO,battleId);
 		
 		base.openScreenLock();
@@ -700,7 +702,7 @@ public class Email : BaseGameEntity
 					emailCache.RemoveAt(i);
 					
 					//删除显示的
-					_emailScrollList.RemoveItem(i, true);
+					_emailScrollList.RemoveItem(EmailRow(cmd_gr_emailstate.dwEmailID), true);
 					
 					//删除查看面板
 					_UserText.Text = string.Empty;
@@ -719,6 +721,7 @@ public class Email : BaseGameEntity
 							
 							uint emailId = cmd_gr_EmailInfoData.dwEmailID;
 							uint sendId = cmd_gr_EmailInfoData.dwSendID;
+							SaveDeletedEmail(tempEmailCache, cmd_gr_EmailInfoData);
 							break;
 						}
 					}
@@ -819,7 +822,7 @@ public class Email : BaseGameEntity
 			{
 				emailCache.RemoveAt(i);
 				
-				_emailScrollList.RemoveItem(i, true);
+				_emailScrollList.RemoveItem(EmailRow((uint)id), true);
 				
 				
 				_UserText.Text = string.Empty;
@@ -850,6 +853,7 @@ public class Email : BaseGameEntity
 							
 							uint emailId = cmd_gr_EmailInfoData.dwEmailID;
 							uint sendId = cmd_gr_EmailInfoData.dwSendID;
+							SaveDeletedEmail(temp, cmd_gr_EmailInfoData);
 							
 							break;
 						}
@@ -862,6 +866,39 @@ public class Email : BaseGameEntity
 	
 	public void ViewUpdate_EmailAllDeleteSave()
 	{
+	}
+	
+	// The row of this mail in the tab shown (each row's button holds its mail's id).
+	int EmailRow(uint emailId)
+	{
+		for(int i = 0;i < _emailScrollList.Count;i++)
+		{
+			if((int)((UIListItemContainer)_emailScrollList.GetItem(i)).GetComponent<EmailItem>().ItemButton.Data == (int)emailId)
+			{
+				return i;
+			}
+		}
+		return -1;
+	}
+	
+	// A deleted mail that was read is kept in TBL_PlyMail, which the deleted tab (case 8 of ViewUpdate) lists.
+	void SaveDeletedEmail(CMD_GR_EmailListInfo listInfo, CMD_GR_EmailInfoData info)
+	{
+		Mono.Data.Sqlite.SqliteCommand command = ClientSqllite.db.SqlConnection().CreateCommand();
+		command.CommandText = "INSERT INTO TBL_PlyMail (PId, SendId, szPlayerName, Title, Content, Type, State, SendType, LinkFlag, Status, SendTime)"
+			+ " VALUES (@PId, @SendId, @Name, @Title, @Content, @Type, @State, @SendType, @LinkFlag, @Status, @SendTime)";
+		command.Parameters.AddWithValue("@PId", (long)info.dwEmailID);
+		command.Parameters.AddWithValue("@SendId", (long)info.dwSendID);
+		command.Parameters.AddWithValue("@Name", GameTools.CstringZero(System.Text.Encoding.Unicode.GetString(info.szPlayerName)));
+		command.Parameters.AddWithValue("@Title", GameTools.CstringZero(System.Text.Encoding.Unicode.GetString(listInfo.szTitle)));
+		command.Parameters.AddWithValue("@Content", GameTools.CstringZero(System.Text.Encoding.Unicode.GetString(info.szContent)));
+		command.Parameters.AddWithValue("@Type", (int)info.cbType);
+		command.Parameters.AddWithValue("@State", (int)info.cbState);
+		command.Parameters.AddWithValue("@SendType", (int)info.bRevcType);
+		command.Parameters.AddWithValue("@LinkFlag", (long)info.dwLinkFlag);
+		command.Parameters.AddWithValue("@Status", (int)info.cbStatus);
+		command.Parameters.AddWithValue("@SendTime", GameTools.CstringZero(System.Text.Encoding.Unicode.GetString(listInfo.szSendTime)));
+		command.ExecuteNonQuery();
 	}
 	
 	public void deleteAllEmailItem(int id)

@@ -400,6 +400,8 @@ public class GeRenSai : BaseGameEntity
 				openScreenLock();
 				break;
 			case 19:
+				// a recorded fight: its result is shown, not applied
+				FightFactoryMgr.IsLookFightInfo = true;
 				ClientToServer.m_instance.CmdToServer(this.ID() , 19, _tempBytezhanbaoId);
 				openScreenLock();
 				break;

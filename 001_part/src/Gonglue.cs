@@ -121,6 +121,8 @@ public class Gonglue : BaseGameEntity{
 			// This branch only sends the replay request and opens the screen lock; no view switch
 			// happens here.
 			Zhengzhan.warType = WarType.SeeGongLue;
+			// a recorded fight: its result is shown, not applied
+			FightFactoryMgr.IsLookFightInfo = true;
 			ClientToServer.m_instance.CmdToServer (ID(), CmdId.Zero_StrategyRT_CMD,zhanbaoId);
 				//打开屏蔽
 			openScreenLock ();

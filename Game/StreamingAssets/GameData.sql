@@ -354,7 +354,7 @@ CREATE TABLE TBL_GameSetting (
     Volumn REAL NOT NULL,
     IsMusic INTEGER NOT NULL
 );
-CREATE TABLE TBL_PlyMail (   -- read by name only (Email.cs); nothing in the client writes it
+CREATE TABLE TBL_PlyMail (   -- the deleted mails that were read (Email.cs writes and lists them)
     PId INTEGER NOT NULL,
     SendId INTEGER NOT NULL,
     szPlayerName TEXT NOT NULL,

@@ -124,20 +124,33 @@ public class MailChartsTests
     }
 
     [Fact]
-    public void TheDeletedTabShowsTheMailsKeptOnThisDevice()
+    public void ADeleteOnTheUserTabRemovesThatMailsRowAndUnlocks()
     {
-        using World w = City("");
-        using (Mono.Data.Sqlite.SqliteCommand c = ClientSqllite.db.SqlConnection().CreateCommand())
-        {
-            c.CommandText = "INSERT INTO TBL_PlyMail VALUES (@id, 9, @name, @title, @content, 0, 1, 0, 0, 0, @time)";
-            foreach (var (k, v) in new[] { ("@id", (object)3), ("@name", "Cid"), ("@title", "Old"), ("@content", "Gone mail"), ("@time", "2015-05-01") }) c.Parameters.AddWithValue(k, v);
-            c.ExecuteNonQuery();
-        }
-        w.Press("_primyEmailButton", "_Email_Navigation_Btns4");
-        w.Shows("ItemInfo: Old", "ItemTime: 2015-05-01");
-        Assert.DoesNotContain("ItemInfo: Hello", w.player.Show());
+        using World w = Read("on 15 3 CMD_GR_EmailInfo dwEmailID=7\n 15 104 CMD_GR_EmailInfoData dwEmailID=7 szPlayerName=\"Cid\" cbState=1 szContent=\"Third text\"\n",
+            "_Email_Navigation_Btns2");
+        w.Press("ItemButton 2");
+        w.Shows("_LookInfo: Third text");
+        w.Press("_deleteEmailBtn", "Email/_ShowDiaEnterButton");
+        w.Until(() => !w.player.Show().Contains("ItemInfo: Third"));
+        w.Shows("ItemInfo: Hello");
+        Assert.Equal(1, w.Find<Email>()._emailScrollList.Count);
+        // delete all on the tab: its one row goes, the system mail stays in the mailbox
+        w.Press("_deleteAllEmailBtn", "Email/_ShowDiaEnterButton");
+        w.Until(() => w.Find<Email>()._emailScrollList.Count == 0 && w.Find<Email>().emailCache.Count == 1);
+        w.Shows("scene City");
+    }
+
+    [Fact]
+    public void AReadMailDeletedInPlayIsListedAndReadOnTheDeletedTab()
+    {
+        using World w = Read("");
+        w.Press("_deleteEmailBtn", "Email/_ShowDiaEnterButton");
+        w.Until(() => !w.player.Show().Contains("ItemInfo: Hello"));
+        w.Press("_Email_Navigation_Btns4");
+        w.Shows("ItemInfo: Hello", "ItemTime: 2015-06-01");
+        Assert.DoesNotContain("ItemInfo: Third", w.player.Show());
         w.Press("ItemButton 1");
-        w.Shows("_UserText: Cid", "_LookInfo: Gone mail");
+        w.Shows("_UserText: Bob", "_LookInfo: Hi there");
     }
 
     [Fact]

@@ -78,10 +78,13 @@ public class ReplayTests
             Seat(-1).actorCurrentHp, Seat(1).actorName, Seat(1).actorType + Seat(1).actorTypeJB, Seat(1).actorCurrentHp });
         Assert.True(Seat(1).transform.localScale.x < 0);
         foreach (string line in new[] { "result(Clone): -30", "result(Clone): -20", "roundCountText: 2", "selfHp: 20", "difangHp: 30",
-            "shengwang: 15(吴国)", "nengliang: 4", "honor: 9", "panel: _View_Single_Panel", "_energy_Num: 4", "_honor_Num: 9", "_food_Num: 480" })
+            "shengwang: 15(吴国)", "nengliang: 4", "honor: 9", "panel: _View_Single_Panel" })
         {
             Assert.Contains(line, seen);
         }
+        // a recorded fight's result is shown, the resource bar left as it was
+        Assert.DoesNotContain("_energy_Num: 4", seen);
+        w.Shows("_energy_Num: 0", "_honor_Num: 0", "_food_Num: 500");
         Assert.Empty(FightFactoryMgr.m_queue);
         // its exit: back to the mail, the fighters cleared, the replay's counters reset
         Press(w, "View_Result_Bg/quedingBtn");
@@ -143,6 +146,23 @@ public class ReplayTests
         Assert.True(View_Result_Bg.m_instance.isShowLoseNote);
     }
 
+    // A round whose entry hits two fighters (Me hits Bob and Cao) shows both hit numbers and plays on to the next round
+    // and the result.
+    [Fact]
+    public void ARoundThatHitsTwoFightersPlaysOnToTheResult()
+    {
+        byte[] all = new object[] { (byte)3, Fighter("Me", -1, 1, 12, 100), Fighter("Bob", 1, 2, 20, 80), Fighter("Cao", 2, 2, 18, 60),
+            new FIGHT { sit = -1, skillid = 101, numcount = 2 }, new HITSAND { sit = 1, hitnum = -30000 }, new HITSAND { sit = 2, hitnum = -25000 },
+            new FIGHT { sit = 1, skillid = 201, numcount = 1 }, new HITSAND { sit = -1, hitnum = -20000 } }.SelectMany(Bytes).ToArray();
+        using World w = City("on 230 1\n 230 100 hex " + Convert.ToHexString(all) + "\n 230 112 SANDRESULT winner=1 hpuse=20 emyhpuse=55\n");
+        Press(w, "JinGongLue/jingong");
+        HashSet<string> seen = Until(w, "panel: _View_Result_Bg_Panel");
+        Assert.Contains("result(Clone): -30", seen);
+        Assert.Contains("result(Clone): -25", seen);
+        Assert.Contains("result(Clone): -20", seen);
+        Assert.Equal(new object[] { 80, 50, 35 }, new object[] { Seat(-1).actorCurrentHp, Seat(1).actorCurrentHp, Seat(2).actorCurrentHp });
+    }
+
     // A multi-fight result row (the assembly's own DB_GR_SAVE_TEAMSINGLE_MASSAGE2) from field, value pairs.
     static byte[] Row(params object[] pairs)
     {
@@ -179,13 +199,15 @@ public class ReplayTests
         Assert.Equal("_View_zhandoujiesuan/6", result.winOrLose.renderer.material.mainTexture.name);
     }
 
-    // A won stage fight's confirm sends nothing more (230/1 only) and brings in the card flip with its prices and countdown.
+    // A won stage fight (live: its result charges the resource bar); its confirm sends nothing more (230/1 only) and
+    // brings in the card flip with its prices and countdown.
     [Fact]
     public void AWonStageFightsConfirmGoesOnToTheCardFlip()
     {
-        using World w = City("on 230 1\n" + Stream() + " 230 112 SANDRESULT winner=1 hpuse=20 emyhpuse=30\n", "27 tagData_UseGold Id=12 Num=5");
+        using World w = City("on 230 1\n" + Stream() + " 230 112 SANDRESULT winner=1 hpuse=20 emyhpuse=30 getenergy=4 honor=9\n", "27 tagData_UseGold Id=12 Num=5");
         Press(w, "JinGongLue/jingong");
         Until(w, "panel: _View_Result_Bg_Panel");
+        w.Shows("_energy_Num: 4", "_honor_Num: 9", "_food_Num: 480");
         Press(w, "View_Result_Bg/quedingBtn");
         w.Shows("panel: _fanpai_panel", "_goldSingle: 5", "_goldnumtext: 金币数量:0");
         Assert.Matches("_daojishinumtext: 1[3-6]\n", w.player.Show());
