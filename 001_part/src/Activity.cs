@@ -519,6 +519,10 @@ public class Activity
         // _hsButtons[count] past this point would throw.
         if (count >= _hsButtons.Length)
         {
+            for (int i = 0; i < _hsButtons.Length; i++)
+            {
+                _hsButtons[i].setSprite(3, i + 1);
+            }
 
             return;
         }
@@ -565,8 +569,8 @@ public class Activity
 
         _completeData.Clear();
 
-        // Same cancel-first order as in ViewUpdate. This path restarts the animation but leaves
-        // the sprite inactive.
+        // Same cancel-first order as in ViewUpdate. This path restarts the animation and shows
+        // the sprite again.
         CancelInvoke("StateAnim");
         _AcctivityState.gameObject.SetActiveRecursively(false);
 
@@ -596,6 +600,8 @@ public class Activity
             if (_tagActivityMissionSave.cbActivityPoints >= _temp.compleCount)
             {
                 InvokeRepeating("StateAnim", 0f, 1.0f);
+
+                _AcctivityState.gameObject.SetActiveRecursively(true);
             }
 
 
@@ -726,6 +732,10 @@ public class Activity
                  _BringIn = new Dictionary<int, int[]>();
 
                  _BringIn.Add((int)BRING_IN.BBT_IN_PAW, DissMissPkg);
+
+                _DissMiss = new Dictionary<int, int[]>();
+
+                _DissMiss.Add((int)DISSMISS.DISS_PAW, DissMissPkg);
 
                 this.ViewNavigation(NAVIGATION_MESSAGE.PANEL_IS_DISSMISS, _BringIn);
 
