@@ -1,9 +1,21 @@
 using UnityEngine;
 using EasyMotion2D;
+using System.Collections.Generic;
 
 public class ActorsMgr_Behit : State<ActorsMgr>
 {
     private static ActorsMgr_Behit m_instance;
+    private readonly Dictionary<ActorsMgr, HashSet<int>> m_finished = new Dictionary<ActorsMgr, HashSet<int>>();
+    private HashSet<int> Finished(ActorsMgr entityType)
+    {
+        HashSet<int> set;
+        if (!m_finished.TryGetValue(entityType, out set))
+        {
+            set = new HashSet<int>();
+            m_finished[entityType] = set;
+        }
+        return set;
+    }
     public ActorsMgr_Behit () {  }
     public static ActorsMgr_Behit Instance()
     {
@@ -15,6 +27,7 @@ public class ActorsMgr_Behit : State<ActorsMgr>
     }
     public override void Enter(ActorsMgr entityType)
     {
+        m_finished.Remove(entityType);
         base.Enter(entityType);
     }
     public override void Execute(ActorsMgr entityType)//--实时监测动画播放状态
@@ -24,7 +37,7 @@ public class ActorsMgr_Behit : State<ActorsMgr>
         {
             for (int i = 0; i < entityType.target.Length; i++)
             {
-                if (!entityType.target[i].isPlaying)
+                if (!entityType.target[i].isPlaying && Finished(entityType).Add(i))
                 {
                     ActorAttribute attribute = entityType.target[i].GetComponent<ActorAttribute>();
                     // HP at or below 0 plays _dead. ClampForever holds the last frame.
@@ -41,7 +54,7 @@ public class ActorsMgr_Behit : State<ActorsMgr>
                         Debug.Log("&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&&_stay");
                     }
 
-                    // Counts each time a target is found not playing. The step completes when the
+                    // Counts each target once, when it is first found not playing. The step completes when the
                     // count equals target.Length.
                     entityType.number++;
                     Debug.Log("^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^entityType.number : " + entityType.number);
@@ -52,6 +65,7 @@ public class ActorsMgr_Behit : State<ActorsMgr>
                 // Reset before reporting, so the next hit step starts counting from zero.
                 entityType.number = 0;
                 entityType.target = null;
+                m_finished.Remove(entityType);
                 entityType.MessageToFightFactory(0.0001f);
                 entityType.GetFSM().ChangeState(ActorsMgr_Idle.Instance());
             }
@@ -60,6 +74,7 @@ public class ActorsMgr_Behit : State<ActorsMgr>
     }
     public override void Exit(ActorsMgr entityType)
     {
+        m_finished.Remove(entityType);
         base.Exit(entityType);
     }
     public override bool OnMessage(ActorsMgr entityType, Telegram telegram)
