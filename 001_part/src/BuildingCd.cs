@@ -926,7 +926,8 @@ public class BuildingCd : BaseGameEntity {
 			resumeTime = System.DateTime.Now;
 			
 			
-			System.TimeSpan ts = resumeTime - pauseTime;
+			System.TimeSpan ts = pauseTime == default(System.DateTime) ? System.TimeSpan.Zero : resumeTime - pauseTime;
+			pauseTime = default(System.DateTime);
 			// Rounded to whole seconds and floored at 0, so a clock that moved backwards takes
 			// nothing off. For example, 90.6 s away gives 91.
 			uint elapsed = (uint)Mathf.Max(0, Mathf.RoundToInt((float)ts.TotalSeconds));
