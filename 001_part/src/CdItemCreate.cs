@@ -77,8 +77,8 @@ public class CdItemCreate : MonoBehaviour
             this.spriteBoolText = spitedonotext + str;
             this._create_No.Text = this.spriteBoolText; 
 
-            // This branch does not reactivate _create_No; it relies on the text already being
-            // active.
+            // This branch reactivates _create_No, which an earlier met condition may have hidden.
+            this._create_No.gameObject.SetActiveRecursively(true);
             this._create_Yes.gameObject.SetActiveRecursively(false);
         }
     }
