@@ -64,8 +64,9 @@ public class CdItemNormal : MonoBehaviour
             this.spriteBoolText = spitedonotext + str;
             _create_No.Text = this.spriteBoolText;
 
-            // Hides the "yes" text but does not reactivate the "no" text.
+            // Hides the "yes" text and shows the "no" text.
             _create_Yes.gameObject.SetActiveRecursively(false);
+            _create_No.gameObject.SetActiveRecursively(true);
         }
     }
 
