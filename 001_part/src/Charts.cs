@@ -537,6 +537,7 @@ public class Charts : BaseGameEntity
             
             chattsType = (int)CHARTS_TYPE.PVP;
             CmdToServer((int)CHARTS_TYPE.PVP);
+            checkButton(chattsType);
         }
     }
     public void initNavigationArray(int type)

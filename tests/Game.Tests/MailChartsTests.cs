@@ -206,6 +206,9 @@ public class MailChartsTests
             Assert.Equal(1, w.Find<Charts>()._chatsList.Count);
         }
         Assert.Equal("2:00000000 1:00000000 3:00000000 4:00000000 5:00000000", Sent(w, 211));
+        w.Press("_Charts_Radio_Btn", "_StarBtn");
+        w.Shows("_UpdateText: 五星副本");
+        Assert.EndsWith("5:00000000 2:00000000 5:00000000", Sent(w, 211));
     }
 
     [Fact]
