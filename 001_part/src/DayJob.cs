@@ -133,6 +133,9 @@ public class DayJob : BaseGameEntity
                     _dayJobInfo[i].ResourceCount = reader.GetInt32(reader.GetOrdinal("ResourceCount"));
                     _dayJobInfo[i].RewardsID = reader.GetInt32(reader.GetOrdinal("RewardsID"));
                 }
+                reader.Close();
+                query.Dispose();
+                userSqlTrans.Dispose();
             }
 
             // Cleared first so a repeated call does not add the same entries twice.
@@ -374,7 +377,7 @@ public class DayJob : BaseGameEntity
     public void CmdToServer(int m_wSubCode)
     {
         CMD_GR_GetJob _GetJob = new CMD_GR_GetJob();
-        byte[] myData = null;
+        byte[] myData = new byte[] { };
         // The payload is picked by the wSubCode field, while the header below takes the m_wSubCode
         // parameter, so callers set the field first; case 3 also needs dwJobId already stored.
         switch (wSubCode)
