@@ -86,6 +86,7 @@ public class DuiYuanInfoItem : MonoBehaviour {
             	string _tempName = _temp_sqliteDR.GetString(_temp_sqliteDR.GetOrdinal("TalentName"));
 				tianfus[_index].Text = "[#4e301d]"+_tempName+"[#]";
 			}
+			_temp_sqliteDR.Close();
 		}else{
 			tianfus[_index].Text = string.Empty;
 		}
