@@ -181,6 +181,7 @@ public class EffectsMgr : BaseGameEntity
         {
             _skillName = _reader.GetString(_reader.GetOrdinal("SkillName"));
         }
+        _reader.Close();
         
         Vector3 _temp = Vector3.zero;
 
