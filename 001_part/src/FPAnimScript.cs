@@ -43,9 +43,9 @@ public class FPAnimScript : MonoBehaviour {
         _fproot.transform.Rotate(Vector3.down*20);
         Debug.Log("_fproot.transform.localEulerAngles.y : " + _fproot.transform.localEulerAngles.y);
 
-        // 180 is a multiple of 20, so the angle lands on exactly 0, which is why the test is <= 10
-        // rather than an equality.
-        if (_fproot.transform.localEulerAngles.y <= 10)
+        // 180 is a multiple of 20, but float error can leave the angle just under 360 instead of 0,
+        // which is why the test accepts anything within 10 degrees of 0 on either side.
+        if (Mathf.Abs(Mathf.DeltaAngle(0f, _fproot.transform.localEulerAngles.y)) <= 10)
         {
             _fproot.transform.localEulerAngles = new Vector3(0, 0, 0);
             CancelInvoke("RotateSelf");
