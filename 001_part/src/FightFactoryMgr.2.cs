@@ -667,10 +667,16 @@ public class FightFactoryMgr_Dot : State<FightFactoryMgr>
     {
 
         // When there are no passive skills and no buffers, the state moves on straight away. That
-        // means the round-count increase in Execute is skipped for such rounds.
+        // means the round-count increase for such rounds is done here instead of in Execute.
         if (entityType.currentFightData.fight.psvcount == 0 && entityType.currentFightData.fight.bufcount == 0)
         {
             Debug.Log("无dot阶段的buffer及psvskill , 继续下一回合的战斗");
+            if (entityType.isAddRound == true)
+            {
+                entityType.isAddRound = false;
+                entityType.roundCount++;
+                entityType.roundCountText.Text = "" + entityType.roundCount;
+            }
             entityType.GetFSM().ChangeState(FightFactoryMgr_Fight_Start.Instance());
         }
         else

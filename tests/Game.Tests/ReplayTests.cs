@@ -160,6 +160,7 @@ public class ReplayTests
         Assert.Contains("result(Clone): -30", seen);
         Assert.Contains("result(Clone): -25", seen);
         Assert.Contains("result(Clone): -20", seen);
+        Assert.Contains("roundCountText: 2", seen);
         Assert.Equal(new object[] { 80, 50, 35 }, new object[] { Seat(-1).actorCurrentHp, Seat(1).actorCurrentHp, Seat(2).actorCurrentHp });
     }
 
