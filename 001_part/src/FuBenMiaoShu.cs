@@ -62,11 +62,10 @@ public class FuBenMiaoShu : BaseGameEntity
             _tempText = reader.GetString(reader.GetOrdinal("Information"));
             _tempDiaoLuoInfo = reader.GetString(reader.GetOrdinal("EquipmentInfo"));
 
-            // Returning here skips the icon, text and selection below, so the previous dungeon's
-            // icon and text remain on screen.
+            // A zero drop field adds no drop rows, but the icon and text below are still set.
             if (_tempDiaoLuoInfo == "0")
             {
-                return;
+                continue;
             }
             // A comma list such as "101,0,205" yields two drop rows, because zero entries are
             // skipped. A blank or non-numeric entry makes int.Parse throw FormatException.
