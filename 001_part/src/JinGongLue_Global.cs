@@ -109,15 +109,15 @@ public class JinGongLue_Global : State<JinGongLue>
 
                                 Debug.Log("tempSSSIndexS : "+tempSSSIndexS);
 
-                            // EquipmentInfo is a comma-separated list of item ids; int.Parse
-                            // throws on an empty or non-numeric entry.
+                            // EquipmentInfo is a comma-separated list of item ids; an empty
+                            // or non-numeric entry reads as 0.
                             string[] tempSSSS = tempSSSIndexS.Split(',');
 
                             int[] tempSSIndexS = new int[tempSSSS.Length];
                             
                             for (int i = 0; i < tempSSIndexS.Length; i++)
                             {
-                                tempSSIndexS[i] = int.Parse(tempSSSS[i]);
+                                int.TryParse(tempSSSS[i], out tempSSIndexS[i]);
     
                                 // Only the first non-zero id is used, because the break after its
                                 // switch leaves the loop. Zero entries are skipped.

@@ -24,11 +24,11 @@ public class CampaignTests
     const string Campaign = "on 230 14\n 230 130 CDM_GR_WPLV history=2\n"
         + "on 230 15 XiaoID xiaoId=1\n 230 131 hex 0302\n 230 145 CMD_GR_HPMPNeedInfo tophp=100 hp=1 topmp=50 mp=25 skill1=7\n";
 
-    // In the City (main level 20, in city 3) with this much gold, the game data above and these replies.
-    static World City(int golds, string replies)
+    // In the City (main level 20, in city 3) with this much gold, the game data above, chapter 1's stars and these replies.
+    static World City(int golds, string replies, string stars = "0302")
     {
         World w = new World(World.CityReplies("normalMission.cbMainJobLine=70 buildingInfo.cbMainLevel=20 cbCityNumber=3 dwStaminaPoints=7 cbTalentId=2 dwGolds=" + golds, Rows)
-            + Campaign + replies);
+            + Campaign.Replace("hex 0302", "hex " + stars) + replies);
         w.EnterCity();
         return w;
     }
@@ -85,6 +85,15 @@ public class CampaignTests
         Assert.Equal(WarType.Single, Zhengzhan.warType);
         Assert.Equal("0A0B0C", Convert.ToHexString((byte[])FightFactoryMgr.dataBuffer[0]));
         Assert.Equal(3u, FightFactoryMgr.sandResult.popularity);
+    }
+
+    // A third star with no stage row of the game data behind its button: the stage reads no energy and no drop.
+    [Fact]
+    public void AStageWithNoRowShowsNoDrop()
+    {
+        using World w = City(300, "", "030201");
+        w.Press("zhengZhang", "ZZDa/itemButtons0", "ZZDa/itemButtons0", "ZZXiao/itemButtons2");
+        Shows(w, "fubenInfo: 获得能量 : 0\n获得声望 : 0\n获得物品 : 无");
     }
 
     [Fact]
