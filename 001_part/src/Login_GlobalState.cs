@@ -129,6 +129,10 @@ public class Login_GlobalState : State<LoginModel>
 			entityType.dialogue(100, "注册失败,该用户名已经存在.");
 			entityType.closeScreenLock();
 			break;
+		default:
+			entityType.dialogue(100, "登陆失败,错误代码: " + tmp.lErrorCode);
+			entityType.closeScreenLock();
+			break;
 		}
 	}
 	#endregion

@@ -57,6 +57,7 @@ public class LandTests
     [Theory]
     [InlineData(1, "帐号错误,请重新输入.")]
     [InlineData(3, "密码错误,请重新输入.")]
+    [InlineData(4, "登陆失败,错误代码: 4")]
     public void LoginErrorShowsItsDialogAndUnlocks(int code, string dialog)
     {
         using (World w = new World("on 1 1\n 1 101 CMD_GP_LogonError lErrorCode=" + code + "\n"))
