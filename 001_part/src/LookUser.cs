@@ -20,8 +20,8 @@ public class LookUser : MonoBehaviour
 
 
     /// <summary>
-    /// Id 0 and unknown ids leave no texture, so the renderer is turned off; a later valid id does
-    /// not turn it back on. Ids 1 to 6 load a resource named by the number.
+    /// Id 0 and unknown ids leave no texture, so the renderer is turned off; a later valid id
+    /// turns it back on. Ids 1 to 6 load a resource named by the number.
     /// </summary>
     public void SetOccSprite(int occId)
     {
@@ -56,6 +56,7 @@ public class LookUser : MonoBehaviour
         if (newTexture != null)
         {
             this._OccSprite.renderer.material.mainTexture = newTexture;
+            this._OccSprite.renderer.enabled = true;
 
             
         }
