@@ -29,10 +29,11 @@ public class NormalFuBen : State<NewUserTask>
 		{
         _NewUserTask = entityType;
 				
-        // If no pointer exists the state switches away, but the following lines still read the
+        // If no pointer exists the state switches away and returns before reading the
         // pointer object.
         if (entityType._taskRemindObject == null) {
             entityType.GetFSM().ChangeState(taskTwoOneFightStep_One.Instance());//切换回 
+            return;
         }
 
 				_transform = entityType._taskRemindObject.transform;
