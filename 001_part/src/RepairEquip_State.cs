@@ -101,14 +101,15 @@ public class RepairEquip_Global : State<RepairEquip>
 			entityType.dialogue(100,"9-数据库查询异常");
 			SystemPackage dataPackage = (SystemPackage) telegram._BehaObj;
 			CMD_GR_RepairError msg = (CMD_GR_RepairError)GameTools.BytesToStruct( dataPackage.dataObj, typeof(CMD_GR_RepairError));
-			// Only error ID 9 releases the screen lock here. Any other ID falls through to the
-			// field reset, with the lock still held.
+			// Error ID 9 releases the screen lock and returns here. Any other ID releases the lock
+			// and falls through to the field reset.
 			if(msg.dwErrorID == 9)
 			{
 				entityType.closeScreenLock();
 				Debug.Log("9-数据库查询异常");
 				return true ;
 			}
+			entityType.closeScreenLock();
 		
 
 		}

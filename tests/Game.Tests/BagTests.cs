@@ -124,6 +124,14 @@ public class BagTests
         Shows(w, "dialog: 装备没有损坏,无需修理!");
     }
 
+    [Fact]
+    public void ARepairRefusedWithAnyErrorUnlocksTheScreen()
+    {
+        using World w = InBag("on 111 1\n 111 104 CMD_GR_RepairError dwErrorID=3\n");
+        Press(w, "_Magic_Navigation_Btns2", "_itemSellList/itemButtons1", "_Repait_Equip_Btn", "RepairEquip/_ShowDiaEnterButton");
+        Shows(w, "dialog: 9-数据库查询异常", "_silver_Num: 4000", "_EquipDurability: 耐久:30/40");
+    }
+
     // The shop (level 5) opened from the store building's button; a warrior's list starts with the Sword (782: shop level
     // 3, 1000 silver), then the Mail (2: shop level 8).
     static World InShop(string more)
