@@ -51,8 +51,8 @@ public class RevenueSave_Global : State<RevenueSave>
             case 100:
                 #region
                 SystemPackage dataPKg = (SystemPackage)telegram._BehaObj;
-                entityType._cmd_gr_revenuesave = new CMD_GR_RevenueSave();
                 CMD_GR_RevenueSave resCmd = (CMD_GR_RevenueSave)GameTools.BytesToStruct(dataPKg.dataObj, typeof(CMD_GR_RevenueSave));
+                entityType._cmd_gr_revenuesave = resCmd;
                 // Stored globally before the refresh below so the hall display reads the new
                 // counts.
                 GameDatas.tServerUserData.c_gr_revenuesave= resCmd;
