@@ -9,6 +9,7 @@ public class SimulateAudio : MonoBehaviour {
 	public AudioSource audio_fire;
 	public AudioSource audio_music_1_2;
 	public AudioSource audio_skills_psvs_buffs;
+	private bool musicStopped = false;
 	public string[] audioBgs = new string[]
 	{
 		"simulate_fire",
@@ -35,7 +36,7 @@ public class SimulateAudio : MonoBehaviour {
 	void Update () {
 		// Once the first track stops, the second one starts and loops forever, so this branch only
 		// runs once.
-		if(!audio_music_1_2.isPlaying)
+		if(!musicStopped && !audio_music_1_2.isPlaying)
 		{
 			PlayMusic_1_2(2);
 			audio_music_1_2.loop = true;
@@ -53,6 +54,7 @@ public class SimulateAudio : MonoBehaviour {
 		// _index must be 1 or 2; index 0 is the fire clip.
 		AudioClip _tempa = Resources.Load("_music_sound/otherSounds/" + audioBgs[_index]) as AudioClip;
 		audio_music_1_2.clip = _tempa;
+		musicStopped = false;
 		audio_music_1_2.Play();
 	}
 	public void PlaySkillSound(string _indexString)
@@ -64,6 +66,7 @@ public class SimulateAudio : MonoBehaviour {
 	public void StopMusicSound()
 	{
 		audio_fire.Stop();
+		musicStopped = true;
 		audio_music_1_2.Stop();
 		audio_skills_psvs_buffs.Stop();
 	}
