@@ -387,7 +387,7 @@ public class SlyGameLogic : MonoBehaviour {
 
         ////耐久
 
-        tempCache = Mathf.Pow(S, (equipLevel / QQ));//根*
+        tempCache = Mathf.Pow(U, (equipLevel / QQ));//根*
         pvpstrenght = Mathf.Round((tempCache + S) * cmd_gr_iteminf.byteSock9 * SS);//根指数
 
         Attr.Add("pvpstrenght", pvpstrenght);

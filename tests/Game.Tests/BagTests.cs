@@ -8,10 +8,12 @@ using Xunit;
 
 public class BagTests
 {
-    // Axe: weapon, durability 40, level 3, damage 7-9, power 11, sells for 50 silver; Cap: head, armour 5; Gem: a plain item.
+    // Axe: weapon, durability 40, level 3, damage 7-9, power 11, sells for 50 silver; Cap: head, armour 5; Gem: a plain item;
+    // Pike: a level 250 weapon with a PVP strength socket.
     const string Items = " 13 105 tagData_ItemInfo dwId=5 szName=\"Axe\" cbType=0 wDurability=40 cbLevel=3 dwMinDamage=7 dwMaxDamage=9 dwPower=11 salePrice=hex:0232000000\n"
         + " 13 105 tagData_ItemInfo dwId=6 szName=\"Cap\" cbType=1 wDurability=20 cbLevel=2 dwArmor=5\n"
-        + " 13 105 tagData_ItemInfo dwId=8 szName=\"Gem\" cbType=7 wDurability=9\n";
+        + " 13 105 tagData_ItemInfo dwId=8 szName=\"Gem\" cbType=7 wDurability=9\n"
+        + " 13 105 tagData_ItemInfo dwId=9 szName=\"Pike\" cbType=0 wDurability=40 cbLevel=250 cbPVPStrenghtTrough=1\n";
 
     // The log in, a sync of the item table (the task board's queries go unanswered), then the loss advice's equipment
     // button opens the equipment page and hooks the magic book's tabs. The bag the server sends: one row of four slots,
@@ -57,6 +59,15 @@ public class BagTests
         Press(w, "_Magic_Navigation_Btns2", "_itemSellList/itemButtons1");
         Shows(w, "panel: _Wu_Pin_Panel", "_Bag_Text_Num: 2/4", "_EquipName: Axe", "_EquipDurability: 耐久:30/40", "_EquipPos: 武器");
         Assert.Equal(108, w.Find<ItemSave>()._slelect_itemPos);
+    }
+
+    // A level 250 weapon with a PVP strength socket at level 10: (6^(250/270) + 5) × 10 × 0.2 gives 21.
+    [Fact]
+    public void ASocketsBonusGrowsWithTheItemsLevel()
+    {
+        using World w = InBag("", " 108 100 CMD_GR_ItemInf dwItemId=9 byteBagPos=110 byteSock9=10\n");
+        Press(w, "_Magic_Navigation_Btns2", "_itemSellList/itemButtons3");
+        Assert.Contains("强度插槽:Lv10(+21)", w.player.Show());
     }
 
     [Fact]
