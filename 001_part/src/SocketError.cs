@@ -60,12 +60,13 @@ public class SocketError :BaseGameEntity
 
         ErrorMgr.BringIn("SocketErrorPanel");
         // If the button is not pressed, the player is returned to the login scene after 6.5 s.
-        // This timed path does not close the session pool; only the button path does.
+        // This timed path closes the session pool as the button path does.
         Invoke("InvokeLoadLand", 6.5f);
     }
 
     private void InvokeLoadLand()
     {
+        SessionPool.PoolClose();
         Resources.UnloadUnusedAssets();
         Application.LoadLevel("Land");
     }
