@@ -7,8 +7,11 @@ using UnityEngine;
 public class SpriteEffect : MonoBehaviour {
 
     public SpriteText spriteText;
+    private Vector3 baseScale;
+    private bool returning;
 	// Use this for initialization
 	void Start () {
+        baseScale = spriteText.transform.localScale;
         AnimateScale.Do(spriteText.gameObject, EZAnimation.ANIM_MODE.By, new Vector3(0.5f, 0.5f, 0.5f), EZAnimation.linear, 0.0f, 0.2f,
             null, CompleteEffect);
         
@@ -16,10 +19,14 @@ public class SpriteEffect : MonoBehaviour {
 
     public void CompleteEffect(EZAnimation anim)
     {
-        // Each pass adds by mode By, so the scale keeps growing: +0.5 then +1.0 per pass, for
-        // example 1 → 1.5 → 2.5 → 3.5.
-        AnimateScale.Do(spriteText.gameObject, EZAnimation.ANIM_MODE.By, new Vector3(1.0f, 1.0f, 1.0f), EZAnimation.linear, 0.0f, 0.15f,
-          null, CompleteEffect);
+        // Passes alternate: return to the base scale, then grow by +0.5 again, so the scale pulses.
+        returning = !returning;
+        if (returning)
+            AnimateScale.Do(spriteText.gameObject, EZAnimation.ANIM_MODE.To, baseScale, EZAnimation.linear, 0.0f, 0.15f,
+              null, CompleteEffect);
+        else
+            AnimateScale.Do(spriteText.gameObject, EZAnimation.ANIM_MODE.By, new Vector3(0.5f, 0.5f, 0.5f), EZAnimation.linear, 0.0f, 0.2f,
+              null, CompleteEffect);
     }
 	
 	// Update is called once per frame
