@@ -55,8 +55,8 @@ public class Strategy_Global : State<Strategy>
             SystemPackage package = (SystemPackage)telegram._BehaObj;
             CMD_GR_StrategyError dataObj = (CMD_GR_StrategyError)GameTools.BytesToStruct(package.dataObj, typeof(CMD_GR_StrategyError));
 
-            // Only error IDs 9 and 11 show a dialog and release the lock. Any other ID is still
-            // treated as handled but leaves the screen locked.
+            // Error IDs 9 and 11 show a dialog and release the lock. Any other ID also shows a
+            // dialog and releases the lock.
             if (dataObj.dwErrorID == 9u)
             {
                 entityType.dialogue(100, "改变策略设定出错,请重新设定!");
@@ -70,6 +70,8 @@ public class Strategy_Global : State<Strategy>
                 entityType.closeScreenLock();//关闭数据锁
                 return true;
             }
+            entityType.dialogue(100, "改变策略设定出错,请重新设定!");
+            entityType.closeScreenLock();//关闭数据锁
             return true;
         }
         return base.OnMessage(entityType, telegram);

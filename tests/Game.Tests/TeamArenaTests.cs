@@ -151,7 +151,8 @@ public class TeamArenaTests
     public void TacticsSetAndSaved()
     {
         using (World w = new World(World.CityReplies(Logon + " tacties=hex:010000") + "on 210 1 CMD_GR_RequestStrategy cbTactics=hex:030104\n 210 100\n"
-            + "on 210 1 CMD_GR_RequestStrategy cbTactics=hex:000104\n 210 101 CMD_GR_StrategyError dwErrorID=9\n"))
+            + "on 210 1 CMD_GR_RequestStrategy cbTactics=hex:000104\n 210 101 CMD_GR_StrategyError dwErrorID=9\n"
+            + "on 210 1 CMD_GR_RequestStrategy cbTactics=hex:010104\n 210 101 CMD_GR_StrategyError dwErrorID=3\n"))
         {
             w.EnterCity();
             w.player.Do("press _StrategyBtn");
@@ -166,6 +167,9 @@ public class TeamArenaTests
             w.player.Do("press _RequestStratergy");
             w.Shows("dialog: 改变策略设定出错,请重新设定!");
             Assert.Equal(new byte[] { 3, 1, 4 }, GameDatas.tServerUserData.c_gr_l.tacties);
+            w.player.Do("press _Targets1");
+            w.player.Do("press _RequestStratergy");
+            w.Shows("dialog: 改变策略设定出错,请重新设定!");
         }
     }
 
