@@ -101,7 +101,7 @@ public class TaskRemind_SkillThreeState : State<TaskRemind>
                 _destPos = new Vector3(_destPos.x, _destPos.y, _entityType._Cursor.transform.position.z);
                 entityType._Cursor.transform.position = Vector3.Lerp(entityType._Cursor.transform.position, _destPos, Time.deltaTime * entityType.speed);
 
-                if (Vector3.Distance(entityType._Cursor.transform.position, _destPos) < 1f && (int)btn.Data == 1 && IsAnim)
+                if (Vector3.Distance(entityType._Cursor.transform.position, _destPos) < 1f && (int)btn.Data == 1)
                 {
 
                     taskAim temppp = entityType._Cursor.GetComponent<taskAim>();
