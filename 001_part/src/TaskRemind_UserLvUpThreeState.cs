@@ -80,9 +80,11 @@ public class TaskRemind_UserLvUpThreeState : State<TaskRemind>
 	public override void Exit(TaskRemind entityType)
     {
         entityType.DestroyGameObject(cloneTextObj);
-        // btn is only assigned on arrival, so this assumes the cursor reached its target before
-        // the state is left.
-        btn.RemoveValueChangedDelegate(buttonChange);
+        // btn is only assigned on arrival, so it may still be unset if the state is left early.
+        if (btn != null)
+        {
+            btn.RemoveValueChangedDelegate(buttonChange);
+        }
         entityType._Xiu_Lian_Panel.RemoveValueChangedDelegate(_Xiu_Lian_Panel_Del);
 
 		base.Exit(entityType);
