@@ -50,9 +50,10 @@ public class Training_Global : State<Training>
 			int nexp=0;
 			int youhao =0;//记录消耗
 			
-			// At level 40 or above only the cap message is shown; this path returns without
-			// releasing the screen lock.
+			// At level 40 or above only the cap message is shown; this path releases the
+			// screen lock and returns.
 			if (GameDatas.tServerUserData.c_gr_l.dwLevel >= 40) {
+				entityType.closeScreenLock();
 				entityType.dialogue(100,"已达到最高等级!");
 				return true;
 			} else {

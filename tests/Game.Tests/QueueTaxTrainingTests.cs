@@ -154,9 +154,9 @@ public class QueueTaxTrainingTests
     }
 
     // Training: hero level 12 with 40 experience, arena level 2 (30 experience a training for 5 energy).
-    static string Arena(string replies)
+    static string Arena(string replies, int level = 12)
     {
-        return City("dwLevel=12 dwEnergyPoints=50 dwFoods=80 dwMaxHp=100 buildingInfo.cbArenaLevel=2 normalMission.cbMainJobLine=70",
+        return City("dwLevel=" + level + " dwEnergyPoints=50 dwFoods=80 dwMaxHp=100 buildingInfo.cbArenaLevel=2 normalMission.cbMainJobLine=70",
             "18|tagData_ArenaInfo dwLevel=2 dwConsumptionEnergy=5 dwAddExp=30") + "on 401 1\n 401 100 CMD_GR_ArenaSave dwColdSeconds=90 dwExps=40\n" + replies;
     }
 
@@ -183,6 +183,17 @@ public class QueueTaxTrainingTests
         Assert.Contains("dialog: 修炼成功,获得30经验,花费5能量!\n", shown);
         Assert.Contains("_energy_Num: 45\n", shown);
         Assert.Contains("_Training_Cd_Timer: 00:02:00\n_Training_User_Level: 12\n_Training_Exp_Curr: 70\n", shown);
+    }
+
+    [Fact]
+    public void TrainingAtTheTopLevelOnlySaysSo()
+    {
+        using World w = InCity(Arena("on 411 1\n 411 100 CMD_GR_TrainingSuccess dwChangeFullSecond=120\n", 40));
+        OpenTraining(w);
+        w.player.Do("press _Training_btn");
+        string shown = Shows(w, "dialog: ");
+        Assert.Contains("dialog: 已达到最高等级!\n", shown);
+        Assert.Contains("_energy_Num: 50\n", shown);
     }
 
     [Fact]
