@@ -1062,7 +1062,7 @@ public class UpdataViewItem : BaseGameEntity
             case (int)UPDATAVIEWTYPE.govlevel:
                 try
                 {
-                    _value = int.Parse(_Govment_Level.Text);
+                    _value = GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel;
                     switch (_op)
                     {
                         case (int)UPDATEOP.ADD:
@@ -1076,7 +1076,6 @@ public class UpdataViewItem : BaseGameEntity
                             }
                             break;
                     }
-                    _Govment_Level.Text = _num.ToString();
                     GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel = (byte)_num;
                     // UpateTouXiangGovment reads cbGovLevel, so it runs after the new level is
                     // stored above.
@@ -1092,6 +1091,7 @@ public class UpdataViewItem : BaseGameEntity
                         _name = _GuanzhiNameDR.GetString(_GuanzhiNameDR.GetOrdinal("Name"));
                     }
                     _Govement_Name.Text = "[#00ff33]" + _name;
+                    _Govment_Level.Text = "[#ffff00]Lv " + _num + "(" + _name + ")";
 
                     int _guanzhiLevel = GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel;
                     string _guanzhiColor = string.Empty;
@@ -2488,7 +2488,7 @@ public class UpdataViewItem : BaseGameEntity
         }
         else
         {
-            int _level = 0;
+            int _level = GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel;
             if (GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel == 0 && GameDatas.tServerUserData.c_gr_l.cbGovenmentPos != 0)
             {
                 _level = GameDatas.tServerUserData.c_gr_l.cbGovenmentPos;
@@ -2531,7 +2531,7 @@ public class UpdataViewItem : BaseGameEntity
     /// </summary>
     public void InitTouXiangGovment()
     {
-        int _guanzhi = 0;
+        int _guanzhi = GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel;
         if (GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel == 0 && GameDatas.tServerUserData.c_gr_l.cbGovenmentPos != 0)
         {
             _guanzhi = GameDatas.tServerUserData.c_gr_l.cbGovenmentPos;
@@ -2764,7 +2764,7 @@ public class UpdataViewItem : BaseGameEntity
         {
             pauseTime = DateTime.Now;
         }
-        else
+        else if (pauseTime != DateTime.MinValue)
         {
             resumeTime = DateTime.Now;
             TimeSpan td = resumeTime - pauseTime;

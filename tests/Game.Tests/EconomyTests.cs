@@ -42,7 +42,7 @@ public class EconomyTests
         w.Press("_Residence", "官职");
         w.Shows("_Govment_Level: Lv 2(Two)", "_Govment_lvHonor: 50", "_Govment_Up: 100", "_Govment_CurHonor: 83");
         w.Press("governmentUp");
-        w.Shows("dialog: 恭喜达到Three,消耗60荣誉,获得300银币!", "_honor_Num: 23", "_silver_Num: 4320");
+        w.Shows("dialog: 恭喜达到Three,消耗60荣誉,获得300银币!", "_honor_Num: 23", "_silver_Num: 4320", "_Govment_Level: Lv 3(Three)", "_Govement_Name: Three");
         Assert.Equal("1:", Sent(w, 116));
         Assert.Equal("1:", Sent(w, 408));
         Assert.Equal(3, GameDatas.tServerUserData.c_gr_govmentsave.cbGovLevel);
