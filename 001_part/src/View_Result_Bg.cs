@@ -167,7 +167,7 @@ public class View_Result_Bg : BaseGameEntity
 	}
 
 	public void DesPlayerProtected() {
-		Destroy(instantiatePlayerProtected);
+		Destroy(instantiatePlayerProtected.gameObject);
 		instantiatePlayerProtected = null;
 	}
 
