@@ -28,8 +28,8 @@ public class example : MonoBehaviour
         GameObject textObject = (GameObject)Instantiate(Resources.Load("Text"), new Vector3(0, 0, -199.6f), Quaternion.identity);
         text = textObject.GetComponent<SpriteText>();
         text.transform.parent = transform;
-        // The simpleSprite field is reused for each piece. Update finds the pieces by name with
-        // GameObject.Find, so two live boxes would find each other's pieces.
+        // The simpleSprite field is reused for each piece. Update finds the pieces by name among
+        // this box's children, so each box only touches its own pieces.
         simpleSprite = SimpleSprite.Create("up", new Vector3(0, 32, -196f));
         simpleSprite.Setup(widthUpDown, 32, new Vector2(0, 0), new Vector2(512, 32), updown);
         simpleSprite.transform.parent = transform;
@@ -57,9 +57,9 @@ public class example : MonoBehaviour
         {
             // Width grows 60 per frame from 0 while it is at most 384: 0, 60, …, 420. Seven growth
             // frames leave it at 420.
-            SimpleSprite obj1 = GameObject.Find("up").GetComponent<SimpleSprite>();
-            SimpleSprite obj2 = GameObject.Find("down").GetComponent<SimpleSprite>();
-            SimpleSprite obj3 = GameObject.Find("label").GetComponent<SimpleSprite>();
+            SimpleSprite obj1 = transform.Find("up").GetComponent<SimpleSprite>();
+            SimpleSprite obj2 = transform.Find("down").GetComponent<SimpleSprite>();
+            SimpleSprite obj3 = transform.Find("label").GetComponent<SimpleSprite>();
             obj1.SetSize(widthUpDown, 32);
             obj2.SetSize(widthUpDown, 32);
             obj3.SetSize(widthUpDown, 64);
@@ -69,8 +69,8 @@ public class example : MonoBehaviour
         {
             // Side pieces move out 52 per frame while at most 190: 0, 52, …, 208. Five frames
             // leave them at 208.
-            SimpleSprite obj1 = GameObject.Find("left").GetComponent<SimpleSprite>();
-            SimpleSprite obj2 = GameObject.Find("right").GetComponent<SimpleSprite>();
+            SimpleSprite obj1 = transform.Find("left").GetComponent<SimpleSprite>();
+            SimpleSprite obj2 = transform.Find("right").GetComponent<SimpleSprite>();
             obj1.transform.position = new Vector3(-positionX, 0, -196f);
             obj2.transform.position = new Vector3(positionX, 0, -196f);
             positionX = positionX + 52;
