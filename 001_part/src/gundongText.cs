@@ -19,6 +19,7 @@ public class gundongText : MonoBehaviour
 		SetGunDontText("￥￥￥￥￥￥￥￥￥￥￥￥￥￥￥￥￥￥");
 		//显示第一个串
 		MainStr.Text = (string)stringList[0];
+		stringList.RemoveAt(0);
 	}
 	
 	//缓冲字符串
@@ -29,7 +30,7 @@ public class gundongText : MonoBehaviour
 	
 	void Update()
 	{
-		if (isMain && MainStr.Text != string.Empty && stringList.Count > 0)
+		if (isMain && MainStr.Text != string.Empty)
 		{
 			
 			if (MainStr.transform.position.x > Camera.mainCamera.transform.position.x - MainStr.GetWidth(MainStr.Text) - Screen.width / 2)
