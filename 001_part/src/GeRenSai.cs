@@ -584,7 +584,7 @@ public class GeRenSai : BaseGameEntity
 		{
 			pauseTime = System.DateTime.Now;
 		}
-		else
+		else if(pauseTime != System.DateTime.MinValue)
 		{
 			resumeTime = System.DateTime.Now;
 			

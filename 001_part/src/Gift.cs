@@ -427,7 +427,7 @@ public class Gift : BaseGameEntity
 				
 		    pauseTime = DateTime.Now; 
 				
-		} else 
+		} else if( pauseTime != DateTime.MinValue ) 
 		{   //返回游戏
 				
 			resumeTime = DateTime.Now; 

@@ -548,7 +548,7 @@ public partial class Zhengzhan : BaseGameEntity
         {
             pauseTime = System.DateTime.Now;  
         }
-        else
+        else if (pauseTime != System.DateTime.MinValue)
         {
             resumeTime = System.DateTime.Now;
 
