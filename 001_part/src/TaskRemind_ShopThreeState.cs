@@ -68,7 +68,7 @@ public class TaskRemind_ShopThreeState : State<TaskRemind>
 		if(Vector3.Distance(entityType._Cursor.transform.position,_destPos)<1f&&!IsAnim)
 		{
 			GameTools.DoAnimation(cloneTextObj,1f,0f);
-			// btn is assigned only on arrival, so Exit before then would dereference null.
+			// btn is assigned only on arrival, so Exit skips it before then.
 			btn=entityType._Cursor.GetComponentInChildren<UIButton>();
 			
 			
@@ -88,7 +88,10 @@ public class TaskRemind_ShopThreeState : State<TaskRemind>
 		
 		entityType.DestroyGameObject(cloneTextObj);/*提示小手对话消失*/
 		entityType._Shop_Panel.RemoveValueChangedDelegate(_Shop_Panel_del);
-		btn.RemoveValueChangedDelegate(buttonChange);
+		if(btn!=null)
+		{
+			btn.RemoveValueChangedDelegate(buttonChange);
+		}
 		base.Exit(entityType);
 	
 	}
