@@ -68,13 +68,13 @@ public class FuBenMiaoShu : BaseGameEntity
                 continue;
             }
             // A comma list such as "101,0,205" yields two drop rows, because zero entries are
-            // skipped. A blank or non-numeric entry makes int.Parse throw FormatException.
+            // skipped. A blank or non-numeric entry reads as 0.
             string[] _tempArr = _tempDiaoLuoInfo.Split(',');
             int[] _intItemArr = new int[_tempArr.Length];
             //开始转化成int数组
             for (int i = 0; i < _tempArr.Length; i++)
             {
-                _intItemArr[i] = int.Parse(_tempArr[i]);
+                int.TryParse(_tempArr[i], out _intItemArr[i]);
             }
             //遍历道具Id
             for (int i = 0; i < _intItemArr.Length; i++)
