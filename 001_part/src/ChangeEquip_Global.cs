@@ -246,8 +246,8 @@ public class ChangeEquip_Global: State<ChangeEquip> {
 			CMD_GR_ChangeEquipError cmd_gr_changeEquipError = (CMD_GR_ChangeEquipError) GameTools.BytesToStruct(  systemPackage.dataObj,
 			                                                                                                    typeof(CMD_GR_ChangeEquipError));
 
-			// Only error ID 9 is handled here; other IDs fall through to the base handler with the
-			// screen lock still on.
+			// Only error ID 9 is handled here; other IDs release the screen lock and fall through
+			// to the base handler.
 			if( cmd_gr_changeEquipError.dwErrorID == 9)
 			{
 				//UI
@@ -258,7 +258,7 @@ public class ChangeEquip_Global: State<ChangeEquip> {
 				
 				return true;
 			}
-			
+			entityType.closeScreenLock();
 		}
 		else if(telegram.Msg == (int) MSG_TYPE.MSG_CHANGEITEM_NOUPGRADE)
 		{

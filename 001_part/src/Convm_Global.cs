@@ -115,8 +115,8 @@ public class Convm_Global: State<Convm> {
 			CMD_GR_ConvmError cmd_gr_convmError = (CMD_GR_ConvmError) GameTools.BytesToStruct(  systemPackage.dataObj,
 			                                                                                        typeof(CMD_GR_ConvmError));
 
-			// Error IDs 9 and 1 only close the lock and log, without a dialogue; other IDs go to
-			// the base handler with the lock still on.
+			// Error IDs 9 and 1 only close the lock and log, without a dialogue; other IDs close
+			// the lock and go to the base handler.
 			if( cmd_gr_convmError.dwErrorID == 9)
 			{
 				//UI
@@ -138,6 +138,7 @@ public class Convm_Global: State<Convm> {
 				
 				return true;
 			}
+			entityType.closeScreenLock();
 
 
 		}

@@ -268,7 +268,7 @@ public class Geminla_Global : State<Geminla>
             return true;
         }
         // Reply 104 carries a CMD_GR_InlayError body. Only error IDs 8 and 9 are handled. Any
-        // other ID leaves the screen lock on and falls through the later checks to the base
+        // other ID releases the screen lock and falls through the later checks to the base
         // handler.
         if (telegram.Msg == 104)
         {
@@ -289,6 +289,7 @@ public class Geminla_Global : State<Geminla>
                 entityType.closeScreenLock();
                 return true;
             }
+            entityType.closeScreenLock();
         }
         if (telegram.Msg == 105)
         {
