@@ -1,178 +1,147 @@
-using UnityEngine;
 using Mono.Data.Sqlite;
+using System.Collections.Generic;
+using UnityEngine;
 
-/// <summary>
-/// Global state for buying construction queues: message 100 is success, 101 carries an error code.
-/// </summary>
-public class AppendBuildSock_Global : State<AppendBuildSock>
+public class AppendBuildSock : BaseGameEntity
 {
-	private static AppendBuildSock_Global m_instance;
-	
-	public AppendBuildSock_Global() {
-		
-	}
-	public static AppendBuildSock_Global Instance()
-	{
-		if(m_instance==null)
-		{
-			m_instance =  new AppendBuildSock_Global();
-		}
-		return m_instance;
-	}
-	
-	public  override void Enter (AppendBuildSock entityType)
-	{
-		base.Enter (entityType);
-	}
-	
-	public override  void Execute (AppendBuildSock entityType)
-	{
-		base.Execute (entityType);
-	}
-	
-	public override  void Exit (AppendBuildSock entityType)
-	{
-		base.Exit (entityType);
-	}
-	
-	public override bool OnMessage(AppendBuildSock entityType, Telegram telegram)
-	{
-		if(telegram.Msg==100){
-			// The queue count is raised before the cost lookup, so the price read is for the new
-			// queue number, e.g. going from 2 to 3 queues reads the row with Num = 3.
-			entityType._buildcd._cmd_gr_info.cbBuildQueue++;
-			int gold = 0;
-			int num = entityType._buildcd._cmd_gr_info.cbBuildQueue;
-			string sqlstr = "SELECT Golds FROM DT_BldInf WHERE Num = "+num+"";
-			SqliteDataReader theDate = ClientSqllite.db.ExecuteQuery(sqlstr);
-			// If no row matches, gold stays 0 and nothing is deducted; with several rows the last
-			// one wins.
-			while(theDate.Read()) {
-				gold = theDate.GetInt32(theDate.GetOrdinal ("Golds"));
-			}
-			entityType.dialogue(100,"增加建筑队列成功,消耗"+gold+"金币!");
-			entityType.UpdataViewItem(NAVIGATION_MESSAGE.NOTIFY_RESUME,new int[]{42});
-			// Gold is subtracted locally from the table price rather than from a server-reported
-			// balance.
-			entityType.UpdataViewUser(new int[]{(int)GOLD_FLAG.GOLD_MORE_MINUS,(int)GOLD_OPERATE.MINUS,gold});
-			//自动返回操作界面
-			entityType.initBackNaviGationArray();
-			Debug.Log("增加成功");
-			entityType.closeScreenLock();
-			return true;
-		}else if(telegram.Msg==101)
-		{
-			SystemPackage todo = (SystemPackage)telegram._BehaObj;
-			CMD_GR_AppendBuildsockError Info = (CMD_GR_AppendBuildsockError)GameTools.BytesToStruct(todo.dataObj,typeof(CMD_GR_AppendBuildsockError));
-			// Only codes 1, 2 and 9 are handled; any other code falls through to the base handler
-			// without unlocking the screen.
-			int err = (int)Info.dwErrorCode;
-			if(err==1)
-			{
-				entityType.dialogue(100,"增加建筑队列失败,金币不足!");
-				entityType.initBackNaviGationArray();
-				entityType.closeScreenLock();
-				Debug.Log("金币不足");
-				return true;
-			}
-			if(err==9){
-				entityType.dialogue(100,"增加建筑队列失败,请重试!");
-				entityType.initBackNaviGationArray();
-				entityType.closeScreenLock();
-				Debug.Log("其它错误");
-				return true;
-			}
-			if(err==2){
-				entityType.dialogue(100,"无法添加更多的建筑列队!");
-				entityType.initBackNaviGationArray();
-				entityType.closeScreenLock();
-				Debug.Log("队列已满");
-				return true;
-			}
-		}
-		return base.OnMessage (entityType, telegram);
-	}
-}
-public class AppendBuildSock_Send : State<AppendBuildSock>
-{
-	private static AppendBuildSock_Send m_instance;
-	
-	public AppendBuildSock_Send() {
-		
-	}
-	public static AppendBuildSock_Send Instance()
-	{
-		if(m_instance==null)
-		{
-			m_instance =  new AppendBuildSock_Send();
-		}
-		return m_instance;
-	}
-	
-	public  override void Enter (AppendBuildSock entityType)
-	{
-		base.Enter (entityType);
-	}
-	
+    public UIButton _ShowDiaEnterButton;
+    public SpriteText _ShowDiaText;
+    public int cleanType;
+    public BuildingCd _buildcd;
+
+    private StateMachine<AppendBuildSock> m_pStateMachine;
+    // Use this for initialization
+    void Start()
+    {
+        m_pStateMachine = new StateMachine<AppendBuildSock>(this);
+
+        // The ID is set before registering because CmdToServer sends ID() as wMainCmdID.
+        SetID((int)GAME_PACKAGE.GAME_PACKET_APPNEDQUEUE);
+
+        m_pStateMachine.SetGlobalStateState(AppendBuildSock_Global.Instance());
+        m_pStateMachine.SetCurrentState(AppendBuildSock_Idle.Instance());
+        
+        //注册实体
+        EntityManager.Instance().RegisterEntity(this);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        m_pStateMachine.SMUpdate();
+    }
+    #region
+    public void AppendDelegate(IUIObject obj)
+    {
+        // The confirm button is rebound each time the dialog opens, so it always reads the Data
+        // set below.
+        _ShowDiaEnterButton.SetValueChangedDelegate(AppendSockDelegate);
+        int UserGlod = (int)GameDatas.tServerUserData.c_gr_l.dwGolds;
+        int UpAppendMoney = 0;
+        // Price is read for the next slot count: with cbBuildQueue at 2, the row with Num = 3 is
+        // used.
+        int BuildLVAppend = _buildcd._cmd_gr_info.cbBuildQueue + 1;
+        string sql = "SELECT Golds FROM DT_BldInf WHERE Num = " + BuildLVAppend +"";
+        SqliteDataReader cDataReader = ClientSqllite.db.ExecuteQuery(sql);
+        // If several rows match, the last one sets the price; if none match, the price stays 0 and
+        // the purchase is offered.
+        while (cDataReader.Read())
+        {
+            UpAppendMoney = cDataReader.GetInt32(cDataReader.GetOrdinal("Golds"));
+        }
+        if (UserGlod < UpAppendMoney)
+        {
+            UpdataeGameAudio(MUSIC.MUSIC_BUILD_UPGRADE_1);
+            // Data carries the choice to AppendSockDelegate: -1 means not enough gold, 0 means
+            // buy.
+            _ShowDiaEnterButton.Data = -1;
+            _ShowDiaText.Text = "[#9a5624]金币不足是否充值";
+        }
+        else
+        {
+            UpdataeGameAudio(MUSIC.MUSIC_ALL_CLOSE_ENTER);
+            _ShowDiaEnterButton.Data = 0;
+            _ShowDiaText.Text = "[#9a5624]是否花费" + UpAppendMoney + "金币增加建筑队列";
+        }
+        initNavigationArray();
+    }
+    public void AppendSockDelegate(IUIObject obj)
+    {
+        UIButton btn = (UIButton)obj;
+        cleanType = (int)btn.Data;
+        // With -1 the popup is dismissed and nothing is sent to the server.
+        if (cleanType == -1)
+        {
+            UpdataeGameAudio(MUSIC.MUSIC_BUILD_UPGRADE_1);
+            initBackNaviGationArray();
+        }
+        else
+        {
+            UpdataeGameAudio(MUSIC.MUSIC_ALL_CLOSE_ENTER);
+            // Sub-command 1 uses the entity ID set in Start as its main command ID.
+            CmdToServer(1);
+        }
+    }
 	/// <summary>
-	/// Unlike Revenue_Send, this checks and sends from Execute, so it is retried every update until
-	/// the session reaches the gaming state.
+    /// 获得有限状态机的指针
 	/// </summary>
-	public override  void Execute (AppendBuildSock entityType)
-	{
-		if(SessionPool.GetClientState(  GameDatas.sGameState  )==GameStateType.NET_STATE_GAMING){//检查状态
-			ClientDeBug.gDebug("发送数据到服务器",this);
-			entityType.CmdToServer(1);//发送数据到服务器
-			entityType.GetFSM().ChangeState(AppendBuildSock_Idle.Instance());
-		}
-		base.Execute (entityType);
-	}
-	
-	public override  void Exit (AppendBuildSock entityType)
-	{
-		base.Exit (entityType);
-	}
-	
-	public override bool OnMessage(AppendBuildSock entityType, Telegram telegram)
-	{
-		
-		return base.OnMessage (entityType, telegram);
-	}
-}
+	/// <returns></returns>
+    public StateMachine<AppendBuildSock> GetFSM()
+    {
+        return m_pStateMachine;
+    }
+    /// <summary>
+    /// 处理消息
+    /// </summary>
+    /// <param name="telegram"></param>
+    public override bool HandleMessage(Telegram telegram)
+    {
+        return m_pStateMachine.HandleMessage(telegram);
+    }
+    public void initNavigationArray()
+    {
+        BringInPkg = new int[] {
+         (int)GAME_PACKAGE.GAME_MANAGE_PACKAGE_NONE
+        };
 
-public class AppendBuildSock_Idle : State<AppendBuildSock>
-{
-	private static AppendBuildSock_Idle m_instance;
-	
-	public  AppendBuildSock_Idle() {
-		
-	}
-	public static AppendBuildSock_Idle Instance()
-	{
-		if(m_instance==null)
-		{
-			m_instance =  new AppendBuildSock_Idle();
-		}
-		return m_instance;
-	}
-	
-	public  override void Enter (AppendBuildSock entityType)
-	{
-		base.Enter (entityType);
-	}
-	
-	public override  void Execute (AppendBuildSock entityType)
-	{
-		base.Execute (entityType);
-	}
-	
-	public override  void Exit (AppendBuildSock entityType)
-	{
-		base.Exit (entityType);
-	}
-	
-	public override bool OnMessage(AppendBuildSock entityType, Telegram telegram)
-	{
-		return base.OnMessage (entityType, telegram);
-	}
+
+        _BringIn = new Dictionary<int, int[]>();
+        _BringIn.Add(0, BringInPkg);
+        ViewNavigation(NAVIGATION_MESSAGE.NAVIGATION_POPUP, _BringIn);
+
+    }
+    public void initBackNaviGationArray()
+    {
+        DissMissPkg = new int[] {
+         (int)GAME_PACKAGE.GAME_MANAGE_PACKAGE_NONE
+        };
+
+
+        _DissMiss = new Dictionary<int, int[]>();
+        _DissMiss.Add(0, DissMissPkg);
+        ViewNavigation(NAVIGATION_MESSAGE.NAVIGATION_POPDISMISS, _DissMiss);
+
+    }
+    #endregion
+
+    #region
+    public void CmdToServer(int m_wSubCode)
+    {
+        SystemPackage pTmpData;
+        // The request has no payload, so wDataSize is 0.
+        byte[] cbSendBuffer = new byte[] { };
+        pTmpData = new SystemPackage();
+        pTmpData.state = GameDatas.sGameState;
+        pTmpData.wMainCmdID = (ushort)ID();
+        pTmpData.wSubCmdID = (ushort)m_wSubCode;
+        pTmpData.wDataSize = (ushort)cbSendBuffer.Length;
+        pTmpData.dataObj = cbSendBuffer;
+        MessageDispatcher.Instance().DispatchMessage((int)SEND_MSG_TYPE.TIME_SHIP04, ID(),
+            (int)GAME_PACKAGE.GAME_MANAGE_SOCK,
+            (int)NETWORK_MESSAGE.DISPATCH_NETMESSAGE,
+            this,
+            pTmpData,
+            null);
+    }
+    #endregion
 }

@@ -1,180 +1,142 @@
 using UnityEngine;
-using EasyMotion2D;
-using System.Collections.Generic;
 
-/// <summary>
-/// Global state for the official rank refresh. Reply 100 stores the new rank data and rebuilds
-/// navigation according to delegateType.
-/// </summary>
-public class GovmentSave_Global : State<GovmentSave>
+public class GovmentSave : BaseGameEntity
 {
-    private static GovmentSave_Global m_instance;
-    public GovmentSave_Global()
+	public int delegateType;
+    StateMachine<GovmentSave> m_pStateMachine;
+    /// <summary>
+    /// Null means no savings data has been received yet; Navigation and NavigationBack both test
+    /// it.
+    /// </summary>
+    public CMD_GR_GovmentSave? _cmd_gr_GovmentSave = null;
+    public int wSubCode;
+    public UIPanel _guanZhiPanel;
+	// Use this for initialization
+	void Start ()
+	{
+        m_pStateMachine = new StateMachine<GovmentSave>( this );
+        SetID( 116 );
+        // 静态状态
+        m_pStateMachine.SetGlobalStateState((State<GovmentSave>)GovmentSave_Global.Instance());
+
+        m_pStateMachine.SetCurrentState((State<GovmentSave>)GovmentSave_Idle.Instance());
+
+
+
+        // Registered after both states are set, so incoming telegrams find a ready state machine.
+        // _guanZhiPanel must already be assigned, or the next line throws.
+        EntityManager.Instance().RegisterEntity(this);
+        _guanZhiPanel.SetValueChangedDelegate(guanZhiPanelDel);
+	}
+
+
+	public void guanZhiPanelDel(IUIObject obj)
+	{
+        closeScreenLock();
+	}
+	// Update is called once per frame
+	void Update ()
+	{
+		m_pStateMachine.SMUpdate();
+	}
+
+    public StateMachine<GovmentSave> GetFSM()
+    { return m_pStateMachine; }
+
+
+    public void GovmentSaveDelegate(IUIObject obj)
     {
+        UpdataeGameAudio(MUSIC.BUTTON_ENTER);
+       Debug.Log("GovmentSaveDelegate");
+        ViewInitRadio(NAVIGATION_MESSAGE.NAV_SPECTAIL_3, PANEL_MGR_TYPE.PANEL_MGR_TYPE_SPEC);
+        Navigation();
+		// 0 marks the forward path; the radio path sets 2.
+		delegateType = 0;
     }
 
-    public static GovmentSave_Global Instance()
+    public void GovmentSaveRadioDelegate(IUIObject obj)
     {
-        if (m_instance == null)
-            m_instance = new GovmentSave_Global();
-        return m_instance;
-    }
-
-    public override void Enter(GovmentSave entityType)
-    {
-        base.Enter(entityType);
-    }
-
-    public override void Execute(GovmentSave entityType)
-    {
-
-        base.Execute(entityType);
-    }
-
-    public override void Exit(GovmentSave entityType)
-    {
-        base.Exit(entityType);
-    }
-
-    public override bool OnMessage(GovmentSave entityType, Telegram telegram)
-    {
-        if (telegram.Msg == 100)
+        UIRadioBtn radio = (UIRadioBtn)obj;
+        // Only a radio becoming checked acts; unchecking does nothing.
+        if (radio.Value)
         {
-
-            SystemPackage package =
-         (SystemPackage)telegram._BehaObj;
-
-            // This assignment is replaced by nothing later in the method. The decoded data goes to
-            // GameDatas, not to this field.
-            entityType._cmd_gr_GovmentSave = new CMD_GR_GovmentSave();
-            CMD_GR_GovmentSave data =
-                (CMD_GR_GovmentSave)GameTools.BytesToStruct(package.dataObj, typeof(CMD_GR_GovmentSave));
-
-            // The decoded struct replaces the global rank data before any view refresh, so the
-            // views read the new rank.
-            GameDatas.tServerUserData.c_gr_govmentsave = data;
-
-            Debug.Log("应答官职等级Save " + data.cbGovLevel);
-
-            // Only delegateType values 0, 2 and 6 rebuild the screen. Any other value stores the
-            // data and returns true with no view change.
-            switch (entityType.delegateType)
-            {
-                case 0:
-                    entityType.UpdataViewItem(NAVIGATION_MESSAGE.VIEW_AND_DO, new int[] { 3 });
-                    entityType.initNavigationArray();
-                    entityType.ViewNavigation(NAVIGATION_MESSAGE.ADD_OTHRE_BUTTOM, entityType._DissMiss);
-                    entityType.ViewNavigation(NAVIGATION_MESSAGE.ADD_BUTTOM, entityType._BringIn);
-                    break;
-                case 2:
-                    entityType.UpdataViewItem(NAVIGATION_MESSAGE.VIEW_AND_DO, new int[] { 3 });
-                    entityType.initNavigationBackArray();
-                    entityType.ViewNavigation(NAVIGATION_MESSAGE.INIT_BUTTOM, entityType._DissMiss);
-                    entityType.ViewNavigation(NAVIGATION_MESSAGE.INIT_BUTTOM_BACK, entityType._BringIn);
-                    break;
-                case 6:
-                    Debug.Log("@@@@@@@@@@@PANEL_MGR_DELEGATE_TYPE.UPDATE_GOVMENT@@@@@@@");
-                    // Case 6 rebuilds all three navigation packages from fixed view ids. Each
-                    // dictionary holds a single entry, keyed 0.
-                    entityType.BringInPkg = new int[4] { 54, 14, 11, 13 };
-                    entityType.DissMissPkg = new int[3] { 4, 5, 3 };
-                    entityType.BringInBackPgk = new int[1] { 1 };
-                    entityType._BringIn = new Dictionary<int, int[]>();
-                    entityType._BringIn.Add(0, entityType.BringInPkg);
-                    entityType._DissMiss = new Dictionary<int, int[]>();
-                    entityType._DissMiss.Add(0, entityType.DissMissPkg);
-                    entityType._BringInBack = new Dictionary<int, int[]>();
-                    entityType._BringInBack.Add(0, entityType.BringInBackPgk);
-                    entityType.UpdataViewItem(NAVIGATION_MESSAGE.VIEW, new int[] { 54 });
-                    entityType.ViewNavigation(NAVIGATION_MESSAGE.INIT_BUTTOM, entityType._DissMiss);
-                    entityType.ViewNavigation(NAVIGATION_MESSAGE.INIT_BUTTOM_BACK, entityType._BringIn);
-
-                    // Only case 6 releases the screen lock here. Cases 0 and 2 leave it as it was.
-                    entityType.closeScreenLock();
-
-                    break;
-            }
-            return true;
+            UpdataeGameAudio(MUSIC.BUTTON_ENTER);
+            NavigationBack();
+            delegateType = 2;
         }
-
-        return base.OnMessage(entityType, telegram);
     }
-}
-public class GovmentSave_Send : State<GovmentSave>
-{
-    private static GovmentSave_Send m_instance;
-    public GovmentSave_Send()
+    
+
+    public override bool HandleMessage(Telegram telegram)
     {
+        return m_pStateMachine.HandleMessage(telegram);
     }
 
-    public static GovmentSave_Send Instance()
+
+    public void CmdToServer(int m_wSubCode)
     {
-        if (m_instance == null)
-            m_instance = new GovmentSave_Send();
-        return m_instance;
+        byte[] buf = new byte[] { };
+        SystemPackage x = new SystemPackage();
+        x.state = GameDatas.sGameState;
+        // Entity ID 116 doubles as the main command ID; the payload is empty.
+        x.wMainCmdID = (ushort)this.ID();
+        x.wSubCmdID = (ushort)m_wSubCode;
+        x.wDataSize = (ushort)buf.Length;
+        x.dataObj = buf;
+        MessageDispatcher.Instance().DispatchMessage(0, this.ID(), (int)EntityNames.NATIVE_MSG_CONNECTSERVER, (int)EntityNames.COMMUNICATION_MANAGER, this, x, null);
     }
 
-    public override void Enter(GovmentSave entityType)
+    public void  NavigationBack(){
+		initNavigationBackArray();
+		// With no data loaded yet, control passes to the Send state instead of swapping groups;
+		// the arrays built above are still refreshed.
+		if(_cmd_gr_GovmentSave == null){
+			GetFSM().ChangeState((State<GovmentSave>)GovmentSave_Send.Instance());
+		}
+		else{
+        ViewNavigation(NAVIGATION_MESSAGE.NAV_DISSMISS_BACK, _DissMiss);
+        ViewNavigation(NAVIGATION_MESSAGE.NAV_APPEAR_BACK, _BringIn);
+        UpdataViewItem(NAVIGATION_MESSAGE.NAV_BTSL_ENABLED, new int[] { GOVMENTSAVE.SEND });
+		}
+    }
+
+    public void Navigation()
     {
-        if (SessionPool.GetClientState(GameDatas.sGameState) == SessionPool.ClientAccountState.ACCOUNT_WANT_LOGIN)
-        {
-            ClientDeBug.gDebug("发送数据到服务器", this);
-            entityType.CmdToServer(ACCOUNT_STATE.REQUEST_REGISTER_ON_MESSAGE);
-            entityType.GetFSM().ChangeState(GovmentSave_Idle.Instance());
-        }
-
-        base.Enter(entityType);
+		initNavigationArray();
+		if(_cmd_gr_GovmentSave == null){
+			GetFSM().ChangeState((State<GovmentSave>)GovmentSave_Send.Instance());
+		}
+		else{
+        ViewNavigation(NAVIGATION_MESSAGE.NAV_DISSMISS, _DissMiss);
+        ViewNavigation(NAVIGATION_MESSAGE.NAV_APPEAR, _BringIn);
+        UpdataViewItem(NAVIGATION_MESSAGE.NAV_BTSL_ENABLED, new int[] { GOVMENTSAVE.SEND});
+		}
     }
-
-    public override void Execute(GovmentSave entityType)
+    public void initNavigationArray()
     {
-
-        base.Execute(entityType);
+		BringInPkg = new int[] {GOVMENTSAVE.BACK,GOVMENTSAVE.NUMEDIT , GOVMENTSAVE.MILAGELIST ,GOVMENTSAVE.TOOLTIP_DESCRIPTION};
+		DissMissPkg = new int[] {GOVMENTSAVE.MAIN};
+		BringInBackPgk = new int[]{GOVMENTSAVE.MAINMENU};
+		// Rebuilt on every call, each keyed by the single page-change manager ID.
+		_BringIn = new System.Collections.Generic.Dictionary<int, int[]>();
+		_BringIn.Add(GOVMENTSAVE.PAGECHANGE_MANAGERID, BringInPkg);
+		_DissMiss = new System.Collections.Generic.Dictionary<int, int[]>();
+		_DissMiss.Add(GOVMENTSAVE.PAGECHANGE_MANAGERID, DissMissPkg);
+		_BringInBack = new System.Collections.Generic.Dictionary<int, int[]>();
+		_BringInBack.Add(GOVMENTSAVE.PAGECHANGE_MANAGERID, BringInBackPgk);
     }
 
-    public override void Exit(GovmentSave entityType)
-    {
 
-        base.Exit(entityType);
-    }
-
-    public override bool OnMessage(GovmentSave entityType, Telegram telegram)
-    {
-        return base.OnMessage(entityType, telegram);
-    }
-}
-public class GovmentSave_Idle : State<GovmentSave>
-{
-    private static GovmentSave_Idle m_instance;
-    public GovmentSave_Idle()
-    {
-    }
-
-    public static GovmentSave_Idle Instance()
-    {
-        if (m_instance == null)
-            m_instance = new GovmentSave_Idle();
-        return m_instance;
-    }
-
-    public override void Enter(GovmentSave entityType)
-    {
-        base.Enter(entityType);
-    }
-
-    public override void Execute(GovmentSave entityType)
-    {
-
-        base.Execute(entityType);
-    }
-
-    public override void Exit(GovmentSave entityType)
-    {
-        base.Exit(entityType);
-    }
-
-    public override bool OnMessage(GovmentSave entityType, Telegram telegram)
-    {
-        return base.OnMessage(entityType, telegram);
-    }
+    public void  initNavigationBackArray(){
+		BringInPkg = new int[] {GOVMENTSAVE.BACK,GOVMENTSAVE.NUMEDIT , GOVMENTSAVE.MILAGELIST ,GOVMENTSAVE.TOOLTIP_DESCRIPTION};
+		// Going back hides a different set of groups than going forward, which hides only MAIN.
+		DissMissPkg = new int[] {4 , 5 ,54};
+		BringInBackPgk = new int[]{GOVMENTSAVE.MAINMENU};
+		_BringIn = new System.Collections.Generic.Dictionary<int, int[]>();
+		_BringIn.Add(GOVMENTSAVE.PAGECHANGE_MANAGERID, BringInPkg);
+		_DissMiss = new System.Collections.Generic.Dictionary<int, int[]>();
+		_DissMiss.Add(GOVMENTSAVE.PAGECHANGE_MANAGERID, DissMissPkg);
+		_BringInBack = new System.Collections.Generic.Dictionary<int, int[]>();
+		_BringInBack.Add(GOVMENTSAVE.PAGECHANGE_MANAGERID, BringInBackPgk);
+	}
 }

@@ -4,7 +4,7 @@
 public enum MESSAGE_TYPES
 {
     MESSAGE_TYPES_BAIFANG = 1,
-    //ZhuanPan.2.cs发247/2
+    //ZhuanPan_State.cs发247/2
     MESSAGE_TYPES_HIDE = 2,
     //ZhuanPan_Global的3：用缓存的积分信息刷新转盘
     MESSAGE_TYPES_ZHUANPAN = 3,

@@ -1,5 +1,5 @@
 /// <summary>
-/// 官职界面的面板ID和刷新类型。数值来自同一组面板的字面量数组（Glorys.cs、GovmentSave.cs的{54,14,11,13}/{4,5,3}）
+/// 官职界面的面板ID和刷新类型。数值来自同一组面板的字面量数组（Glorys.cs、GovmentSave_State.cs的{54,14,11,13}/{4,5,3}）
 /// </summary>
 public class GOVMENTSAVE
 {
