@@ -64,7 +64,7 @@ public class Player
             new[] { "UpdataDataBaseBar", "UpdataDataBaseBar" },
             new[] { "SocketError", "SocketError" },
         } },
-        // The fight machinery (Zhengzhan's ToWar, which nothing calls, loads it into the City).
+        // The fight machinery (Zhengzhan's ToWar, on its first frame, loads it into the City).
         { "War", War },
         { "Task", new[] {
             new[] { "TaskOne", "TaskOne" },
@@ -346,9 +346,9 @@ public class Player
             effects.mpObj = PlayerLoop.Prefab<UIProgressBar>("mp").gameObject;
             effects.resultObj = PlayerLoop.Prefab<SpriteText>("result", typeof(Result));
         }
-        if (c is SkillsMgr) ((SkillsMgr)c).skillPrefab = PlayerLoop.Prefab<SpriteAnimation>("skill");
-        if (c is BufferMgr) ((BufferMgr)c).bufferPrefab = PlayerLoop.Prefab<SpriteAnimation>("buffer");
-        if (c is PsvSkillMgr) ((PsvSkillMgr)c).psvskillPrefab = PlayerLoop.Prefab<SpriteAnimation>("psvskill");
+        if (c is SkillsMgr skills) skills.skillPrefab = PlayerLoop.Prefab<SpriteAnimation>("skill");
+        if (c is BufferMgr buffers) buffers.bufferPrefab = PlayerLoop.Prefab<SpriteAnimation>("buffer");
+        if (c is PsvSkillMgr psvSkills) psvSkills.psvskillPrefab = PlayerLoop.Prefab<SpriteAnimation>("psvskill");
         FightFactoryMgr fight = c as FightFactoryMgr;
         if (fight != null)
         {

@@ -27,42 +27,42 @@ namespace EasyMotion2D
         public SpriteAnimationClip clip;
         public SpriteAnimationClip[] clips = new SpriteAnimationClip[0];
         // What plays belongs to this component: a copy made by Instantiate builds its own from the clips.
-        class Run { public object owner; public Dictionary<string, SpriteAnimationState> states = new Dictionary<string, SpriteAnimationState>(); public SpriteAnimationState playing; }
-        Run run;
+        class Playback { public object owner; public Dictionary<string, SpriteAnimationState> states = new Dictionary<string, SpriteAnimationState>(); public SpriteAnimationState playing; }
+        Playback playback;
 
         /// <summary>A clip is named by its asset name (the last part of a loaded path).</summary>
         static string Key(string name) { return name.Substring(name.LastIndexOf('/') + 1); }
 
-        Run R
+        Playback Own
         {
             get
             {
-                if (run == null || !ReferenceEquals(run.owner, this))
+                if (playback == null || !ReferenceEquals(playback.owner, this))
                 {
-                    run = new Run { owner = this };
-                    foreach (SpriteAnimationClip c in clips) if (c != null) run.states[Key(c.name)] = new SpriteAnimationState(c);
+                    playback = new Playback { owner = this };
+                    foreach (SpriteAnimationClip c in clips) if (c != null) playback.states[Key(c.name)] = new SpriteAnimationState(c);
                 }
-                return run;
+                return playback;
             }
         }
 
-        public SpriteAnimationState this[string name] { get { return R.states.TryGetValue(name, out SpriteAnimationState s) ? s : null; } }
-        public bool isPlaying { get { return R.playing != null; } }
+        public SpriteAnimationState this[string name] { get { return Own.states.TryGetValue(name, out SpriteAnimationState s) ? s : null; } }
+        public bool isPlaying { get { return Own.playing != null; } }
 
         public void AddClip(SpriteAnimationClip c)
         {
             if (c == null) return;
-            Run r = R;
+            Playback own = Own;
             System.Array.Resize(ref clips, clips.Length + 1);
             clips[clips.Length - 1] = c;
-            r.states[Key(c.name)] = new SpriteAnimationState(c);
+            own.states[Key(c.name)] = new SpriteAnimationState(c);
             if (clip == null) clip = c;
         }
         public void Clear()
         {
             clips = new SpriteAnimationClip[0];
             clip = null;
-            run = null;
+            playback = null;
         }
         /// <summary>Plays the named clip from its start; false if there is no such clip.</summary>
         public bool Play(string name)
@@ -70,21 +70,21 @@ namespace EasyMotion2D
             SpriteAnimationState s = this[name];
             if (s == null) { Debug.LogWarning("SpriteAnimation " + this.name + ": no clip " + name); return false; }
             s.time = 0f;
-            R.playing = s;
+            Own.playing = s;
             return true;
         }
 
-        public void StopAll() { R.playing = null; }
+        public void StopAll() { Own.playing = null; }
 
         void Update()
         {
-            SpriteAnimationState s = R.playing;
+            SpriteAnimationState s = Own.playing;
             if (s == null) return;
             s.time += Time.deltaTime;
             if (!s.Loops && s.time >= s.clip.length)
             {
                 s.time = s.clip.length;
-                R.playing = null;
+                Own.playing = null;
             }
         }
     }

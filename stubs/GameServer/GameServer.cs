@@ -47,21 +47,21 @@ public class GameServer
     void Parse(string text)
     {
         List<Packet> current = null;
-        int n = 0;
+        int lineNumber = 0;
         foreach (string raw in text.Split('\n'))
         {
-            n++;
+            lineNumber++;
             string line = raw.Split('#')[0].Trim();
             if (line.Length == 0) continue;
             string[] words = Split(line);
             if (words[0] == "on")
             {
                 string key = words[1] == "connect" ? "connect" : ushort.Parse(words[1]) + " " + ushort.Parse(words[2]);
-                if (words.Length > 3) key += " " + Convert.ToHexString(words[3] == "hex" ? Convert.FromHexString(words[4]) : MakeStruct(words[1..], n));
+                if (words.Length > 3) key += " " + Convert.ToHexString(words[3] == "hex" ? Convert.FromHexString(words[4]) : MakeStruct(words[1..], lineNumber));
                 if (!replies.TryGetValue(key, out current)) replies[key] = current = new List<Packet>();
                 continue;
             }
-            if (current == null) throw new FormatException("line " + n + ": a packet before any 'on'");
+            if (current == null) throw new FormatException("line " + lineNumber + ": a packet before any 'on'");
             if (words[0] == "close")
             {
                 current.Add(new Packet { close = true });
@@ -69,7 +69,7 @@ public class GameServer
             }
             Packet p = new Packet { main = ushort.Parse(words[0]), sub = ushort.Parse(words[1]), body = new byte[0] };
             if (words.Length > 2 && words[2] == "hex") p.body = Convert.FromHexString(words.Length > 3 ? words[3] : "");
-            else if (words.Length > 2) p.body = MakeStruct(words, n);
+            else if (words.Length > 2) p.body = MakeStruct(words, lineNumber);
             current.Add(p);
         }
     }
@@ -89,10 +89,10 @@ public class GameServer
         return words.ToArray();
     }
 
-    byte[] MakeStruct(string[] words, int n)
+    byte[] MakeStruct(string[] words, int lineNumber)
     {
         Type type = typeof(GameTools).Assembly.GetType(words[2]);
-        if (type == null) throw new FormatException("line " + n + ": no struct " + words[2] + " in the game assembly");
+        if (type == null) throw new FormatException("line " + lineNumber + ": no struct " + words[2] + " in the game assembly");
         object value = Activator.CreateInstance(type);
         for (int i = 3; i < words.Length; i++)
         {

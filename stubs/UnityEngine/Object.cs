@@ -17,8 +17,8 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
         public static bool operator ==(Object a, Object b)
         {
-            bool an = ReferenceEquals(a, null) || a.destroyed, bn = ReferenceEquals(b, null) || b.destroyed;
-            if (an || bn) return an && bn;
+            bool aGone = ReferenceEquals(a, null) || a.destroyed, bGone = ReferenceEquals(b, null) || b.destroyed;
+            if (aGone || bGone) return aGone && bGone;
             return ReferenceEquals(a, b);
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
@@ -105,7 +105,7 @@ namespace UnityEngine
         public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
         public void SendMessage(string method, object value, SendMessageOptions o) { gameObject.SendMessage(method, value, o); }
         public void BroadcastMessage(string method) { gameObject.BroadcastMessage(method); }
-        internal Object CloneComponent() { Component c = (Component)MemberwiseClone(); c.destroyed = false; return c; }
+        internal Component CloneComponent() { Component c = (Component)MemberwiseClone(); c.destroyed = false; return c; }
         internal override void OnDestroyObject()
         {
             if (destroyed) return;
@@ -265,19 +265,19 @@ namespace UnityEngine
             foreach (Component c in components)
             {
                 if (c is Transform) continue;
-                Component cc = (Component)c.CloneComponent();
-                cc.m_gameObject = copy;
-                copy.components.Add(cc);
-                map[c] = cc;
+                Component componentCopy = c.CloneComponent();
+                componentCopy.m_gameObject = copy;
+                copy.components.Add(componentCopy);
+                map[c] = componentCopy;
             }
             foreach (Transform ch in transform.children)
             {
-                GameObject cg = new GameObject(ch.gameObject.name);
-                cg.m_active = ch.gameObject.m_active;
-                cg.tag = ch.gameObject.tag;
-                cg.transform.CopyFrom(ch);
-                cg.transform.parent = copy.transform;
-                ch.gameObject.CloneInto(cg, map);
+                GameObject childCopy = new GameObject(ch.gameObject.name);
+                childCopy.m_active = ch.gameObject.m_active;
+                childCopy.tag = ch.gameObject.tag;
+                childCopy.transform.CopyFrom(ch);
+                childCopy.transform.parent = copy.transform;
+                ch.gameObject.CloneInto(childCopy, map);
             }
         }
     }

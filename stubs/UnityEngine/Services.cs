@@ -17,14 +17,14 @@ namespace UnityEngine
         internal static float fixedTime;
         public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
         public static int frameCount { get { return PlayerLoop.frameCount; } }
-        static float real;
+        static float lastRealTime;
         // game time goes on timeScale times as fast as real time
         internal static void Tick()
         {
             float now = realtimeSinceStartup;
-            deltaTime = (now - real) * timeScale;
+            deltaTime = (now - lastRealTime) * timeScale;
             time += deltaTime;
-            real = now;
+            lastRealTime = now;
         }
     }
 
