@@ -3,5 +3,5 @@
 /// </summary>
 public class CONNET_INFO
 {
-    public const int GR_SYNC_ALL_COMPLETE = 4;
+    public const int GR_SYNC_ALL_COMPLETE = SessionPool.STATE_CONNECTED;
 }

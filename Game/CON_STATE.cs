@@ -3,5 +3,5 @@
 /// </summary>
 public enum CON_STATE
 {
-    CON_STATE_OK = 4,
+    CON_STATE_OK = SessionPool.STATE_CONNECTED,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum CleanCdType
 {
-    ZHENGSHUI = 9,      //强征花费，Revenue写作 CleanCd.getNum(9)
+    ZHENGSHUI = 9,      //强征花费（Revenue、UpdataViewItem）
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public class ClientGameState
 {
-    public const int CLIENT_GS_PLAYING = 4;
+    public const int CLIENT_GS_PLAYING = SessionPool.STATE_CONNECTED;
 }

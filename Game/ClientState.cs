@@ -3,5 +3,5 @@
 /// </summary>
 public enum ClientState
 {
-    Loigin_Succ = 4,
+    Loigin_Succ = SessionPool.STATE_CONNECTED,
 }

@@ -3,6 +3,6 @@
 /// </summary>
 public enum GameState
 {
-    GameState_StartConnect = 4,
-    Busy = 4,
+    GameState_StartConnect = SessionPool.STATE_CONNECTED,
+    Busy = SessionPool.STATE_CONNECTED,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public class GameStateType
 {
-    public const int NET_STATE_GAMING = 4;
+    public const int NET_STATE_GAMING = SessionPool.STATE_CONNECTED;
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum GameStates
 {
-    SERVER_OPERATION_OK = 4,
+    SERVER_OPERATION_OK = SessionPool.STATE_CONNECTED,
 }

@@ -193,10 +193,12 @@ public class ItemSave : BaseGameEntity
     //面板和返回键（ViewNavigation）一样：8物品，9装备，17穿装备，18脱装备；同时关掉魔法书的其他栏目
     public void initNavigationArray(bool equip)
     {
-        BringInPkg = equip ? new int[] { 9, 15, 12, 16 } : new int[] { 8, 15, 12 };
+        BringInPkg = equip
+            ? new int[] { (int)ViewType.Zhuang_Bei, (int)ViewType.Magic_UnActived, (int)ViewType.Magic_Navigation, (int)ViewType.Magic_Actived }
+            : new int[] { (int)ViewType.Wu_Pin, (int)ViewType.Magic_UnActived, (int)ViewType.Magic_Navigation };
         DissMissPkg = equip
-            ? new int[] { 8, 17, 18, (int)ViewType.JiNeng, (int)ViewType.TianFu, (int)ViewType.Zhuan_Shu }
-            : new int[] { 9, 16, 17, 18, (int)ViewType.JiNeng, (int)ViewType.TianFu, (int)ViewType.Zhuan_Shu };
+            ? new int[] { (int)ViewType.Wu_Pin, (int)ViewType.Wear_Equip, (int)ViewType.Doff_Equip, (int)ViewType.JiNeng, (int)ViewType.TianFu, (int)ViewType.Zhuan_Shu }
+            : new int[] { (int)ViewType.Zhuang_Bei, (int)ViewType.Magic_Actived, (int)ViewType.Wear_Equip, (int)ViewType.Doff_Equip, (int)ViewType.JiNeng, (int)ViewType.TianFu, (int)ViewType.Zhuan_Shu };
         _BringIn = new Dictionary<int, int[]>();
         _BringIn.Add(0, BringInPkg);
         _DissMiss = new Dictionary<int, int[]>();

@@ -16,7 +16,7 @@ public class ItemSave_Send : State<ItemSave>
 
     public override void Execute(ItemSave entityType)
     {
-        if (SessionPool.GetClientState(GameDatas.sGameState) == 4)
+        if (SessionPool.GetClientState(GameDatas.sGameState) == SessionPool.STATE_CONNECTED)
         {
             entityType.CmdToServer((int)SUB_GR_ITEMSAVE.SUB_GR_ITEMSAVE);
             entityType.GetFSM().ChangeState(ItemSave_Idle.Instance());

@@ -3,5 +3,5 @@
 /// </summary>
 public enum LOGINSTATE
 {
-    REQUEST_LOGINGSERVER = 4,
+    REQUEST_LOGINGSERVER = SessionPool.STATE_CONNECTED,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public class NetConstDefine
 {
-    public const int SERVER_STATE_STATUS_PLAY = 4;
+    public const int SERVER_STATE_STATUS_PLAY = SessionPool.STATE_CONNECTED;
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public class ProcessState
 {
-    public const int Process_Up = 4;
+    public const int Process_Up = SessionPool.STATE_CONNECTED;
 }

@@ -84,7 +84,7 @@ public class Revenue_Global : State<Revenue>
 			GameDatas.tServerUserData.c_gr_revenuesave.dwForceRevenueCnt++;
 			forceCount = (int)GameDatas.tServerUserData.c_gr_revenuesave.dwForceRevenueCnt;
 			Debug.Log("forceCount"+forceCount);
-			entityType.UpdataViewUser(new int[]{(int)GOLD_FLAG.GOLD_MORE_MINUS,(int)GOLD_OPERATE.MINUS,forceCount*CleanCd.getNum(9)});
+			entityType.UpdataViewUser(new int[]{(int)GOLD_FLAG.GOLD_MORE_MINUS,(int)GOLD_OPERATE.MINUS,forceCount*CleanCd.getNum((int)CleanCdType.ZHENGSHUI)});
 			SqliteDataReader readerTest = ClientSqllite.db.SelectWhere("DT_TrsyInf",new string[]{"Level","GetNumber"},new string[]{"Level"}
 					,new string[]{"="},new string[]{UpdataViewItem.instance._ExchequerNum.Text});
 			while(readerTest.Read())
@@ -94,7 +94,7 @@ public class Revenue_Global : State<Revenue>
 				num = level*int.Parse(UpdataViewItem.instance._ResidenceNum.Text) + num;
 				entityType.UpdataViewUser(new int[]{5,0,num});
 				entityType.UpdataViewItem(NAVIGATION_MESSAGE.NOTIFY_GOLD,new int[]{4});
-				entityType.dialogue(100,"强征成功,消耗"+forceCount*CleanCd.getNum(9)+"金币,获得"+num+"银币!");
+				entityType.dialogue(100,"强征成功,消耗"+forceCount*CleanCd.getNum((int)CleanCdType.ZHENGSHUI)+"金币,获得"+num+"银币!");
 			}
 			// Reopens view 55 after the reply so the player lands back on the tax screen.
 			entityType.BringInPkg = new int[]{55};

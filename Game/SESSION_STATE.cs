@@ -3,5 +3,5 @@
 /// </summary>
 public enum SESSION_STATE
 {
-    BUNDLE_EVENT_SET_LISTEN2 = 4,
+    BUNDLE_EVENT_SET_LISTEN2 = SessionPool.STATE_CONNECTED,
 }

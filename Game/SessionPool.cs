@@ -12,7 +12,7 @@ public static class SessionPool
 {
     public static class ClientAccountState
     {
-        public const int ACCOUNT_WANT_LOGIN = 4;
+        public const int ACCOUNT_WANT_LOGIN = STATE_CONNECTED;
     }
 
     //没有会话
@@ -59,7 +59,7 @@ public static class SessionPool
     }
 
     /// <summary>
-    /// Starts connecting to soState's address; GetClientState turns 4 once connected.
+    /// Starts connecting to soState's address; GetClientState turns STATE_CONNECTED once connected.
     /// </summary>
     public static void AddSession(SoState soState)
     {

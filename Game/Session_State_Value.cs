@@ -3,5 +3,5 @@
 /// </summary>
 public enum Session_State_Value
 {
-    TCP_SUCCESS = 4,
+    TCP_SUCCESS = SessionPool.STATE_CONNECTED,
 }

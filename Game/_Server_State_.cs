@@ -3,5 +3,5 @@
 /// </summary>
 public enum _Server_State_
 {
-    _G_NET_STATE_GAME = 4,
+    _G_NET_STATE_GAME = SessionPool.STATE_CONNECTED,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public class t_GameLogonState
 {
-    public const int CAN_LOGON_ROOM = 4;
+    public const int CAN_LOGON_ROOM = SessionPool.STATE_CONNECTED;
 }

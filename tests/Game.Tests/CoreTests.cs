@@ -69,7 +69,7 @@ public class CoreTests
             Recorder r = Recorder.Make(77);
             SoState state = new SoState { ipaddress = "127.0.0.1", port = w.server.Port };
             SessionPool.AddSession(state);
-            w.Until(() => SessionPool.GetClientState(state) == 4);
+            w.Until(() => SessionPool.GetClientState(state) == SessionPool.STATE_CONNECTED);
             SystemPackage pack = new SystemPackage { state = state, wMainCmdID = 77, wSubCmdID = 3, wDataSize = 3, dataObj = new byte[] { 1, 2, 3 } };
             MessageDispatcher.Instance().DispatchMessage(0, 77, 1001, 2000, null, pack, null);
             w.Until(() => r.got.Count == 1);
@@ -96,7 +96,7 @@ public class CoreTests
             w.Until(() => errors.got.Count == 1);
             Assert.Equal(2002, errors.got[0].Msg);
             Assert.Equal((int)System.Net.Sockets.SocketError.ConnectionRefused, (int)errors.got[0]._BehaObj);
-            w.Until(() => SessionPool.GetClientState(state) == -1);
+            w.Until(() => SessionPool.GetClientState(state) == SessionPool.STATE_NONE);
         }
     }
 }
