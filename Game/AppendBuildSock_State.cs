@@ -62,8 +62,8 @@ public class AppendBuildSock_Global : State<AppendBuildSock>
 			return true;
 		}else if(telegram.Msg==101)
 		{
-			SystemPackage todo = (SystemPackage)telegram._BehaObj;
-			CMD_GR_AppendBuildsockError Info = (CMD_GR_AppendBuildsockError)GameTools.BytesToStruct(todo.dataObj,typeof(CMD_GR_AppendBuildsockError));
+			SystemPackage package = (SystemPackage)telegram._BehaObj;
+			CMD_GR_AppendBuildsockError Info = (CMD_GR_AppendBuildsockError)GameTools.BytesToStruct(package.dataObj,typeof(CMD_GR_AppendBuildsockError));
 			// Only codes 1, 2 and 9 are handled; any other code falls through to the base handler
 			// without unlocking the screen.
 			int err = (int)Info.dwErrorCode;

@@ -62,13 +62,13 @@ public class JinGongLue_Global : State<JinGongLue>
              #region 数据读取
                 // If no row matches, the values stay at 0, which shows energy 0, the lowest chance
                 // band and reward type 0.
-                SqliteDataReader readersss = ClientSqllite.db.ExecuteQuery("select * from DT_CstmsPssInf where ID = '" + fubenInfo + "'");
-                    while (readersss.Read())
+                SqliteDataReader stageReader = ClientSqllite.db.ExecuteQuery("select * from DT_CstmsPssInf where ID = '" + fubenInfo + "'");
+                    while (stageReader.Read())
                     {
-                            needenergy = readersss.GetInt32(readersss.GetOrdinal("Energy"));//消耗能量
+                            needenergy = stageReader.GetInt32(stageReader.GetOrdinal("Energy"));//消耗能量
 
-                            tempProportion = readersss.GetInt32(readersss.GetOrdinal("Proportion"));//几率
-                            TextType = readersss.GetInt32(readersss.GetOrdinal("Type"));//掉落类型
+                            tempProportion = stageReader.GetInt32(stageReader.GetOrdinal("Proportion"));//几率
+                            TextType = stageReader.GetInt32(stageReader.GetOrdinal("Type"));//掉落类型
 
                     }
                     // Chance bands: 0 to 10, then up to 30, then up to 50, then above; for example
@@ -95,40 +95,40 @@ public class JinGongLue_Global : State<JinGongLue>
                     {
                         case 0:
 
-                            string tempSSSIndexS = string.Empty;
+                            string equipmentInfo = string.Empty;
 
                             #region 数据读取
                                 // The same row is queried again to get the equipment list, which
                                 // is only needed for reward type 0.
-                                SqliteDataReader readerss = ClientSqllite.db.ExecuteQuery("select * from DT_CstmsPssInf where ID = '" + fubenInfo + "'");
-                                    while (readerss.Read())
+                                SqliteDataReader equipmentReader = ClientSqllite.db.ExecuteQuery("select * from DT_CstmsPssInf where ID = '" + fubenInfo + "'");
+                                    while (equipmentReader.Read())
                                     {
-                                            tempSSSIndexS = readerss.GetString(readerss.GetOrdinal("EquipmentInfo"));//宝箱装备信息
+                                            equipmentInfo = equipmentReader.GetString(equipmentReader.GetOrdinal("EquipmentInfo"));//宝箱装备信息
                                     }
                             #endregion
 
-                                Debug.Log("tempSSSIndexS : "+tempSSSIndexS);
+                                Debug.Log("equipmentInfo : "+equipmentInfo);
 
                             // EquipmentInfo is a comma-separated list of item ids; an empty
                             // or non-numeric entry reads as 0.
-                            string[] tempSSSS = tempSSSIndexS.Split(',');
+                            string[] itemIdTexts = equipmentInfo.Split(',');
 
-                            int[] tempSSIndexS = new int[tempSSSS.Length];
+                            int[] itemIds = new int[itemIdTexts.Length];
                             
-                            for (int i = 0; i < tempSSIndexS.Length; i++)
+                            for (int i = 0; i < itemIds.Length; i++)
                             {
-                                int.TryParse(tempSSSS[i], out tempSSIndexS[i]);
+                                int.TryParse(itemIdTexts[i], out itemIds[i]);
     
                                 // Only the first non-zero id is used, because the break after its
                                 // switch leaves the loop. Zero entries are skipped.
-                                if (tempSSIndexS[i] != 0)
+                                if (itemIds[i] != 0)
                                 {
 
                                     int itemType = 0;
                                     int itemlevel = 0;
 
                                     #region 数据读取
-                                        SqliteDataReader tempReader = ClientSqllite.db.ExecuteQuery("select * from DT_EqpmntInf where ID = '" + tempSSIndexS[i] + "'");
+                                        SqliteDataReader tempReader = ClientSqllite.db.ExecuteQuery("select * from DT_EqpmntInf where ID = '" + itemIds[i] + "'");
                                             while (tempReader.Read())
                                             {
                                                     itemlevel = tempReader.GetInt32(tempReader.GetOrdinal("Level"));//装备等级

@@ -49,8 +49,8 @@ public class Revenue_Global : State<Revenue>
 	{
 		if(telegram.Msg==100){
 			Revenue.IsZhengShuiSucess = true;
-			SystemPackage todo =(SystemPackage)telegram._BehaObj;
-			CMD_GR_RevenueSuccess Info = (CMD_GR_RevenueSuccess)GameTools.BytesToStruct(todo.dataObj,typeof(CMD_GR_RevenueSuccess));
+			SystemPackage package =(SystemPackage)telegram._BehaObj;
+			CMD_GR_RevenueSuccess Info = (CMD_GR_RevenueSuccess)GameTools.BytesToStruct(package.dataObj,typeof(CMD_GR_RevenueSuccess));
 			// The cooldown is taken from the server reply, but the tax count is only raised
 			// locally, so the local count can drift if a reply is lost.
 			GameDatas.tServerUserData.c_gr_revenuesave.dwColdDownSecond = Info.dwChangeFullSecond;
@@ -109,8 +109,8 @@ public class Revenue_Global : State<Revenue>
 			return true;
 		}else if(telegram.Msg==102)
 		{
-			SystemPackage todo = (SystemPackage)telegram._BehaObj;
-			CMD_GR_RevenueError Info = (CMD_GR_RevenueError)GameTools.BytesToStruct(todo.dataObj, typeof(CMD_GR_RevenueError));
+			SystemPackage package = (SystemPackage)telegram._BehaObj;
+			CMD_GR_RevenueError Info = (CMD_GR_RevenueError)GameTools.BytesToStruct(package.dataObj, typeof(CMD_GR_RevenueError));
 			int err = Info.cbErrorCode;
 			// Unknown codes show no dialogue, but the screen is still refreshed and unlocked
 			// below.

@@ -91,8 +91,8 @@ public class TaskRemind_SkillThreeState : State<TaskRemind>
                     entityType._rightText.Text = "[#ffffff]" + entityType.GetTaskText(TASK_TEXT.Skill_Two);
 
                     entityType.rightMgr.BringIn("_rightPanel");
-                    taskAim temppp = entityType._Cursor.GetComponent<taskAim>();
-                    temppp.StartAnim();
+                    taskAim aim = entityType._Cursor.GetComponent<taskAim>();
+                    aim.StartAnim();
                     IsAnim = true;
                 }
             }
@@ -104,8 +104,8 @@ public class TaskRemind_SkillThreeState : State<TaskRemind>
                 if (Vector3.Distance(entityType._Cursor.transform.position, _destPos) < 1f && (int)btn.Data == 1)
                 {
 
-                    taskAim temppp = entityType._Cursor.GetComponent<taskAim>();
-                    temppp.StartAnim();
+                    taskAim aim = entityType._Cursor.GetComponent<taskAim>();
+                    aim.StartAnim();
                     IsAnim = false;
                     // Once the cursor reaches the slot, move on to sliding the clone toward it.
                     btn.Data = 2;
@@ -164,8 +164,8 @@ public class TaskRemind_SkillThreeState : State<TaskRemind>
                     cloneTextObj = _entityType.InstantiateObj();
                     cloneTextObj.transform.localScale = Vector3.zero;
                     cloneTextObj.transform.position = new Vector3(110.9075F, 149.2634F, -144.0032F);
-                    SpriteText temppp = cloneTextObj.GetComponentInChildren<SpriteText>();
-                    temppp.Text = "[#ffffff]" + entityType.GetTaskText(TASK_TEXT.Skill_Four);
+                    SpriteText hintText = cloneTextObj.GetComponentInChildren<SpriteText>();
+                    hintText.Text = "[#ffffff]" + entityType.GetTaskText(TASK_TEXT.Skill_Four);
                     GameTools.DoAnimation(cloneTextObj, 1, 0);
                     // Re-hooked for the final press, which buttonDlegate handles at stage 5.
                     btn.SetValueChangedDelegate(buttonDlegate);
