@@ -27,7 +27,6 @@ public class ActorsMgr_Behit : State<ActorsMgr>
     }
     public override void Enter(ActorsMgr entityType)
     {
-        m_finished.Remove(entityType);
         base.Enter(entityType);
     }
     public override void Execute(ActorsMgr entityType)//--实时监测动画播放状态
@@ -65,7 +64,6 @@ public class ActorsMgr_Behit : State<ActorsMgr>
                 // Reset before reporting, so the next hit step starts counting from zero.
                 entityType.number = 0;
                 entityType.target = null;
-                m_finished.Remove(entityType);
                 entityType.MessageToFightFactory(0.0001f);
                 entityType.GetFSM().ChangeState(ActorsMgr_Idle.Instance());
             }
