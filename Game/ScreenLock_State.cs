@@ -55,12 +55,12 @@ public class SreenLock_GlobalState : State<ScreenLock>
             entityType.lockType = (int)telegram._BehaObj;
             return true;
         }
-        else if (telegram.Msg == 1)
+        else if (telegram.Msg == 2)
         {
             entityType.GetFSM().ChangeState(SreenLock_OpenNoBg.Instance());
             return true;
         }
-        else if (telegram.Msg == 1)
+        else if (telegram.Msg == 3)
         {
             entityType.GetFSM().ChangeState(SreenLock_CloseBg.Instance());
             return true;

@@ -29,6 +29,14 @@ public class CoreTests
             w.player.Frames(2);
             Assert.False(UIManager.instance.blockInput);
             Assert.Null(w.Find<ScreenLock>().ssClockSprite);
+            // without the background: message 2 locks, 3 unlocks
+            MessageDispatcher.Instance().DispatchMessage(0, login.ID(), 1003, 2, login, 0, null);
+            w.player.Frames(2);
+            Assert.True(UIManager.instance.blockInput);
+            Assert.Null(w.Find<ScreenLock>().ssClockSprite);
+            MessageDispatcher.Instance().DispatchMessage(0, login.ID(), 1003, 3, login, 0, null);
+            w.player.Frames(2);
+            Assert.False(UIManager.instance.blockInput);
         }
     }
 
