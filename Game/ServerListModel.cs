@@ -66,9 +66,9 @@ public class ServerListModel : BaseGameEntity
 			UIButton uiBtn = item.GetComponentInChildren<UIButton>();
 			uiBtn.SetValueChangedDelegate(listListener);
 			tagGameServer tgs = (tagGameServer)tagsServerList[i];
-			// listListener uses this value as an index into tagsServerList. Server IDs must
-			// therefore run from 1 in list order: server 3 maps to index 2.
-			uiBtn.data = tgs.wServerID - 1;
+			// listListener uses this value as an index into tagsServerList: the row's own place
+			// in it, whatever the server's ID.
+			uiBtn.data = i;
 			
 			
 			SimpleSprite[] s = item.GetComponentsInChildren<SimpleSprite>();
@@ -150,7 +150,7 @@ public class ServerListModel : BaseGameEntity
 	
 	public void listListener(IUIObject uiObj){		
 		UIButton serverList = (UIButton)uiObj;
-		// The button data holds wServerID - 1, which is set when the item is created.
+		// The button data holds the server's index in tagsServerList, set when the item is created.
 		tagGameServer tg = (tagGameServer) tagsServerList[(int)serverList.Data];
 		currentTagGameServer =  tg;
 		GameDatas.tServerUserData.tgs = tg;

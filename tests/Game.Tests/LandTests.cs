@@ -106,10 +106,12 @@ public class PlatformSignInTests
 
 public class ServerListTests
 {
+    // the servers' ids out of list order and with gaps: S1 9, S2 4
     [Fact]
     public void PickingAServerLogsInToItWithTheUserIdAndLoadsUpdate()
     {
-        using (World w = new World(World.LandReplies + "on 11 1\n 11 100 CMD_GR_LogonSuccess\n"))
+        string list = World.LandReplies.Replace("wServerID=1 ", "wServerID=9 ").Replace("wServerID=2 ", "wServerID=4 ");
+        using (World w = new World(list + "on 11 1\n 11 100 CMD_GR_LogonSuccess\n"))
         {
             w.LogIn("S1");
             w.Until(() => UnityEngine.Application.loadedLevelName == "Update");
