@@ -270,6 +270,8 @@ public class CreateName : BaseGameEntity
                 case 2:
                 case 3:
                 case 4:
+                    // The tab's id is also the channel that channel chat is sent on.
+                    talkUserType = (int)btn.Data;
                     _SendMessage.Data = 0;
                     break;
                 case 5:
@@ -379,6 +381,7 @@ public class CreateName : BaseGameEntity
                         Debug.LogWarning("聊天频道@@@@ " + tempTalkItem.cmd_gr_userchat.cbSendChannel + " " + cbSendCountry);
                         tempListItem._userButton.SetValueChangedDelegate(SelectTalkUser);
                         tempListItem._userButton.Data = tempTalkItem;                        
+                        LianMengMessage(tempTalkItem, talkObj, tempListItem);
                         Debug.LogWarning("角色名称@@@ " + GameTools.CstringZero(System.Text.Encoding.Unicode.GetString(tempTalkItem.cmd_gr_userchat.szSendPlayerName)));
                         tempListItem._userText.Text = GameTools.CstringZero(System.Text.Encoding.Unicode.GetString(tempTalkItem.cmd_gr_userchat.szSendPlayerName));
                     }
@@ -560,6 +563,20 @@ public class CreateName : BaseGameEntity
         }       
     }
 
+    public void LianMengMessage(talkItem _tempTalkItem, GameObject talkObj, talkListItem _tempListItem)
+    {
+        // Alliance chat shows only the alliance channel (4). All other rows are destroyed.
+        if (_tempTalkItem.cmd_gr_userchat.cbSendChannel == 4)
+        {
+            _tempListItem._leftText.Text = "联盟";
+            _talkList.AddItem(talkObj);
+        }
+        else
+        {
+            Destroy(talkObj);
+        }
+    }
+
     public void SiLiaoMessage(talkItem _tempTalkItem, GameObject talkObj, talkListItem _tempListItem)
     {
         // The label is set before the check, so rows reaching here always read "私聊".
@@ -596,6 +613,13 @@ public class CreateName : BaseGameEntity
         if (stAccount == string.Empty)
         {
             dialogue(100, "请输入角色名");
+            return;
+        }
+        // The name field holds 16 UTF-16 code units (CmdToServer), so a longer name is refused
+        // before the lock.
+        if (stAccount.Length > 16)
+        {
+            dialogue(100, "角色名不能超过16个字");
             return;
         }
         Debug.Log("stAccount " + stAccount + " occid " + occid);
@@ -794,8 +818,7 @@ public class CreateName : BaseGameEntity
                 cmd_gr_username.dwUserID = GameDatas.tServerUserData.c_gr_l.dwUserID;
                 byte[] _account = System.Text.Encoding.Unicode.GetBytes(stAccount);              
                 // The name field is fixed at 32 bytes, which is 16 UTF-16 code units. Unused bytes
-                // stay zero and end the string. A longer name makes Array.Copy throw before
-                // anything is sent.
+                // stay zero and end the string. createObject refuses a longer name.
                 cmd_gr_username.szName = new byte[32];
                 Array.Copy(_account, cmd_gr_username.szName, _account.Length);
                 Debug.LogWarning("UserId " + cmd_gr_username.dwUserID);

@@ -75,11 +75,14 @@ public class CreateNameTests
     }
 
     [Fact]
-    public void AnEmptyNameIsRefusedAndATakenNameShowsItsDialogAndUnlocks()
+    public void AnEmptyOrTooLongNameIsRefusedAndATakenNameShowsItsDialogAndUnlocks()
     {
         using World w = City("on 12 11\n 12 101 CMD_GR_NamesError lErrorCode=1\n");
         w.player.Do("press _CreateAcror");
         w.Until(() => w.player.Show().Contains("dialog: 请输入角色名\n"));
+        w.player.Do("type CreateName/_NameText Seventeen_letters");
+        w.player.Do("press _CreateAcror");
+        w.Until(() => w.player.Show().Contains("dialog: 角色名不能超过16个字\n") && !w.player.Show().Contains("(locked)"));
         Assert.Null(Sent(w, 11));
         w.player.Do("type CreateName/_NameText Cao");
         w.player.Do("press _CreateAcror");
@@ -110,7 +113,8 @@ public class CreateNameTests
         CMD_GR_Wisper sun = new CMD_GR_Wisper { dwSendUserID = 79, szSendPlayerName = Name("Sun"), szTargetAccounts = new byte[64], szTargetPlayerName = Name("hero7") };
         CMD_GR_UserChat zhou = new CMD_GR_UserChat { dwSendUserID = 78, szSendPlayerName = Name("Zhou"), cbSendCountry = 3, cbSendCityNumber = 11, cbSendChannel = 1 };
         CMD_GR_UserChat cao = new CMD_GR_UserChat { dwSendUserID = 77, szSendPlayerName = Name("Cao"), cbSendCountry = 2, cbSendCityNumber = 7 };
-        using World w = City("on 12 200\n 12 201 " + Hex(Chat(sun, "psst")) + "\n 12 200 " + Hex(Chat(zhou, "Hello world"))
+        CMD_GR_UserChat ally = new CMD_GR_UserChat { dwSendUserID = 76, szSendPlayerName = Name("Ally"), cbSendCountry = 1, cbSendCityNumber = 3, cbSendChannel = 4 };
+        using World w = City("on 12 200\n 12 200 " + Hex(Chat(ally, "To arms")) + "\n 12 201 " + Hex(Chat(sun, "psst")) + "\n 12 200 " + Hex(Chat(zhou, "Hello world"))
             + "\n 12 200 " + Hex(Chat(cao, "Shu rises")) + "\n");
         w.player.Do("press CreateName/_talkRadio");
         Assert.Contains("panel: _LiaoTian_Panel\n", w.player.Show());
@@ -139,6 +143,20 @@ public class CreateNameTests
             cbSendCountry = 2, cbSendCityNumber = 7, dwTargetUserID = 77, szTargetAccounts = new byte[64], szTargetPlayerName = Name("Cao"),
             cbTargetCountry = 2, cbTargetCityNumber = 7 };
         Assert.Equal(Chat(whisper, "Psst back"), Sent(w, 201));
+        // The alliance tab keeps the alliance's lines (and the whispers); a line sent there goes on its channel, 4.
+        w.player.Do("press CreateName/_LianMengMessage");
+        w.player.Frames(1);
+        string alliance = w.player.Show();
+        foreach (string text in new[] { "_leftText: 联盟", "_userText: Ally", "_messgaeText: To arms", "_userText: Sun" })
+        {
+            Assert.Contains(text + "\n", alliance);
+        }
+        Assert.DoesNotContain("Cao", alliance);
+        w.player.Do("type CreateName/_messageText Hold");
+        w.player.Do("press CreateName/_SendMessage");
+        byte[] line = null;
+        w.Until(() => { lock (w.server.Received) line = w.server.Received.LastOrDefault(p => p.main == 12 && p.sub == 200).body; return line != Sent(w, 200); });
+        Assert.Equal(4, line[48]);
     }
 
     [Fact]
