@@ -226,11 +226,11 @@ public class View_More : BaseGameEntity
 			MoreResultItem MoreComponent = moreResult.GetComponent<MoreResultItem>();
 			
 			MoreComponent.SetInfo(info.cbCountry,info.szPlayerName,info.w_PlayerLv,info.dwGetenergy,info.dwGetthing,info.honor,info.shengwang);
-					
-			//返回
-			FightFactoryMgr.IsLookFightInfo = false;
-			FightFactoryMgr.IsFightRePlay = false;
 		}
+					
+		//返回
+		FightFactoryMgr.IsLookFightInfo = false;
+		FightFactoryMgr.IsFightRePlay = false;
 	}
 	
 	// 根据界面  设置如何进出 指定界面

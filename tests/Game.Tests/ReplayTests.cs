@@ -200,6 +200,24 @@ public class ReplayTests
         Assert.Equal("_View_zhandoujiesuan/6", result.winOrLose.renderer.material.mainTexture.name);
     }
 
+    // A team stage's recorded clear (Gonglue's replay, 230/19) ends in the multi-fight report with Guan's row before mine:
+    // each row is shown, and neither touches the resource bar.
+    [Fact]
+    public void ARecordedTeamClearShowsEachRowAndLeavesTheResourceBar()
+    {
+        string clear = Convert.ToHexString(GameTools.StructToBytes(new DB_GR_BACK_StrategyRT_MSG { dwPid = 43, szPlayerName = Fighter("Guan", 0, 0, 0, 0).szPlayerName, wyear = 2015 }));
+        string more = Convert.ToHexString(new byte[] { 1 }.Concat(Row("szPlayerName", "Guan", "w_PlayerLv", 14, "dwGetenergy", 6, "honor", 7, "dwUserId", 43))
+            .Concat(Row("szPlayerName", "Me", "w_PlayerLv", 12, "dwGetenergy", 4, "honor", 9, "dwUserId", 42, "userHp", 35)).ToArray());
+        using World w = City("on 230 7\n 230 138 hex " + clear + "\non 230 19\n" + Stream() + " 230 132 hex " + more + "\n",
+            "12 tagData_StageInfo dwId=31 szName=\"Pass\" cbType=1");
+        PublicBianLiang.xiaoguankaId = 31;
+        PublicBianLiang.xiaoguankaType = 1;
+        Press(w, "JinGongLue/gonglue", "seegonglueBtn 1");
+        Until(w, "panel: _View_More_Panel");
+        w.Shows("TextName: Guan\nlevel: 14\nenergy: 6", "TextName: Me\nlevel: 12\nenergy: 4", "_energy_Num: 0", "_honor_Num: 0", "_food_Num: 500");
+        Assert.False(FightFactoryMgr.IsLookFightInfo);
+    }
+
     // A won stage fight (live: its result charges the resource bar); its confirm sends nothing more (230/1 only) and
     // brings in the card flip with its prices and countdown.
     [Fact]
