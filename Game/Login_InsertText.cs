@@ -31,15 +31,15 @@ public class Login_InsertText : State<LoginModel>
 	{
 		if(entityType.m_wSubCode == 2)
 		{
-			// 写入账户密码
+			// 写入账户,密码不存(删去旧的)
 			PlayerPrefs.SetString("UserName", entityType.szRegName);
-			PlayerPrefs.SetString("PassWorld", entityType.szRegPass);
+			PlayerPrefs.DeleteKey("PassWorld");
 		}
 		else if(entityType.m_wSubCode == 1)
 		{
-			// 写入账户密码
+			// 写入账户,密码不存(删去旧的)
 			PlayerPrefs.SetString("UserName", entityType.szLogonName);
-			PlayerPrefs.SetString("PassWorld", entityType.szLogonPwd);
+			PlayerPrefs.DeleteKey("PassWorld");
 		}
 		entityType.GetFSM().ChangeState(Login_UpdateText.Instance());
 		
